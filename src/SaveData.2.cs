@@ -1,0 +1,1079 @@
+using System;
+using System.Collections.Generic;
+using System.ComponentModel;
+using System.Windows.Forms;
+using Aspose.Email;
+using Aspose.Email.Calendar;
+using Aspose.Email.Mapi;
+
+namespace GardeLin
+{
+public partial class SaveData : Form
+	{
+		/// <summary>
+		/// Appending a backslash before normalising makes the root end in a separator, so a sibling
+		/// such as "C:\Out2" does not count as inside "C:\Out". The comparison ignores case, as
+		/// Windows paths do. For example, base "C:\Out" and path "C:\Out\..\x" give root "C:\Out\"
+		/// and full "C:\x", so the result is false.
+		/// </summary>
+		private static bool IsInsideFolder(string basePath, string path)
+		{
+			string root = System.IO.Path.GetFullPath(basePath + "\\");
+			string full = System.IO.Path.GetFullPath(path);
+			return full.StartsWith(root, StringComparison.OrdinalIgnoreCase);
+		}
+
+		/// <summary>
+		/// Runs as a BackgroundWorker DoWork handler, usually off the UI thread. Every control
+		/// access therefore goes through Invoke when InvokeRequired is true, with the same
+		/// statements repeated in the else branch for a direct call. The controls are only
+		/// re-enabled after every source has been processed.
+		/// </summary>
+		public void LoadData(object sender, DoWorkEventArgs doWorkEventArgs)
+		{
+			// A null source list means nothing runs and the form is left unchanged.
+			if (sourceFileListData != null)
+			{
+				try
+				{
+					// Convert.ToInt32 throws on text that is not a number. The outer catch takes
+					// that exception, so the run ends before any source is converted.
+					var loop1 = 1;
+					// Disabling these buttons stops a second run from starting, or the form from
+					// being left, while the worker is still writing output.
+					if (btnConvert.InvokeRequired)
+					{
+						btnConvert.Invoke(new MethodInvoker(delegate
+						{
+							btnConvert.Enabled = false;
+							btnBrowse.Enabled = false;
+							btnBack.Enabled = false;
+							btnClose.Enabled = false;
+							loop1 = Convert.ToInt32(txtCount.Text);
+							pnlProcessing.Visible = true;
+							loadingCircle.Active = true;
+						}));
+					}
+					else
+					{
+						btnConvert.Enabled = false;
+						btnBrowse.Enabled = false;
+						btnBack.Enabled = false;
+						btnClose.Enabled = false;
+						loop1 = Convert.ToInt32(txtCount.Text);
+						pnlProcessing.Visible = true;
+						loadingCircle.Active = true;
+					}
+
+					// Each source archive is handled in turn. The reader gets its temp path,
+					// folder list, file info and zip file here, and the form fields are
+					// overwritten, before any entry of that source is read.
+					foreach (sourceFileList sourceFileLists in sourceFileListData)
+					{
+						tempPath = sourceFileLists.tempPath;
+						olmReader.SetTempPath(tempPath);
+						olmReader.SetFolderInfo(sourceFileLists.olmfolderInfo);
+						olmfolderInfo = sourceFileLists.olmfolderInfo;
+						olmReader.SetFileInfo(sourceFileLists.olmfileInfo);
+						olmfileInfo = sourceFileLists.olmfileInfo;
+						olmReader.SetZipFile(sourceFileLists.zipfile);
+						zipfile = sourceFileLists.zipfile;
+						DestinationStoreName = sourceFileLists.FileName;
+						FolderList = sourceFileLists.FolderList;
+						// The format is matched by exact display text, so a renamed list entry no
+						// longer reaches its branch.
+						if (selectedFormat == "PST (Unicode)")
+						{
+							// One PST is created for each source and named after that source's
+							// file.
+							CreatePST(getPSTPath(destinationPath), DestinationStoreName);
+							foreach (OLMFolderInfo folderInfo in olmfolderInfo)
+							{
+								try
+								{
+									// The node's checked state is refreshed from IsNodeChecked
+									// before the test below relies on it.
+									folderInfo.TreeNode.Checked = IsNodeChecked(folderInfo.TreeNode);
+									// The temp folder is emptied before each folder, so files
+									// extracted for one folder never mix with the next. A failure
+									// here is ignored and the folder is still processed.
+									EraseDirectory(tempPath, true);
+									System.IO.Directory.CreateDirectory(tempPath);
+								}
+								catch
+								{
+								}
+								if (folderInfo.TreeNode.Checked)
+								{
+									try
+									{
+										// Well-known folder names are stripped so their items land
+										// in the parent path. Replace removes every occurrence
+										// anywhere in the path: "\Mailbox\Inbox\Projects" becomes
+										// "\Mailbox\Projects".
+										string folderPath = folderInfo.FolderTreePath;
+										folderPath = folderPath.Replace("\\Sent Items", "");
+										folderPath = folderPath.Replace("\\Inbox", "");
+										folderPath = folderPath.Replace("\\Outbox", "");
+										folderPath = folderPath.Replace("\\Junk E-Mail", "");
+										folderPath = folderPath.Replace("\\Deleted Items", "");
+										folderPath = folderPath.Replace("\\Drafts", "");
+										folderPath = folderPath.Replace("\\Trash", "");
+										// Folders whose archive path contains "Calendar" are
+										// skipped here. So is a folder whose path was only
+										// stripped names and is now empty. The single & evaluates
+										// both sides.
+										if (!folderInfo.FolderPath.Contains("Calendar") & !string.IsNullOrEmpty(folderPath))
+										{
+											AddFolder(folderPath, "");
+											// All items of this folder are added to
+											// sourceMessageStore until a contact or appointment
+											// entry switches it to a subfolder.
+											sourceMessageStore = GetStoreFolder(folderPath.ToString());
+											try
+											{
+												if (progressBar.InvokeRequired)
+												{
+													progressBar.Invoke(new MethodInvoker(delegate
+													{
+														lblFolderStatus.Text = "Progress...";
+														lblFolderStatus.Text = "Extracting Emails from\r\n" + folderPath + "\r\n";
+														lblFolderStatus.Refresh();
+													}));
+												}
+												else
+												{
+													lblFolderStatus.Text = "Progress...";
+													lblFolderStatus.Text = "Extracting Emails from\r\n" + folderPath + "\r\n";
+													lblFolderStatus.Refresh();
+												}
+												OLMFolderPath = folderInfo.FolderPath;
+												List<SevenZip.ArchiveFileInfo> archiveFiles = new List<SevenZip.ArchiveFileInfo>();
+												archiveFiles = GetArchiveFiles(OLMFolderPath);
+												int loop2 = 0;
+												// The bar maximum is the entry count plus 2; for
+												// example, 10 entries give a maximum of 12.
+												if (progressBar.InvokeRequired)
+												{
+													progressBar.Invoke(new MethodInvoker(delegate
+													{
+														progressBar.Maximum = archiveFiles.Count + 2;
+													}));
+												}
+												else
+												{
+													progressBar.Maximum = archiveFiles.Count + 2;
+												}
+
+												foreach (SevenZip.ArchiveFileInfo archiveFile in archiveFiles)
+												{
+													// The parsed entry's messagetype selects the branch
+													// below. An entry of any other type is passed over.
+													OLMMessageInfo messageInfo = olmReader.GetMessageInfo(archiveFile, archiveFile.FileName);
+													if (messageInfo.messagetype == "Email")
+													{
+														// Without the full version, processing stops once 30
+														// emails have been counted (loop2 from 0 to 29). The
+														// break leaves the whole entry loop, so any later
+														// contacts or other items in this folder are skipped
+														// as well.
+														if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+														{
+															break;
+														}
+														MapiMessage tmapm112;
+														tmapm112 = olmReader.GetMapiMessage(messageInfo);
+														// DateCond true means the message falls outside the
+														// chosen range and is excluded.
+														bool DateCond = false;
+														if (chkDateFilter.Checked == true)
+														{
+															if (IsDateInRange(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+															{
+																DateCond = false;
+															}
+															else
+															{
+																DateCond = true;
+															}
+														}
+														if (!DateCond)
+														{
+															sourceMessageStore.AddMessage(tmapm112);
+														}
+														// The counter also advances for messages the date
+														// filter excluded, so the limit counts inspected
+														// emails, not added ones.
+														loop2 = loop2 + 1;
+
+														if (lblStatus.InvokeRequired)
+														{
+															lblStatus.Invoke(new MethodInvoker(delegate
+															{
+																if (tmapm112.Subject != null)
+																{
+																	lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+																}
+															}));
+														}
+														else
+														{
+															if (tmapm112.Subject != null)
+															{
+																lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+															}
+														}
+														// The continue skips the type checks below, since
+														// the entry is already handled.
+														continue;
+													}
+													if (messageInfo.messagetype == "Contact")
+													{
+														// The count restarts for each contact entry, so the
+														// 30-item limit applies per entry and the email
+														// count is lost.
+														loop2 = 0;
+														if (lblStatus.InvokeRequired)
+                                                        {
+                                                            lblStatus.Invoke(new MethodInvoker(delegate
+                                                            {
+                                                                progressBar.Maximum = messageInfo.ContactInfo.Count;
+                                                            }));
+                                                        }
+                                                        else
+                                                        {
+                                                            progressBar.Maximum = messageInfo.ContactInfo.Count;
+                                                        }
+														if (messageInfo.ContactInfo != null)
+														{
+															// The first contact entry creates a Contacts
+															// subfolder. folderPath keeps the extended value for
+															// the rest of this folder, so later subfolders and
+															// status text build on it.
+															if (sourceMessageStore.ContainerClass != "IPF.Contact")
+															{
+																folderPath = folderPath + "\\Contacts";
+																AddFolder(folderPath, "Contact");
+																sourceMessageStore = GetStoreFolder(folderPath.ToString());
+															}
+															foreach (ContactInfoData contactInfoData in messageInfo.ContactInfo)
+															{
+																if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+																{
+																	break;
+																}
+																MapiContact eventsGetContact = olmReader.GetContact(contactInfoData);
+																sourceMessageStore.AddMapiMessageItem(eventsGetContact);
+																loop2 = loop2 + 1;
+																if (lblStatus.InvokeRequired)
+                                                                {
+                                                                    lblStatus.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        progressBar.Value = loop2;
+                                                                        if (eventsGetContact.Subject != null)
+                                                                        {
+                                                                            lblStatus.Text = "Processed " + loop2 + " : " + eventsGetContact.Subject.ToString() + "\r\n";
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    progressBar.Value = loop2;
+                                                                    if (eventsGetContact.Subject != null)
+                                                                    {
+                                                                        lblStatus.Text = "Processed " + loop2 + " : " + eventsGetContact.Subject.ToString() + "\r\n";
+                                                                    }
+                                                                }
+															}
+														}
+													}
+													else if (messageInfo.messagetype == "Appointment")
+													{
+														loop2 = 0;
+														// Appointments go into a Calendar subfolder, created
+														// the first time the current store folder is not an
+														// appointment folder.
+														if (sourceMessageStore.ContainerClass != "IPF.Appointment")
+														{
+															folderPath = folderPath + "\\Calendar";
+															AddFolder(folderPath, "Appointment");
+															sourceMessageStore = GetStoreFolder(folderPath.ToString());
+														}
+														if (messageInfo.appointmentList != null)
+														{
+															if (lblStatus.InvokeRequired)
+                                                            {
+                                                                lblStatus.Invoke(new MethodInvoker(delegate
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        progressBar.Maximum = messageInfo.appointmentList.Count;
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }));
+                                                            }
+                                                            else
+                                                            {
+                                                                try
+                                                                {
+                                                                    progressBar.Maximum = messageInfo.appointmentList.Count;
+                                                                }
+                                                                catch
+                                                                {
+                                                                }
+                                                            }
+															foreach (AppointmentInfoData appointmentInfoData in messageInfo.appointmentList)
+															{
+																if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+																{
+																	break;
+																}
+																MapiCalendar eventsGetAppointment = olmReader.GetAppointment(appointmentInfoData);
+																sourceMessageStore.AddMapiMessageItem(eventsGetAppointment);
+																loop2 = loop2 + 1;
+																if (lblStatus.InvokeRequired)
+                                                                {
+                                                                    lblStatus.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        try
+                                                                        {
+                                                                            progressBar.Value = loop2;
+                                                                            if (eventsGetAppointment.Subject != null)
+                                                                            {
+                                                                                lblStatus.Text = "Processed " + loop2 + " : " + eventsGetAppointment.Subject.ToString() + "\r\n";
+                                                                            }
+                                                                        }
+                                                                        catch
+                                                                        {
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        progressBar.Value = loop2;
+                                                                        if (eventsGetAppointment.Subject != null)
+                                                                        {
+                                                                            lblStatus.Text = "Processed " + loop2 + " : " + eventsGetAppointment.Subject.ToString() + "\r\n";
+                                                                        }
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+															}
+														}
+													}
+													else if (messageInfo.messagetype == "Task")
+													{
+														loop2 = 0;
+														// Tasks are added to whatever store folder is
+														// current, without a container-class check.
+														if (messageInfo.taskList != null)
+														{
+															foreach (TaskInfoData taskInfoData in messageInfo.taskList)
+															{
+																if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+																{
+																	break;
+																}
+																MapiTask eventsGetTask = olmReader.GetTask(taskInfoData);
+																sourceMessageStore.AddMapiMessageItem(eventsGetTask);
+																loop2 = loop2 + 1;
+																if (lblStatus.InvokeRequired)
+                                                                {
+                                                                    lblStatus.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        progressBar.Value = loop2;
+                                                                        if (eventsGetTask.Subject != null)
+                                                                        {
+                                                                            lblStatus.Text = "Processed " + loop2 + " : " + eventsGetTask.Subject.ToString() + "\r\n";
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    progressBar.Value = loop2;
+                                                                    if (eventsGetTask.Subject != null)
+                                                                    {
+                                                                        lblStatus.Text = "Processed " + loop2 + " : " + eventsGetTask.Subject.ToString() + "\r\n";
+                                                                    }
+                                                                }
+															}
+														}
+													}
+													else if (messageInfo.messagetype == "Note")
+													{
+														loop2 = 0;
+														// Notes, like tasks, go into the current store
+														// folder.
+														if (messageInfo.noteList != null)
+														{
+															foreach (NoteInfoData noteInfoData in messageInfo.noteList)
+															{
+																if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+																{
+																	break;
+																}
+																MapiNote eventsGetNote = olmReader.GetNote(noteInfoData);
+																sourceMessageStore.AddMapiMessageItem(eventsGetNote);
+																loop2 = loop2 + 1;
+																if (lblStatus.InvokeRequired)
+                                                                {
+                                                                    lblStatus.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        progressBar.Value = loop2;
+                                                                        if (eventsGetNote.Subject != null)
+                                                                        {
+                                                                            lblStatus.Text = "Processed " + loop2 + " : " + eventsGetNote.Subject.ToString() + "\r\n";
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    progressBar.Value = loop2;
+                                                                    if (eventsGetNote.Subject != null)
+                                                                    {
+                                                                        lblStatus.Text = "Processed " + loop2 + " : " + eventsGetNote.Subject.ToString() + "\r\n";
+                                                                    }
+                                                                }
+															}
+														}
+													}
+												}
+											}
+											catch
+											{
+											}
+										}
+									}
+									catch
+									{
+									}
+								}
+							}
+						}
+						else if (selectedFormat == "MBOX" || selectedFormat == "MBOX (Gmail)" || selectedFormat == "EML" || selectedFormat == "EMLX" || selectedFormat == "HTML" || selectedFormat == "MHTML" || selectedFormat == "All above")
+						{
+							foreach (OLMFolderInfo folderInfo in olmfolderInfo)
+							{
+								try
+								{
+									folderInfo.TreeNode.Checked = IsNodeChecked(folderInfo.TreeNode);
+									EraseDirectory(tempPath, true);
+									System.IO.Directory.CreateDirectory(tempPath);
+								}
+								catch
+								{
+								}
+								if (folderInfo.TreeNode.Checked)
+								{
+									try
+									{
+										string folderPath = folderInfo.FolderTreePath;
+										folderPath = folderPath.Replace("\\Sent Items", "");
+										folderPath = folderPath.Replace("\\Inbox", "");
+										folderPath = folderPath.Replace("\\Outbox", "");
+										folderPath = folderPath.Replace("\\Junk E-Mail", "");
+										folderPath = folderPath.Replace("\\Deleted Items", "");
+										folderPath = folderPath.Replace("\\Drafts", "");
+										folderPath = folderPath.Replace("\\Trash", "");
+										if (!folderInfo.FolderPath.Contains("Calendar") & !string.IsNullOrEmpty(folderPath))
+										{
+
+											// GetValidFolderName is applied to the stripped tree
+											// path to form the output folder under the
+											// destination.
+											string ResultPath = destinationPath + "\\" + GetValidFolderName(folderPath);
+											System.IO.Directory.CreateDirectory(ResultPath);
+											try
+											{
+												if (progressBar.InvokeRequired)
+												{
+													progressBar.Invoke(new MethodInvoker(delegate
+													{
+														lblFolderStatus.Text = "Progress...";
+														lblFolderStatus.Text = "Extracting Emails from\r\n" + folderPath + "\r\n";
+														lblFolderStatus.Refresh();
+													}));
+												}
+												else
+												{
+													lblFolderStatus.Text = "Progress...";
+													lblFolderStatus.Text = "Extracting Emails from\r\n" + folderPath + "\r\n";
+													lblFolderStatus.Refresh();
+												}
+												OLMFolderPath = folderInfo.FolderPath;
+												List<SevenZip.ArchiveFileInfo> archiveFiles = new List<SevenZip.ArchiveFileInfo>();
+												archiveFiles = GetArchiveFiles(OLMFolderPath);
+												int loop2 = 0;
+												if (progressBar.InvokeRequired)
+												{
+													progressBar.Invoke(new MethodInvoker(delegate
+													{
+														progressBar.Maximum = archiveFiles.Count + 2;
+													}));
+												}
+												else
+												{
+													progressBar.Maximum = archiveFiles.Count + 2;
+												}
+
+												foreach (SevenZip.ArchiveFileInfo archiveFile in archiveFiles)
+												{
+													OLMMessageInfo messageInfo = olmReader.GetMessageInfo(archiveFile, archiveFile.FileName);
+													if (messageInfo.messagetype == "Email")
+													{
+														if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+														{
+															break;
+														}
+														MapiMessage tmapm112;
+														tmapm112 = olmReader.GetMapiMessage(messageInfo);
+														bool DateCond = false;
+														if (chkDateFilter.Checked == true)
+														{
+															if (IsDateInRange(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+															{
+																DateCond = false;
+															}
+															else
+															{
+																DateCond = true;
+															}
+														}
+														if (!DateCond)
+														{
+															if (selectedFormat == "MBOX")
+															{
+																// Files are named by a running counter inside the
+																// folder (0, 1, 2 and so on). The counter only
+																// advances when a file is saved, so excluded
+																// messages use no number.
+																tmapm112.Save(ResultPath + "\\" + loop2 + ".eml");
+																loop2 = loop2 + 1;
+															}
+															else if (selectedFormat == "EMLX")
+															{
+																tmapm112.Save(ResultPath + "\\" + loop2 + ".eml", SaveOptions.DefaultEml);
+																loop2 = loop2 + 1;
+															}
+															else if (selectedFormat == "HTML")
+															{
+																tmapm112.Save(ResultPath + "\\" + loop2 + ".emlx", SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
+																loop2 = loop2 + 1;
+															}
+															else if (selectedFormat == "MHTML")
+															{
+																tmapm112.Save(ResultPath + "\\" + loop2 + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+																loop2 = loop2 + 1;
+															}
+															else if (selectedFormat == "All above")
+															{
+																tmapm112.Save(ResultPath + "\\" + loop2 + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
+																loop2 = loop2 + 1;
+															}
+														}
+
+														// The status text shows the count of saved files,
+														// which can lag behind the number of messages read.
+														if (lblStatus.InvokeRequired)
+                                                        {
+                                                            lblStatus.Invoke(new MethodInvoker(delegate
+                                                            {
+                                                                if (tmapm112.Subject != null)
+                                                                {
+                                                                    lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+                                                                }
+                                                            }));
+                                                        }
+                                                        else
+                                                        {
+                                                            if (tmapm112.Subject != null)
+                                                            {
+                                                                lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+                                                            }
+                                                        }
+                                                        continue;
+													}
+													if (messageInfo.messagetype == "Contact")
+													{
+														if (lblStatus.InvokeRequired)
+                                                        {
+                                                            lblStatus.Invoke(new MethodInvoker(delegate
+                                                            {
+                                                                progressBar.Maximum = messageInfo.ContactInfo.Count;
+                                                            }));
+                                                        }
+                                                        else
+                                                        {
+                                                            progressBar.Maximum = messageInfo.ContactInfo.Count;
+                                                        }
+														if (messageInfo.ContactInfo != null)
+														{
+															// The counter restarts for each contact entry, so
+															// file names from an earlier entry in the same
+															// folder can be reused.
+															loop2 = 0;
+															foreach (ContactInfoData contactInfoData in messageInfo.ContactInfo)
+															{
+																if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+																{
+																	break;
+																}
+																MapiContact eventsGetContact = olmReader.GetContact(contactInfoData);
+																if (selectedFormat == "MBOX")
+																{
+																	eventsGetContact.Save(ResultPath + "\\" + loop2 + ".vcf", ContactSaveFormat.Msg);
+																	loop2 = loop2 + 1;
+																}
+																else if (selectedFormat == "MBOX (Gmail)")
+																{
+																	eventsGetContact.Save(ResultPath + "\\" + loop2 + ".msg", ContactSaveFormat.VCard);
+																	loop2 = loop2 + 1;
+																}
+																if (lblStatus.InvokeRequired)
+                                                                {
+                                                                    lblStatus.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        try
+                                                                        {
+                                                                            progressBar.Value = loop2;
+                                                                            if (eventsGetContact.Subject != null)
+                                                                            {
+                                                                                lblStatus.Text = "Processed " + loop2 + " : " + eventsGetContact.Subject.ToString() + "\r\n";
+                                                                            }
+                                                                        }
+                                                                        catch
+                                                                        {
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        progressBar.Value = loop2;
+                                                                        if (eventsGetContact.Subject != null)
+                                                                        {
+                                                                            lblStatus.Text = "Processed " + loop2 + " : " + eventsGetContact.Subject.ToString() + "\r\n";
+                                                                        }
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+															}
+														}
+													}
+													else if (messageInfo.messagetype == "Appointment")
+													{
+														if (messageInfo.appointmentList != null)
+														{
+															foreach (AppointmentInfoData appointmentInfoData in messageInfo.appointmentList)
+															{
+																if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+																{
+																	break;
+																}
+																MapiCalendar eventsGetAppointment = olmReader.GetAppointment(appointmentInfoData);
+																if (selectedFormat == "MBOX")
+																{
+																	eventsGetAppointment.Save(ResultPath + "\\" + loop2 + ".ical", AppointmentSaveFormat.Msg);
+																	loop2 = loop2 + 1;
+																}
+																else if (selectedFormat == "EML")
+																{
+																	eventsGetAppointment.Save(ResultPath + "\\" + loop2 + ".msg", AppointmentSaveFormat.Ics);
+																	loop2 = loop2 + 1;
+																}
+																if (lblStatus.InvokeRequired)
+                                                                {
+                                                                    lblStatus.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        try
+                                                                        {
+                                                                            progressBar.Value = loop2;
+                                                                            if (eventsGetAppointment.Subject != null)
+                                                                            {
+                                                                                lblStatus.Text = "Processed " + loop2 + " : " + eventsGetAppointment.Subject.ToString() + "\r\n";
+                                                                            }
+                                                                        }
+                                                                        catch
+                                                                        {
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        progressBar.Value = loop2;
+                                                                        if (eventsGetAppointment.Subject != null)
+                                                                        {
+                                                                            lblStatus.Text = "Processed " + loop2 + " : " + eventsGetAppointment.Subject.ToString() + "\r\n";
+                                                                        }
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+															}
+														}
+													}
+													else if (messageInfo.messagetype == "Task")
+													{
+														if (messageInfo.taskList != null)
+														{
+															foreach (TaskInfoData taskInfoData in messageInfo.taskList)
+															{
+																if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+																{
+																	break;
+																}
+																MapiTask eventsGetTask = olmReader.GetTask(taskInfoData);
+																if (selectedFormat == "MBOX")
+																{
+																	eventsGetTask.Save(ResultPath + "\\" + loop2 + ".ical", TaskSaveFormat.Msg);
+																	loop2 = loop2 + 1;
+																}
+
+																// Task status shows only the count, without a
+																// subject.
+																if (lblStatus.InvokeRequired)
+                                                                {
+                                                                    lblStatus.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        try
+                                                                        {
+                                                                            progressBar.Value = loop2;
+                                                                            lblStatus.Text = "Processed Task : " + loop2.ToString();
+                                                                        }
+                                                                        catch
+                                                                        {
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        progressBar.Value = loop2;
+                                                                        lblStatus.Text = "Processed Task : " + loop2.ToString();
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+															}
+														}
+													}
+													else if (messageInfo.messagetype == "Note")
+													{
+														if (messageInfo.noteList != null)
+														{
+															foreach (NoteInfoData noteInfoData in messageInfo.noteList)
+															{
+																if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+																{
+																	break;
+																}
+																MapiNote eventsGetNote = olmReader.GetNote(noteInfoData);
+																if (selectedFormat == "MBOX")
+																{
+																	eventsGetNote.Save(ResultPath + "\\" + loop2 + ".txt", NoteSaveFormat.Msg);
+																	loop2 = loop2 + 1;
+																}
+
+																if (lblStatus.InvokeRequired)
+                                                                {
+                                                                    lblStatus.Invoke(new MethodInvoker(delegate
+                                                                    {
+                                                                        try
+                                                                        {
+                                                                            progressBar.Value = loop2;
+                                                                            lblStatus.Text = "Processed Note : " + loop2.ToString();
+                                                                        }
+                                                                        catch
+                                                                        {
+                                                                        }
+                                                                    }));
+                                                                }
+                                                                else
+                                                                {
+                                                                    try
+                                                                    {
+                                                                        progressBar.Value = loop2;
+                                                                        lblStatus.Text = "Processed Note : " + loop2.ToString();
+                                                                    }
+                                                                    catch
+                                                                    {
+                                                                    }
+                                                                }
+															}
+														}
+													}
+												}
+											}
+											catch
+											{
+											}
+											// An output folder that received no files, for example
+											// when the filter excluded everything, is removed.
+											try
+											{
+												// delete empty(without any file) directory
+												int fileCount = System.IO.Directory.GetFiles(ResultPath, "*", System.IO.SearchOption.AllDirectories).Length;
+												if (fileCount == 0)
+												{
+													if (System.IO.Directory.Exists(ResultPath))
+													{
+														// Directory.Delete without the recursive flag throws
+														// if subfolders remain, and the catch ignores that.
+														System.IO.Directory.Delete(ResultPath);
+													}
+												}
+											}
+											catch
+											{
+											}
+										}
+									}
+									catch
+									{
+									}
+								}
+							}
+						}
+						else if (selectedFormat == "MBOX (Normal)")
+						{
+							// When the single-mbox option is set, this path, a file named "Mbox"
+							// in the destination, receives every folder's messages.
+							string ResultPath = destinationPath + "\\" + "Mbox";
+							Aspose.Email.Storage.Mbox.MboxrdStorageWriter mWriter = null;
+							// The shared writer stays open across all folders and is disposed
+							// after the folder loop.
+							if (chkSingleMbox.Checked)
+							{
+								mWriter = new Aspose.Email.Storage.Mbox.MboxrdStorageWriter(ResultPath, false);
+							}
+							
+							foreach (OLMFolderInfo folderInfo in olmfolderInfo)
+							{
+								try
+								{
+									// Unlike the other branches, checked state is not refreshed
+									// from IsNodeChecked here. The node's current Checked value is
+									// used as it is.
+									EraseDirectory(tempPath, true);
+									System.IO.Directory.CreateDirectory(tempPath);
+								}
+								catch
+								{
+								}
+								if (folderInfo.TreeNode.Checked)
+								{
+									try
+									{
+										string folderPath = folderInfo.FolderTreePath;
+										folderPath = folderPath.Replace("\\Sent Items", "");
+										folderPath = folderPath.Replace("\\Inbox", "");
+										folderPath = folderPath.Replace("\\Outbox", "");
+										folderPath = folderPath.Replace("\\Junk E-Mail", "");
+										folderPath = folderPath.Replace("\\Deleted Items", "");
+										folderPath = folderPath.Replace("\\Drafts", "");
+										folderPath = folderPath.Replace("\\Trash", "");
+										if (!folderInfo.FolderPath.Contains("Calendar") & !string.IsNullOrEmpty(folderPath))
+										{
+											string ResultPath2 = destinationPath + "\\" + folderPath;
+											// Folders whose path would resolve outside the
+											// destination, for instance through "..", are skipped.
+											// The continue moves to the next folder before any
+											// writer is created for it.
+											if (!IsInsideFolder(destinationPath, ResultPath2))
+											{
+												continue;
+											}
+											System.IO.Directory.CreateDirectory(ResultPath2);
+											// The mbox file is named after the last path segment,
+											// so "...\Projects" gets "...\Projects\Projects.mbox".
+											string folderName = new System.IO.DirectoryInfo(ResultPath2).Name;
+											ResultPath = ResultPath2 + "\\" + folderName + ".mbox";
+											// Without the single-mbox option, each folder gets its
+											// own writer, which is disposed after the folder.
+											if (!chkSingleMbox.Checked)
+											{
+												mWriter = new Aspose.Email.Storage.Mbox.MboxrdStorageWriter(ResultPath, false);
+											}
+												
+											try
+											{
+												if (progressBar.InvokeRequired)
+												{
+													progressBar.Invoke(new MethodInvoker(delegate
+													{
+														lblFolderStatus.Text = "Progress...";
+														lblFolderStatus.Text = "Extracting Emails from\r\n" + folderPath + "\r\n";
+														lblFolderStatus.Refresh();
+													}));
+												}
+												else
+												{
+													lblFolderStatus.Text = "Progress...";
+													lblFolderStatus.Text = "Extracting Emails from\r\n" + folderPath + "\r\n";
+													lblFolderStatus.Refresh();
+												}
+												OLMFolderPath = folderInfo.FolderPath;
+												List<SevenZip.ArchiveFileInfo> archiveFiles = new List<SevenZip.ArchiveFileInfo>();
+												archiveFiles = GetArchiveFiles(OLMFolderPath);
+												int loop2 = 0;
+												if (progressBar.InvokeRequired)
+												{
+													progressBar.Invoke(new MethodInvoker(delegate
+													{
+														progressBar.Maximum = archiveFiles.Count + 2;
+													}));
+												}
+												else
+												{
+													progressBar.Maximum = archiveFiles.Count + 2;
+												}
+
+												foreach (SevenZip.ArchiveFileInfo archiveFile in archiveFiles)
+												{
+													OLMMessageInfo messageInfo = olmReader.GetMessageInfo(archiveFile, archiveFile.FileName);
+													if (messageInfo.messagetype == "Email")
+													{
+														if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
+														{
+															break;
+														}
+														// A per-message try lets one unreadable message be
+														// skipped without ending the folder.
+														try
+														{
+															MapiMessage tmapm112;
+															tmapm112 = olmReader.GetMapiMessage(messageInfo);
+															bool DateCond = false;
+															if (chkDateFilter.Checked == true)
+															{
+																if (IsDateInRange(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+																{
+																	DateCond = false;
+																}
+																else
+																{
+																	DateCond = true;
+																}
+															}
+															if (!DateCond)
+															{
+																// The message is saved to a temp EML file and
+																// reloaded as a MailMessage, which is what the
+																// writer takes. The file is deleted right after. The
+																// counter-based name is unique within the folder.
+																string sourceMessageClass = tempPath + "\\" + loop2 + ".eml";
+																tmapm112.Save(sourceMessageClass, SaveOptions.DefaultEml);
+																mWriter.WriteMessage(MailMessage.Load(sourceMessageClass));
+																System.IO.File.Delete(sourceMessageClass);
+															}
+															// The counter advances for excluded messages too, so
+															// the 30-email limit counts inspected messages.
+															loop2 = loop2 + 1;
+															if (lblStatus.InvokeRequired)
+                                                            {
+                                                                lblStatus.Invoke(new MethodInvoker(delegate
+                                                                {
+                                                                    if (tmapm112.Subject != null)
+                                                                    {
+                                                                        lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+                                                                    }
+                                                                }));
+                                                            }
+                                                            else
+                                                            {
+                                                                if (tmapm112.Subject != null)
+                                                                {
+                                                                    lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+                                                                }
+                                                            }
+														}
+														catch
+														{
+														}
+													}
+												}
+											}
+											catch
+											{
+											}
+											// Disposing closes this folder's mbox file before the
+											// next folder assigns a new writer.
+											if (!chkSingleMbox.Checked)
+											{
+												mWriter.Dispose();
+											}
+										}
+									}
+									catch
+									{
+									}
+								}
+							}
+							// The shared writer is disposed only after every folder of this source
+							// is written.
+							if (chkSingleMbox.Checked)
+							{
+								mWriter.Dispose();
+							}
+						}
+						// The store of the current source is released before the next source
+						// creates its own.
+						ReleaseStore();
+					}
+					// On completion the controls are restored, a message is shown, and the
+					// destination folder is opened with the shell.
+					if (btnConvert.InvokeRequired)
+					{
+						btnConvert.Invoke(new MethodInvoker(delegate
+						{
+							btnConvert.Enabled = true;
+							btnClose.Enabled = true;
+							btnBrowse.Enabled = true;
+							btnBack.Enabled = true;
+							progressBar.Value = 0;
+							lblFolderStatus.Text = "";
+							pnlProcessing.Visible = false;
+							loadingCircle.Active = false;
+							lblStatus.Text = "Completed!";
+							// The message box is shown inside the invoked delegate, so the worker
+							// waits until the user closes it.
+							System.Windows.Forms.MessageBox.Show("Completed!", pd.pd_title);
+							System.Diagnostics.Process.Start(destinationPath);
+						}));
+					}
+					else
+					{
+						btnConvert.Enabled = true;
+						btnClose.Enabled = true;
+						btnBrowse.Enabled = true;
+						btnBack.Enabled = true;
+						progressBar.Value = 0;
+						lblFolderStatus.Text = "";
+						pnlProcessing.Visible = false;
+						loadingCircle.Active = false;
+						lblStatus.Text = "Completed!";
+						System.Windows.Forms.MessageBox.Show("Completed!", pd.pd_title);
+						System.Diagnostics.Process.Start(destinationPath);
+					}
+				}
+				catch
+				{
+				}
+			}
+		}
+	}
+}

@@ -10,7 +10,7 @@ namespace GardeLin
     static Form1()
     {
       // This gives PdName a value before any form exists. UpdateTitle overwrites it later.
-      Form1.PdName = ResourceStrings.LookupTable.WC8Y1CfpXt(22802);
+      Form1.PdName = ResourceStrings.LookupTable.GetString(22802);
     }
 
     /// <summary>
@@ -30,8 +30,8 @@ namespace GardeLin
         try
         {
           Form1.PdName = ProductInfo.pd_title;
-          licenseStatus = ResourceStrings.LookupTable.WC8Y1CfpXt(2536);
-          Text = Form1.PdName + ResourceStrings.LookupTable.WC8Y1CfpXt(7428) + ProductInfo.pd_version;
+          licenseStatus = ResourceStrings.LookupTable.GetString(2536);
+          Text = Form1.PdName + ResourceStrings.LookupTable.GetString(7428) + ProductInfo.pd_version;
         }
         catch (Exception ex)
         {
@@ -44,9 +44,9 @@ namespace GardeLin
       {
         try
         {
-          licenseStatus = ResourceStrings.LookupTable.WC8Y1CfpXt(7034);
+          licenseStatus = ResourceStrings.LookupTable.GetString(7034);
           Form1.PdName = ProductInfo.pd_title;
-          Text = Form1.PdName + ResourceStrings.LookupTable.WC8Y1CfpXt(22766) + ProductInfo.pd_version;
+          Text = Form1.PdName + ResourceStrings.LookupTable.GetString(22766) + ProductInfo.pd_version;
         }
         catch (Exception ex)
         {
@@ -82,7 +82,7 @@ namespace GardeLin
       this.statusLabel.Visible = false;
       this.eWTrun30qi.Visible = false;
       this.loadingCircle.Active = false;
-      this.infoLabel.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(9912);
+      this.infoLabel.Text = ResourceStrings.LookupTable.GetString(9912);
     }
 
     private void EnableActionButtons()
@@ -120,16 +120,16 @@ namespace GardeLin
 
     private void SetColumnTitlesA()
     {
-      this.nameColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(15912);
-      this.typeColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(15940);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(15958);
+      this.nameColumn.Text = ResourceStrings.LookupTable.GetString(15912);
+      this.typeColumn.Text = ResourceStrings.LookupTable.GetString(15940);
+      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
     private void SetColumnTitlesB()
     {
-      this.nameColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(16004);
-      this.typeColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(16034);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(16058);
+      this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16004);
+      this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16034);
+      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(16058);
     }
 
     /// <summary>
@@ -137,23 +137,23 @@ namespace GardeLin
     /// </summary>
     private void SetColumnTitlesC()
     {
-      this.nameColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(16080);
-      this.typeColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(16102);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(15958);
+      this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16080);
+      this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16102);
+      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
     private void SetColumnTitlesD()
     {
-      this.nameColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(16122);
-      this.typeColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(4294);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(15958);
+      this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16122);
+      this.typeColumn.Text = ResourceStrings.LookupTable.GetString(4294);
+      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
     private void SetColumnTitlesE()
     {
-      this.nameColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(16134);
-      this.typeColumn.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(16162);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(15958);
+      this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16134);
+      this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16162);
+      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
     private void HideLoadingState()
@@ -201,7 +201,7 @@ namespace GardeLin
       {
         this.checkContext.owner.eWTrun30qi.Visible = true;
         this.checkContext.owner.loadingCircle.Active = true;
-        this.checkContext.owner.infoLabel.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(9848);
+        this.checkContext.owner.infoLabel.Text = ResourceStrings.LookupTable.GetString(9848);
         // The node is created with the current file path as both its key and its text. Storing it
         // in checkContext is what lets SetChecked act on it later.
         this.checkContext.checkedNode = this.checkContext.owner.folderTree.Nodes.Add(this.checkContext.owner.currentFilePath, this.checkContext.owner.currentFilePath, this.imageIndex, this.imageIndex);
@@ -343,7 +343,7 @@ namespace GardeLin
           catch
           {
           }
-          this.owner.statusLabel.Text = ResourceStrings.LookupTable.WC8Y1CfpXt(20808);
+          this.owner.statusLabel.Text = ResourceStrings.LookupTable.GetString(20808);
           this.owner.statusLabel.Visible = true;
           this.dialog = null;
         }

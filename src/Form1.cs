@@ -3,24 +3,19 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using System.Windows.Forms;
-using BrightIdeasSoftware;
+using Paravit;
 using SevenZip;
 using Aspose.Email.Mapi;
 using System.Security;
 using System.Web;
 using Aspose.Email;
-using Aspose.Email.Clients;
 using System.ComponentModel;
 using System.Management;
-using Microsoft.Exchange.WebServices.Data;
 using MarkupConverter;
 using MRG.Controls.UI;
 using System.Security.Permissions;
-using model;
 using System.Linq;
 using System.Text;
-using Analysis;
-using Structures;
 using System.Runtime.InteropServices;
 namespace GardeLin
 {
@@ -40,11 +35,11 @@ namespace GardeLin
 				}
 				currentSource = data;
 				currentFolderList = data.FolderList;
-				archiveReader.SetOLMTempPopoutFilePath(tempDirectory = currentSource.tempPath);
+				archiveReader.SetTempPath(tempDirectory = currentSource.tempPath);
 				currentFilePath = currentSource.FilePath;
 				archiveReader.SetFolderInfo(olmfolderInfo = currentSource.olmfolderInfo);
 				archiveReader.SetFileInfo(olmfileInfo = currentSource.olmfileInfo);
-				archiveReader.SetExtractor(archiveExtractor = currentSource.zipfile);
+				archiveReader.SetZipFile(archiveExtractor = currentSource.zipfile);
 
 				cancelRequested = false;
 				
@@ -148,7 +143,7 @@ namespace GardeLin
 		void OnMessageListSelectionChanged(object sender, EventArgs e)
 		{
 			archiveReader.SetFolderInfo(olmfolderInfo);
-			archiveReader.SetExtractor(archiveExtractor);
+			archiveReader.SetZipFile(archiveExtractor);
 
 			object row = fileListView2.SelectedObject;
 
@@ -158,11 +153,11 @@ namespace GardeLin
 
 			if (dr.szTYPE == "IPM.Contact.MOC.QuickContact")
 			{
-				ListContact(dr);
+				ExportContactCard(dr);
 			}
 			else if (dr.szTYPE == "IPM.Note")
 			{
-				ExportContactCard(dr);
+				ShowMailDetails(dr);
 			}
 			else if (dr.szTYPE == "IPM.Appointment")
 			{

@@ -619,9 +619,9 @@ namespace GardeLin
                                     {
                                         var fileStream = FileList[index];
                                         OLMMessageInfo messageInfo;
-                                        messageInfo = olm.AjQAKLyoh8(fileStream, fileStream.FileName);
+                                        messageInfo = olm.GetMessageInfo(fileStream, fileStream.FileName);
 
-                                        if (messageInfo.messagetype == "Mail")
+                                        if (messageInfo.messagetype == "Email")
                                         {
                                             // The trial limit is checked before each item is
                                             // written. Since the count starts at zero, "> 29" lets
@@ -632,7 +632,7 @@ namespace GardeLin
                                             {
                                                 break;
                                             }
-                                            var messageObject = olm.W7TAY3Rss0(messageInfo);
+                                            var messageObject = olm.GetMapiMessage(messageInfo);
                                             pstFolder.AddMessage(messageObject);
                                             messageCount++;
 
@@ -680,7 +680,7 @@ namespace GardeLin
                                                     {
                                                         break;
                                                     }
-                                                    var messageObject = olm.JqiAvXQGiV(item);
+                                                    var messageObject = olm.GetContact(item);
                                                     pstFolder.AddMapiMessageItem(messageObject);
                                                     messageCount++;
 
@@ -698,7 +698,7 @@ namespace GardeLin
                                                     }
                                                 }
                                         }
-                                        else if (messageInfo.messagetype == "Calendar")
+                                        else if (messageInfo.messagetype == "Appointment")
                                         {
                                             messageCount = 0;
 
@@ -710,7 +710,7 @@ namespace GardeLin
                                                     {
                                                         break;
                                                     }
-                                                    var messageObject = olm.sEnAPtGVh3(item);
+                                                    var messageObject = olm.GetAppointment(item);
                                                     pstFolder.AddMapiMessageItem(messageObject);
                                                     messageCount++;
                                                     if (label1.InvokeRequired)
@@ -728,7 +728,7 @@ namespace GardeLin
                                                 }
                                             }
                                         }
-                                        else if (messageInfo.messagetype == "Tasks")
+                                        else if (messageInfo.messagetype == "Task")
                                         {
                                             messageCount = 0;
                                             if (messageInfo.taskList != null)
@@ -739,7 +739,7 @@ namespace GardeLin
                                                     {
                                                         break;
                                                     }
-                                                    var messageObject = olm.dr2AEPa1p9(item);
+                                                    var messageObject = olm.GetTask(item);
                                                     pstFolder.AddMapiMessageItem(messageObject);
                                                     messageCount++;
                                                     if (label1.InvokeRequired)
@@ -758,7 +758,7 @@ namespace GardeLin
                                                 }
                                             }
                                         }
-                                        else if (messageInfo.messagetype == "Notes")
+                                        else if (messageInfo.messagetype == "Note")
                                         {
                                             messageCount = 0;
                                             if (messageInfo.noteList != null)
@@ -769,7 +769,7 @@ namespace GardeLin
                                                     {
                                                         break;
                                                     }
-                                                    var messageObject = olm.lYeAA5oPa3(item);
+                                                    var messageObject = olm.GetNote(item);
                                                     pstFolder.AddMapiMessageItem(messageObject);
                                                     messageCount++;
 
@@ -856,14 +856,14 @@ namespace GardeLin
                                         var fileStream = FileList[index];
 
                                         OLMMessageInfo messageInfo;
-                                        messageInfo = olm.AjQAKLyoh8(fileStream, fileStream.FileName);
-                                        if (messageInfo.messagetype == "Mail")
+                                        messageInfo = olm.GetMessageInfo(fileStream, fileStream.FileName);
+                                        if (messageInfo.messagetype == "Email")
                                         {
                                             if (SoftwareAs.ToLower() != "full" && messageCount > 29)
                                             {
                                                 break;
                                             }
-                                            var messageObject = olm.W7TAY3Rss0(messageInfo);
+                                            var messageObject = olm.GetMapiMessage(messageInfo);
 
                                             if (convertFormat == ".msg")
                                             {
@@ -929,7 +929,7 @@ namespace GardeLin
                                                     {
                                                         break;
                                                     }
-                                                    var messageObject = olm.JqiAvXQGiV(item);
+                                                    var messageObject = olm.GetContact(item);
                                                     if (convertFormat == ".msg")
                                                     {
                                                         messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg", ContactSaveFormat.MsgUnicode);
@@ -965,7 +965,7 @@ namespace GardeLin
                                                 }
                                             }
                                         }
-                                        else if (messageInfo.messagetype == "Calendar")
+                                        else if (messageInfo.messagetype == "Appointment")
                                         {
 
                                             if (messageInfo.appointmentList != null)
@@ -976,7 +976,7 @@ namespace GardeLin
                                                     {
                                                         break;
                                                     }
-                                                    var messageObject = olm.sEnAPtGVh3(item);
+                                                    var messageObject = olm.GetAppointment(item);
                                                     if (convertFormat == ".msg")
                                                     {
                                                         messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg", AppointmentSaveFormat.Msg);
@@ -1011,7 +1011,7 @@ namespace GardeLin
                                                 }
                                             }
                                         }
-                                        else if (messageInfo.messagetype == "Tasks")
+                                        else if (messageInfo.messagetype == "Task")
                                         {
                                             if (messageInfo.taskList != null)
                                             {
@@ -1021,7 +1021,7 @@ namespace GardeLin
                                                     {
                                                         break;
                                                     }
-                                                    var messageObject = olm.dr2AEPa1p9(item);
+                                                    var messageObject = olm.GetTask(item);
                                                     if (convertFormat == ".msg")
                                                     {
                                                         messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg", TaskSaveFormat.Msg);
@@ -1052,7 +1052,7 @@ namespace GardeLin
                                                 }
                                             }
                                         }
-                                        else if (messageInfo.messagetype == "Notes")
+                                        else if (messageInfo.messagetype == "Note")
                                         {
                                             if (messageInfo.noteList != null)
                                             {
@@ -1062,7 +1062,7 @@ namespace GardeLin
                                                     {
                                                         break;
                                                     }
-                                                    var messageObject = olm.lYeAA5oPa3(item);
+                                                    var messageObject = olm.GetNote(item);
                                                     if (convertFormat == ".msg")
                                                     {
                                                         messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg", NoteSaveFormat.Msg);
@@ -1183,8 +1183,8 @@ namespace GardeLin
                                     {
                                         var fileStream = FileList[index];
                                         OLMMessageInfo messageInfo;
-                                        messageInfo = olm.AjQAKLyoh8(fileStream, fileStream.FileName);
-                                        if (messageInfo.messagetype == "Mail")
+                                        messageInfo = olm.GetMessageInfo(fileStream, fileStream.FileName);
+                                        if (messageInfo.messagetype == "Email")
                                         {
                                             if (SoftwareAs.ToLower() != "full" && messageCount > 29)
                                             {
@@ -1196,7 +1196,7 @@ namespace GardeLin
                                             // there; other item types are read and dropped.
                                             try
                                             {
-                                                var messageObject = olm.W7TAY3Rss0(messageInfo);
+                                                var messageObject = olm.GetMapiMessage(messageInfo);
                                                 // Mail for mbox is routed through a temporary .eml
                                                 // file named after the running count (0.eml, 1.eml,
                                                 // ...). It is loaded back as a MailMessage for the
@@ -1891,13 +1891,13 @@ namespace GardeLin
             ExportItemIndex = itemProcessed_new;
 
             olm = new ArchiveReader();
-            olm.ayEAx5O50U(tempPath); 
+            olm.SetTempPath(tempPath); 
             // These calls set up the reader with the temp path, file list, folder list and
             // archive. LoadData relies on them having run, so the form has to load before Convert
             // can start.
-            olm.w37AjbEDj8(olmfileInfo);
-            olm.bkIAJtQkhg(olmfolderInfo);
-            olm.khuA7gOpWN(zipfile);
+            olm.SetFileInfo(olmfileInfo);
+            olm.SetFolderInfo(olmfolderInfo);
+            olm.SetZipFile(zipfile);
         }
     }
 }

@@ -91,7 +91,7 @@ namespace GardeLin
             this.rbtngrp_langSelection.TabIndex = 7;
             this.rbtngrp_langSelection.TabStop = false;
             this.rbtngrp_langSelection.Visible = false;
-            this.rbtngrp_langSelection.Enter += new System.EventHandler(this.rbtngrp_langSelection_Enter);
+            this.rbtngrp_langSelection.Enter += new System.EventHandler(this.OnBlankShown);
             // 
             // rdbtn_korean
             // 
@@ -103,7 +103,7 @@ namespace GardeLin
             this.rdbtn_korean.TabStop = true;
             this.rdbtn_korean.Text = ResourceStrings.LookupTable.GetString(70);
             this.rdbtn_korean.UseVisualStyleBackColor = true;
-            this.rdbtn_korean.CheckedChanged += new System.EventHandler(this.uicrtkorean);
+            this.rdbtn_korean.CheckedChanged += new System.EventHandler(this.OnDefaultModeChecked);
             // 
             // radioForSpanish
             // 
@@ -115,7 +115,7 @@ namespace GardeLin
             this.radioForSpanish.TabStop = true;
             this.radioForSpanish.Text = ResourceStrings.LookupTable.GetString(124);
             this.radioForSpanish.UseVisualStyleBackColor = true;
-            this.radioForSpanish.CheckedChanged += new System.EventHandler(this.uicrtspanish);
+            this.radioForSpanish.CheckedChanged += new System.EventHandler(this.OnDisabledModeChecked);
             // 
             // radio_pirimary
             // 
@@ -127,7 +127,7 @@ namespace GardeLin
             this.radio_pirimary.TabStop = true;
             this.radio_pirimary.Text = ResourceStrings.LookupTable.GetString(180);
             this.radio_pirimary.UseVisualStyleBackColor = true;
-            this.radio_pirimary.CheckedChanged += new System.EventHandler(this.uicrtpirimary);
+            this.radio_pirimary.CheckedChanged += new System.EventHandler(this.OnSecondModeChecked);
             // 
             // rdbtn_turkish
             // 
@@ -139,7 +139,7 @@ namespace GardeLin
             this.rdbtn_turkish.TabStop = true;
             this.rdbtn_turkish.Text = ResourceStrings.LookupTable.GetString(238);
             this.rdbtn_turkish.UseVisualStyleBackColor = true;
-            this.rdbtn_turkish.CheckedChanged += new System.EventHandler(this.uicrtturkish);
+            this.rdbtn_turkish.CheckedChanged += new System.EventHandler(this.OnThirdModeChecked);
             // 
             // rdbtn_swedish
             // 
@@ -151,7 +151,7 @@ namespace GardeLin
             this.rdbtn_swedish.TabStop = true;
             this.rdbtn_swedish.Text = ResourceStrings.LookupTable.GetString(294);
             this.rdbtn_swedish.UseVisualStyleBackColor = true;
-            this.rdbtn_swedish.CheckedChanged += new System.EventHandler(this.uicrtswedish);
+            this.rdbtn_swedish.CheckedChanged += new System.EventHandler(this.OnFourthModeChecked);
             // 
             // rdBtn_Japan
             // 
@@ -163,7 +163,7 @@ namespace GardeLin
             this.rdBtn_Japan.TabStop = true;
             this.rdBtn_Japan.Text = ResourceStrings.LookupTable.GetString(350);
             this.rdBtn_Japan.UseVisualStyleBackColor = true;
-            this.rdBtn_Japan.CheckedChanged += new System.EventHandler(this.rdBtn_Japan_CheckedChanged);
+            this.rdBtn_Japan.CheckedChanged += new System.EventHandler(this.OnFifthModeChecked);
             // 
             // rdbtn_hindi
             // 
@@ -175,7 +175,7 @@ namespace GardeLin
             this.rdbtn_hindi.TabStop = true;
             this.rdbtn_hindi.Text = ResourceStrings.LookupTable.GetString(406);
             this.rdbtn_hindi.UseVisualStyleBackColor = true;
-            this.rdbtn_hindi.CheckedChanged += new System.EventHandler(this.rdbtn_hindi_CheckedChanged);
+            this.rdbtn_hindi.CheckedChanged += new System.EventHandler(this.OnSixthModeChecked);
             // 
             // rdbtn_Italian
             // 
@@ -187,7 +187,7 @@ namespace GardeLin
             this.rdbtn_Italian.TabStop = true;
             this.rdbtn_Italian.Text = ResourceStrings.LookupTable.GetString(460);
             this.rdbtn_Italian.UseVisualStyleBackColor = true;
-            this.rdbtn_Italian.CheckedChanged += new System.EventHandler(this.rdbtn_Italian_CheckedChanged);
+            this.rdbtn_Italian.CheckedChanged += new System.EventHandler(this.OnThirdModeSelected);
             // 
             // rdbtn_english
             // 
@@ -200,7 +200,7 @@ namespace GardeLin
             this.rdbtn_english.TabStop = true;
             this.rdbtn_english.Text = ResourceStrings.LookupTable.GetString(514);
             this.rdbtn_english.UseVisualStyleBackColor = true;
-            this.rdbtn_english.CheckedChanged += new System.EventHandler(this.rdbtn_english_CheckedChanged);
+            this.rdbtn_english.CheckedChanged += new System.EventHandler(this.OnCustomModeChecked);
             // 
             // groupBox1
             // 
@@ -220,7 +220,7 @@ namespace GardeLin
             this.btn_browse.TabIndex = 6;
             this.btn_browse.Text = ResourceStrings.LookupTable.GetString(580);
             this.btn_browse.UseVisualStyleBackColor = true;
-            this.btn_browse.Click += new System.EventHandler(this.uribrowse);
+            this.btn_browse.Click += new System.EventHandler(this.OnBrowseClick);
             // 
             // conversion_link
             // 
@@ -241,7 +241,7 @@ namespace GardeLin
             this.btnSearch.TabIndex = 14;
             this.btnSearch.Text = ResourceStrings.LookupTable.GetString(688);
             this.btnSearch.UseVisualStyleBackColor = true;
-            this.btnSearch.Click += new System.EventHandler(this.uribsave);
+            this.btnSearch.Click += new System.EventHandler(this.OnExportClick);
             // 
             // btnSaveChanges
             // 
@@ -251,7 +251,7 @@ namespace GardeLin
             this.btnSaveChanges.TabIndex = 15;
             this.btnSaveChanges.Text = ResourceStrings.LookupTable.GetString(732);
             this.btnSaveChanges.UseVisualStyleBackColor = true;
-            this.btnSaveChanges.Click += new System.EventHandler(this.uribexit);
+            this.btnSaveChanges.Click += new System.EventHandler(this.OnCancelClicked);
             // 
             // pbProgressData
             // 
@@ -267,7 +267,7 @@ namespace GardeLin
             this.lblProgressStatus.Name = ResourceStrings.LookupTable.GetString(788);
             this.lblProgressStatus.Size = new System.Drawing.Size(470, 22);
             this.lblProgressStatus.TabIndex = 18;
-            this.lblProgressStatus.Click += new System.EventHandler(this.uiclickprogress);
+            this.lblProgressStatus.Click += new System.EventHandler(this.OnBlankChanged);
             // 
             // link_ClickHereToView
             // 
@@ -291,7 +291,7 @@ namespace GardeLin
             this.folderTreeView.SelectedImageIndex = 0;
             this.folderTreeView.Size = new System.Drawing.Size(198, 527);
             this.folderTreeView.TabIndex = 20;
-            this.folderTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.uritvaftercheck);
+            this.folderTreeView.AfterCheck += new System.Windows.Forms.TreeViewEventHandler(this.OnTreeAfterCheck);
             // 
             // imgListImages
             // 
@@ -549,8 +549,8 @@ namespace GardeLin
             this.olvFolderList.UseSubItemCheckBoxes = true;
             this.olvFolderList.View = System.Windows.Forms.View.Details;
             this.olvFolderList.VirtualMode = true;
-            this.olvFolderList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.uricklist);
-            this.olvFolderList.SelectedIndexChanged += new System.EventHandler(this.uritbx);
+            this.olvFolderList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.OnExportItemChecked);
+            this.olvFolderList.SelectedIndexChanged += new System.EventHandler(this.OnExportItemSelected);
             // 
             // FolderName
             // 
@@ -598,8 +598,8 @@ namespace GardeLin
             this.SizeGripStyle = System.Windows.Forms.SizeGripStyle.Show;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterParent;
             this.Text = ResourceStrings.LookupTable.GetString(2268);
-            this.Load += new System.EventHandler(this.uiCrtload);
-            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.uicrtclosing);
+            this.Load += new System.EventHandler(this.OnFormLoad);
+            this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
             this.rbtngrp_langSelection.ResumeLayout(false);
             this.rbtngrp_langSelection.PerformLayout();
             this.groupBox1.ResumeLayout(false);

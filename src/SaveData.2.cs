@@ -71,12 +71,12 @@ public partial class SaveData : Form
 					foreach (sourceFileList sourceFileLists in sourceFileListData)
 					{
 						tempPath = sourceFileLists.tempPath;
-						olmReader.SetTempPath(tempPath);
-						olmReader.SetFolderInfo(sourceFileLists.olmfolderInfo);
+						activeExport.SetTempPath(tempPath);
+						activeExport.SetFolderInfo(sourceFileLists.olmfolderInfo);
 						olmfolderInfo = sourceFileLists.olmfolderInfo;
-						olmReader.SetFileInfo(sourceFileLists.olmfileInfo);
+						activeExport.SetFileInfo(sourceFileLists.olmfileInfo);
 						olmfileInfo = sourceFileLists.olmfileInfo;
-						olmReader.SetZipFile(sourceFileLists.zipfile);
+						activeExport.SetZipFile(sourceFileLists.zipfile);
 						zipfile = sourceFileLists.zipfile;
 						DestinationStoreName = sourceFileLists.FileName;
 						FolderList = sourceFileLists.FolderList;
@@ -86,14 +86,14 @@ public partial class SaveData : Form
 						{
 							// One PST is created for each source and named after that source's
 							// file.
-							CreatePST(getPSTPath(destinationPath), DestinationStoreName);
+							CreatePST(getPSTPath(outputFolder), DestinationStoreName);
 							foreach (OLMFolderInfo folderInfo in olmfolderInfo)
 							{
 								try
 								{
 									// The node's checked state is refreshed from IsNodeChecked
 									// before the test below relies on it.
-									folderInfo.TreeNode.Checked = IsNodeChecked(folderInfo.TreeNode);
+									folderInfo.TreeNode.Checked = IsNodeInFolderList(folderInfo.TreeNode);
 									// The temp folder is emptied before each folder, so files
 									// extracted for one folder never mix with the next. A failure
 									// here is ignored and the folder is still processed.
@@ -127,9 +127,9 @@ public partial class SaveData : Form
 										{
 											AddFolder(folderPath, "");
 											// All items of this folder are added to
-											// sourceMessageStore until a contact or appointment
+											// currentFolder until a contact or appointment
 											// entry switches it to a subfolder.
-											sourceMessageStore = GetStoreFolder(folderPath.ToString());
+											currentFolder = GetOrCreateFolder(folderPath.ToString());
 											try
 											{
 												if (progressBar.InvokeRequired)
@@ -149,7 +149,7 @@ public partial class SaveData : Form
 												}
 												OLMFolderPath = folderInfo.FolderPath;
 												List<SevenZip.ArchiveFileInfo> archiveFiles = new List<SevenZip.ArchiveFileInfo>();
-												archiveFiles = GetArchiveFiles(OLMFolderPath);
+												archiveFiles = GetArchiveEntriesInFolder(OLMFolderPath);
 												int loop2 = 0;
 												// The bar maximum is the entry count plus 2; for
 												// example, 10 entries give a maximum of 12.
@@ -169,7 +169,7 @@ public partial class SaveData : Form
 												{
 													// The parsed entry's messagetype selects the branch
 													// below. An entry of any other type is passed over.
-													OLMMessageInfo messageInfo = olmReader.GetMessageInfo(archiveFile, archiveFile.FileName);
+													OLMMessageInfo messageInfo = activeExport.GetMessageInfo(archiveFile, archiveFile.FileName);
 													if (messageInfo.messagetype == "Email")
 													{
 														// Without the full version, processing stops once 30
@@ -182,13 +182,13 @@ public partial class SaveData : Form
 															break;
 														}
 														MapiMessage tmapm112;
-														tmapm112 = olmReader.GetMapiMessage(messageInfo);
+														tmapm112 = activeExport.GetMapiMessage(messageInfo);
 														// DateCond true means the message falls outside the
 														// chosen range and is excluded.
 														bool DateCond = false;
 														if (chkDateFilter.Checked == true)
 														{
-															if (IsDateInRange(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+															if (IsBetween(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
 															{
 																DateCond = false;
 															}
@@ -199,7 +199,7 @@ public partial class SaveData : Form
 														}
 														if (!DateCond)
 														{
-															sourceMessageStore.AddMessage(tmapm112);
+															currentFolder.AddMessage(tmapm112);
 														}
 														// The counter also advances for messages the date
 														// filter excluded, so the limit counts inspected
@@ -250,11 +250,11 @@ public partial class SaveData : Form
 															// subfolder. folderPath keeps the extended value for
 															// the rest of this folder, so later subfolders and
 															// status text build on it.
-															if (sourceMessageStore.ContainerClass != "IPF.Contact")
+															if (currentFolder.ContainerClass != "IPF.Contact")
 															{
 																folderPath = folderPath + "\\Contacts";
 																AddFolder(folderPath, "Contact");
-																sourceMessageStore = GetStoreFolder(folderPath.ToString());
+																currentFolder = GetOrCreateFolder(folderPath.ToString());
 															}
 															foreach (ContactInfoData contactInfoData in messageInfo.ContactInfo)
 															{
@@ -262,8 +262,8 @@ public partial class SaveData : Form
 																{
 																	break;
 																}
-																MapiContact eventsGetContact = olmReader.GetContact(contactInfoData);
-																sourceMessageStore.AddMapiMessageItem(eventsGetContact);
+																MapiContact eventsGetContact = activeExport.GetContact(contactInfoData);
+																currentFolder.AddMapiMessageItem(eventsGetContact);
 																loop2 = loop2 + 1;
 																if (lblStatus.InvokeRequired)
                                                                 {
@@ -293,11 +293,11 @@ public partial class SaveData : Form
 														// Appointments go into a Calendar subfolder, created
 														// the first time the current store folder is not an
 														// appointment folder.
-														if (sourceMessageStore.ContainerClass != "IPF.Appointment")
+														if (currentFolder.ContainerClass != "IPF.Appointment")
 														{
 															folderPath = folderPath + "\\Calendar";
 															AddFolder(folderPath, "Appointment");
-															sourceMessageStore = GetStoreFolder(folderPath.ToString());
+															currentFolder = GetOrCreateFolder(folderPath.ToString());
 														}
 														if (messageInfo.appointmentList != null)
 														{
@@ -330,8 +330,8 @@ public partial class SaveData : Form
 																{
 																	break;
 																}
-																MapiCalendar eventsGetAppointment = olmReader.GetAppointment(appointmentInfoData);
-																sourceMessageStore.AddMapiMessageItem(eventsGetAppointment);
+																MapiCalendar eventsGetAppointment = activeExport.GetAppointment(appointmentInfoData);
+																currentFolder.AddMapiMessageItem(eventsGetAppointment);
 																loop2 = loop2 + 1;
 																if (lblStatus.InvokeRequired)
                                                                 {
@@ -380,8 +380,8 @@ public partial class SaveData : Form
 																{
 																	break;
 																}
-																MapiTask eventsGetTask = olmReader.GetTask(taskInfoData);
-																sourceMessageStore.AddMapiMessageItem(eventsGetTask);
+																MapiTask eventsGetTask = activeExport.GetTask(taskInfoData);
+																currentFolder.AddMapiMessageItem(eventsGetTask);
 																loop2 = loop2 + 1;
 																if (lblStatus.InvokeRequired)
                                                                 {
@@ -418,8 +418,8 @@ public partial class SaveData : Form
 																{
 																	break;
 																}
-																MapiNote eventsGetNote = olmReader.GetNote(noteInfoData);
-																sourceMessageStore.AddMapiMessageItem(eventsGetNote);
+																MapiNote eventsGetNote = activeExport.GetNote(noteInfoData);
+																currentFolder.AddMapiMessageItem(eventsGetNote);
 																loop2 = loop2 + 1;
 																if (lblStatus.InvokeRequired)
                                                                 {
@@ -462,7 +462,7 @@ public partial class SaveData : Form
 							{
 								try
 								{
-									folderInfo.TreeNode.Checked = IsNodeChecked(folderInfo.TreeNode);
+									folderInfo.TreeNode.Checked = IsNodeInFolderList(folderInfo.TreeNode);
 									EraseDirectory(tempPath, true);
 									System.IO.Directory.CreateDirectory(tempPath);
 								}
@@ -487,7 +487,7 @@ public partial class SaveData : Form
 											// GetValidFolderName is applied to the stripped tree
 											// path to form the output folder under the
 											// destination.
-											string ResultPath = destinationPath + "\\" + GetValidFolderName(folderPath);
+											string ResultPath = outputFolder + "\\" + RemoveInvalidFileNameChars(folderPath);
 											System.IO.Directory.CreateDirectory(ResultPath);
 											try
 											{
@@ -508,7 +508,7 @@ public partial class SaveData : Form
 												}
 												OLMFolderPath = folderInfo.FolderPath;
 												List<SevenZip.ArchiveFileInfo> archiveFiles = new List<SevenZip.ArchiveFileInfo>();
-												archiveFiles = GetArchiveFiles(OLMFolderPath);
+												archiveFiles = GetArchiveEntriesInFolder(OLMFolderPath);
 												int loop2 = 0;
 												if (progressBar.InvokeRequired)
 												{
@@ -524,7 +524,7 @@ public partial class SaveData : Form
 
 												foreach (SevenZip.ArchiveFileInfo archiveFile in archiveFiles)
 												{
-													OLMMessageInfo messageInfo = olmReader.GetMessageInfo(archiveFile, archiveFile.FileName);
+													OLMMessageInfo messageInfo = activeExport.GetMessageInfo(archiveFile, archiveFile.FileName);
 													if (messageInfo.messagetype == "Email")
 													{
 														if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
@@ -532,11 +532,11 @@ public partial class SaveData : Form
 															break;
 														}
 														MapiMessage tmapm112;
-														tmapm112 = olmReader.GetMapiMessage(messageInfo);
+														tmapm112 = activeExport.GetMapiMessage(messageInfo);
 														bool DateCond = false;
 														if (chkDateFilter.Checked == true)
 														{
-															if (IsDateInRange(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+															if (IsBetween(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
 															{
 																DateCond = false;
 															}
@@ -624,7 +624,7 @@ public partial class SaveData : Form
 																{
 																	break;
 																}
-																MapiContact eventsGetContact = olmReader.GetContact(contactInfoData);
+																MapiContact eventsGetContact = activeExport.GetContact(contactInfoData);
 																if (selectedFormat == "MBOX")
 																{
 																	eventsGetContact.Save(ResultPath + "\\" + loop2 + ".vcf", ContactSaveFormat.Msg);
@@ -679,7 +679,7 @@ public partial class SaveData : Form
 																{
 																	break;
 																}
-																MapiCalendar eventsGetAppointment = olmReader.GetAppointment(appointmentInfoData);
+																MapiCalendar eventsGetAppointment = activeExport.GetAppointment(appointmentInfoData);
 																if (selectedFormat == "MBOX")
 																{
 																	eventsGetAppointment.Save(ResultPath + "\\" + loop2 + ".ical", AppointmentSaveFormat.Msg);
@@ -734,7 +734,7 @@ public partial class SaveData : Form
 																{
 																	break;
 																}
-																MapiTask eventsGetTask = olmReader.GetTask(taskInfoData);
+																MapiTask eventsGetTask = activeExport.GetTask(taskInfoData);
 																if (selectedFormat == "MBOX")
 																{
 																	eventsGetTask.Save(ResultPath + "\\" + loop2 + ".ical", TaskSaveFormat.Msg);
@@ -781,7 +781,7 @@ public partial class SaveData : Form
 																{
 																	break;
 																}
-																MapiNote eventsGetNote = olmReader.GetNote(noteInfoData);
+																MapiNote eventsGetNote = activeExport.GetNote(noteInfoData);
 																if (selectedFormat == "MBOX")
 																{
 																	eventsGetNote.Save(ResultPath + "\\" + loop2 + ".txt", NoteSaveFormat.Msg);
@@ -852,7 +852,7 @@ public partial class SaveData : Form
 						{
 							// When the single-mbox option is set, this path, a file named "Mbox"
 							// in the destination, receives every folder's messages.
-							string ResultPath = destinationPath + "\\" + "Mbox";
+							string ResultPath = outputFolder + "\\" + "Mbox";
 							Aspose.Email.Storage.Mbox.MboxrdStorageWriter mWriter = null;
 							// The shared writer stays open across all folders and is disposed
 							// after the folder loop.
@@ -888,12 +888,12 @@ public partial class SaveData : Form
 										folderPath = folderPath.Replace("\\Trash", "");
 										if (!folderInfo.FolderPath.Contains("Calendar") & !string.IsNullOrEmpty(folderPath))
 										{
-											string ResultPath2 = destinationPath + "\\" + folderPath;
+											string ResultPath2 = outputFolder + "\\" + folderPath;
 											// Folders whose path would resolve outside the
 											// destination, for instance through "..", are skipped.
 											// The continue moves to the next folder before any
 											// writer is created for it.
-											if (!IsInsideFolder(destinationPath, ResultPath2))
+											if (!IsInsideFolder(outputFolder, ResultPath2))
 											{
 												continue;
 											}
@@ -928,7 +928,7 @@ public partial class SaveData : Form
 												}
 												OLMFolderPath = folderInfo.FolderPath;
 												List<SevenZip.ArchiveFileInfo> archiveFiles = new List<SevenZip.ArchiveFileInfo>();
-												archiveFiles = GetArchiveFiles(OLMFolderPath);
+												archiveFiles = GetArchiveEntriesInFolder(OLMFolderPath);
 												int loop2 = 0;
 												if (progressBar.InvokeRequired)
 												{
@@ -944,7 +944,7 @@ public partial class SaveData : Form
 
 												foreach (SevenZip.ArchiveFileInfo archiveFile in archiveFiles)
 												{
-													OLMMessageInfo messageInfo = olmReader.GetMessageInfo(archiveFile, archiveFile.FileName);
+													OLMMessageInfo messageInfo = activeExport.GetMessageInfo(archiveFile, archiveFile.FileName);
 													if (messageInfo.messagetype == "Email")
 													{
 														if (SoftwareAs.ToLower() != "full version" && loop2 > 29)
@@ -956,11 +956,11 @@ public partial class SaveData : Form
 														try
 														{
 															MapiMessage tmapm112;
-															tmapm112 = olmReader.GetMapiMessage(messageInfo);
+															tmapm112 = activeExport.GetMapiMessage(messageInfo);
 															bool DateCond = false;
 															if (chkDateFilter.Checked == true)
 															{
-																if (IsDateInRange(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+																if (IsBetween(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
 																{
 																	DateCond = false;
 																}
@@ -1051,8 +1051,8 @@ public partial class SaveData : Form
 							lblStatus.Text = "Completed!";
 							// The message box is shown inside the invoked delegate, so the worker
 							// waits until the user closes it.
-							System.Windows.Forms.MessageBox.Show("Completed!", pd.pd_title);
-							System.Diagnostics.Process.Start(destinationPath);
+							System.Windows.Forms.MessageBox.Show("Completed!", ProductData.pd_title);
+							System.Diagnostics.Process.Start(outputFolder);
 						}));
 					}
 					else
@@ -1066,8 +1066,8 @@ public partial class SaveData : Form
 						pnlProcessing.Visible = false;
 						loadingCircle.Active = false;
 						lblStatus.Text = "Completed!";
-						System.Windows.Forms.MessageBox.Show("Completed!", pd.pd_title);
-						System.Diagnostics.Process.Start(destinationPath);
+						System.Windows.Forms.MessageBox.Show("Completed!", ProductData.pd_title);
+						System.Diagnostics.Process.Start(outputFolder);
 					}
 				}
 				catch

@@ -4,7 +4,6 @@ using System.IO;
 using System.Text;
 using System.Threading;
 using System.Diagnostics;
-using Aspose.Email.Outlook;
 using Aspose.Email;
 using OVLMBNajrVvfIuqMaD;
 using MRG.Controls.UI;
@@ -602,8 +601,8 @@ namespace GardeLin
             activeExport = new OVLMBNajrVvfIuqMaD.ArchiveReader();
 
             activeExport.SetTempPath(tempPath);
-            activeExport.SetFileList(this.olmfileInfo);
-            activeExport.SetFolderList(this.olmfolderInfo);
+            activeExport.SetFileInfo(this.olmfileInfo);
+            activeExport.SetFolderInfo(this.olmfolderInfo);
             activeExport.SetZipFile(this.zipfile);
             
 
@@ -875,6 +874,7 @@ namespace GardeLin
         {
             public int ParsedLimit;
             public SaveData owner;
+            public (Label TitleLabel, ProgressBar ProgressBar, Label DetailLabel) labelstatus => (owner.outputLink, owner.progressBar, owner.statusLabel);
 
             /// <summary>
             /// Disables the source and option controls for the duration of an export;

@@ -150,7 +150,7 @@ namespace GardeLin
 
         public SaveData()
         {
-            currentMode = ResourceStrings.LookupTable.GetLocalisation(2300);
+            currentMode = ResourceStrings.LookupTable.GetString(2300);
             searchText = "";
             dragCurrentPoint = new Point(0, 0);
             allNodes = new List<TreeNode>();
@@ -191,7 +191,7 @@ namespace GardeLin
             Type val = null;
             try
             {
-                val = Type.GetTypeFromProgID(ResourceStrings.LookupTable.GetLocalisation(2310), throwOnError: false);
+                val = Type.GetTypeFromProgID(ResourceStrings.LookupTable.GetString(2310), throwOnError: false);
                 if (val == null)
                 {
                     RegistryKey val2 = null;
@@ -199,7 +199,7 @@ namespace GardeLin
                     {
                         // The key is opened read-only. A null key means it is absent, and the
                         // versioned lookup is skipped.
-                        val2 = Registry.CurrentUser.OpenSubKey(ResourceStrings.LookupTable.GetLocalisation(2352), writable: false);
+                        val2 = Registry.CurrentUser.OpenSubKey(ResourceStrings.LookupTable.GetString(2352), writable: false);
                         if (val2 != null)
                         {
                             double num = 0.0;
@@ -215,7 +215,7 @@ namespace GardeLin
                             val2.Close();
                             if (num != 0.0)
                             {
-                                val = Type.GetTypeFromProgID(ResourceStrings.LookupTable.GetLocalisation(2406) + ((num).ToString()).Replace(ResourceStrings.LookupTable.GetLocalisation(2450), ResourceStrings.LookupTable.GetLocalisation(2456)), throwOnError: false);
+                                val = Type.GetTypeFromProgID(ResourceStrings.LookupTable.GetString(2406) + ((num).ToString()).Replace(ResourceStrings.LookupTable.GetString(2450), ResourceStrings.LookupTable.GetString(2456)), throwOnError: false);
                             }
                         }
                     }
@@ -247,19 +247,19 @@ namespace GardeLin
                 
                 if (outputFolder == "" || outputFolder == null)
                 {
-                    MessageBox.Show(ResourceStrings.LookupTable.GetLocalisation(2462), ProductData.pd_title);
+                    MessageBox.Show(ResourceStrings.LookupTable.GetString(2462), ProductData.pd_title);
                     return;
                 }
                 
                 
                      // The button caption selects the action: one caption starts the export, any
                      // other closes the window.
-                     if (exportButton.Text == ResourceStrings.LookupTable.GetLocalisation(688))
+                     if (exportButton.Text == ResourceStrings.LookupTable.GetString(688))
                      {
                          // This message is informational only. The export still starts afterwards.
-                         if (SoftwareAs != ResourceStrings.LookupTable.GetLocalisation(2536))
+                         if (SoftwareAs != ResourceStrings.LookupTable.GetString(2536))
                          {
-                             MessageBox.Show(ResourceStrings.LookupTable.GetLocalisation(2548), ProductData.pd_title);
+                             MessageBox.Show(ResourceStrings.LookupTable.GetString(2548), ProductData.pd_title);
                          }
                          try
                          {
@@ -364,9 +364,9 @@ namespace GardeLin
             List<ArchiveFileInfo> list = new List<ArchiveFileInfo>();
             foreach (OLMFileInfo item in olmfileInfo)
             {
-                // Paths must match exactly. The file name test is a lowercase substring match, so
-                // an empty list comes back when nothing qualifies.
-                if (path == item.FolderPath && item.FileName.ToLower().Contains(ResourceStrings.LookupTable.GetLocalisation(2734)))
+                // Paths must match exactly, so an empty list comes back when nothing qualifies. The
+                // reader tells items from the folder's other entries.
+                if (path == item.FolderPath)
                 {
                     list.Add(item.entry);
                 }

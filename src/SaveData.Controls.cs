@@ -1,0 +1,702 @@
+namespace GardeLin
+{
+    /// <summary>
+    /// The controls of this dialog go by three sets of names: the fields that SaveData.Designer.cs
+    /// declares, the names that InitializeControls creates them under, and the names that LoadData and
+    /// the option list use. Each property below is one control's other name for its declared field.
+    /// </summary>
+    public partial class SaveData
+    {
+        private System.Windows.Forms.TextBox txt_tran
+        {
+            get
+            {
+                return outputPathTextBox;
+            }
+            set
+            {
+                outputPathTextBox = value;
+            }
+        }
+
+        private System.Windows.Forms.GroupBox rbtngrp_langSelection
+        {
+            get
+            {
+                return formatGroupBox;
+            }
+            set
+            {
+                formatGroupBox = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton rdbtn_korean
+        {
+            get
+            {
+                return msgFormatRadioButton;
+            }
+            set
+            {
+                msgFormatRadioButton = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton radioForSpanish
+        {
+            get
+            {
+                return pdfFormatRadioButton;
+            }
+            set
+            {
+                pdfFormatRadioButton = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton radio_pirimary
+        {
+            get
+            {
+                return htmlFormatRadioButton;
+            }
+            set
+            {
+                htmlFormatRadioButton = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton rdbtn_turkish
+        {
+            get
+            {
+                return emlFormatRadioButton;
+            }
+            set
+            {
+                emlFormatRadioButton = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton rdbtn_swedish
+        {
+            get
+            {
+                return mboxFormatRadioButton;
+            }
+            set
+            {
+                mboxFormatRadioButton = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton rdBtn_Japan
+        {
+            get
+            {
+                return allFoldersRadioButton;
+            }
+            set
+            {
+                allFoldersRadioButton = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton rdbtn_hindi
+        {
+            get
+            {
+                return selectedFoldersRadioButton;
+            }
+            set
+            {
+                selectedFoldersRadioButton = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton rdbtn_Italian
+        {
+            get
+            {
+                return unicodeRadioButton;
+            }
+            set
+            {
+                unicodeRadioButton = value;
+            }
+        }
+
+        private System.Windows.Forms.RadioButton rdbtn_english
+        {
+            get
+            {
+                return customNameRadio;
+            }
+            set
+            {
+                customNameRadio = value;
+            }
+        }
+
+        private System.Windows.Forms.GroupBox groupBox1
+        {
+            get
+            {
+                return sourceGroupBox;
+            }
+            set
+            {
+                sourceGroupBox = value;
+            }
+        }
+
+        private System.Windows.Forms.Button btn_browse
+        {
+            get
+            {
+                return browseButton;
+            }
+            set
+            {
+                browseButton = value;
+            }
+        }
+
+        private System.Windows.Forms.LinkLabel conversion_link
+        {
+            get
+            {
+                return helpLinkLabel;
+            }
+            set
+            {
+                helpLinkLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.Button btnSearch
+        {
+            get
+            {
+                return exportButton;
+            }
+            set
+            {
+                exportButton = value;
+            }
+        }
+
+        private System.Windows.Forms.Button btnSaveChanges
+        {
+            get
+            {
+                return cancelButton;
+            }
+            set
+            {
+                cancelButton = value;
+            }
+        }
+
+        private System.Windows.Forms.ProgressBar pbProgressData
+        {
+            get
+            {
+                return progressBar;
+            }
+            set
+            {
+                progressBar = value;
+            }
+        }
+
+        private System.Windows.Forms.Label lblProgressStatus
+        {
+            get
+            {
+                return statusLabel;
+            }
+            set
+            {
+                statusLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.FolderBrowserDialog folderBrowserDialogMail
+        {
+            get
+            {
+                return folderBrowserDialog;
+            }
+            set
+            {
+                folderBrowserDialog = value;
+            }
+        }
+
+        private System.Windows.Forms.LinkLabel link_ClickHereToView
+        {
+            get
+            {
+                return outputLink;
+            }
+            set
+            {
+                outputLink = value;
+            }
+        }
+
+        private System.Windows.Forms.TreeView folderTreeView
+        {
+            get
+            {
+                return folderTree;
+            }
+            set
+            {
+                folderTree = value;
+            }
+        }
+
+        private System.Windows.Forms.ImageList imgListImages
+        {
+            get
+            {
+                return treeImageList;
+            }
+            set
+            {
+                treeImageList = value;
+            }
+        }
+
+        private System.Windows.Forms.StatusStrip statusStrip2
+        {
+            get
+            {
+                return statusStrip;
+            }
+            set
+            {
+                statusStrip = value;
+            }
+        }
+
+        private System.Windows.Forms.Panel panel1
+        {
+            get
+            {
+                return optionsPanel;
+            }
+            set
+            {
+                optionsPanel = value;
+            }
+        }
+
+        private System.Windows.Forms.LinkLabel radioActiveLink
+        {
+            get
+            {
+                return supportLinkLabel;
+            }
+            set
+            {
+                supportLinkLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.CheckBox checkBoxOverride
+        {
+            get
+            {
+                return autoNumberCheck;
+            }
+            set
+            {
+                autoNumberCheck = value;
+            }
+        }
+
+        private System.Windows.Forms.Label labelNoOfMails
+        {
+            get
+            {
+                return infoLabel;
+            }
+            set
+            {
+                infoLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.GroupBox groupBox2
+        {
+            get
+            {
+                return filterGroupBox;
+            }
+            set
+            {
+                filterGroupBox = value;
+            }
+        }
+
+        private System.Windows.Forms.CheckBox checkBoxSubject
+        {
+            get
+            {
+                return splitFilesCheckBox;
+            }
+            set
+            {
+                splitFilesCheckBox = value;
+            }
+        }
+
+        private System.Windows.Forms.ComboBox comboBoxSubject
+        {
+            get
+            {
+                return encodingComboBox;
+            }
+            set
+            {
+                encodingComboBox = value;
+            }
+        }
+
+        private System.Windows.Forms.Label labelSubject
+        {
+            get
+            {
+                return formatLabel;
+            }
+            set
+            {
+                formatLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.GroupBox groupBox4
+        {
+            get
+            {
+                return outputGroupBox;
+            }
+            set
+            {
+                outputGroupBox = value;
+            }
+        }
+
+        private System.Windows.Forms.Panel radioProcessEMLS
+        {
+            get
+            {
+                return loadingPanel;
+            }
+            set
+            {
+                loadingPanel = value;
+            }
+        }
+
+        private MRG.Controls.UI.LoadingCircle loadingCircle1
+        {
+            get
+            {
+                return loadingCircle;
+            }
+            set
+            {
+                loadingCircle = value;
+            }
+        }
+
+        private System.Windows.Forms.Label label3
+        {
+            get
+            {
+                return elapsedLabel;
+            }
+            set
+            {
+                elapsedLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.GroupBox filterRadioBtn
+        {
+            get
+            {
+                return dateRangeGroupBox;
+            }
+            set
+            {
+                dateRangeGroupBox = value;
+            }
+        }
+
+        private System.Windows.Forms.CheckBox checkBoxAdvFilter
+        {
+            get
+            {
+                return filterByDateCheckBox;
+            }
+            set
+            {
+                filterByDateCheckBox = value;
+            }
+        }
+
+        private System.Windows.Forms.Label label2
+        {
+            get
+            {
+                return toLabel;
+            }
+            set
+            {
+                toLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.Label label1
+        {
+            get
+            {
+                return fromLabel;
+            }
+            set
+            {
+                fromLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.DateTimePicker dateTimePicker1
+        {
+            get
+            {
+                return toDatePicker;
+            }
+            set
+            {
+                toDatePicker = value;
+            }
+        }
+
+        private System.Windows.Forms.DateTimePicker dateTimePicker2
+        {
+            get
+            {
+                return fromDatePicker;
+            }
+            set
+            {
+                fromDatePicker = value;
+            }
+        }
+
+        private Paravit.FastObjectListView olvFolderList
+        {
+            get
+            {
+                return messageListView;
+            }
+            set
+            {
+                messageListView = value;
+            }
+        }
+
+        private Paravit.OLVColumn FolderName
+        {
+            get
+            {
+                return subjectColumn;
+            }
+            set
+            {
+                subjectColumn = value;
+            }
+        }
+
+        private Paravit.OLVColumn statusColumn
+        {
+            get
+            {
+                return dateColumn;
+            }
+            set
+            {
+                dateColumn = value;
+            }
+        }
+
+        private System.Windows.Forms.Button btnConvert
+        {
+            get
+            {
+                return exportButton;
+            }
+            set
+            {
+                exportButton = value;
+            }
+        }
+
+        private System.Windows.Forms.Button btnBrowse
+        {
+            get
+            {
+                return browseButton;
+            }
+            set
+            {
+                browseButton = value;
+            }
+        }
+
+        private System.Windows.Forms.Button btnClose
+        {
+            get
+            {
+                return cancelButton;
+            }
+            set
+            {
+                cancelButton = value;
+            }
+        }
+
+        private System.Windows.Forms.Button btnBack
+        {
+            get
+            {
+                return cancelButton;
+            }
+            set
+            {
+                cancelButton = value;
+            }
+        }
+
+        private System.Windows.Forms.ComboBox txtCount
+        {
+            get
+            {
+                return encodingComboBox;
+            }
+            set
+            {
+                encodingComboBox = value;
+            }
+        }
+
+        private System.Windows.Forms.Panel pnlProcessing
+        {
+            get
+            {
+                return loadingPanel;
+            }
+            set
+            {
+                loadingPanel = value;
+            }
+        }
+
+        private System.Windows.Forms.LinkLabel lblFolderStatus
+        {
+            get
+            {
+                return outputLink;
+            }
+            set
+            {
+                outputLink = value;
+            }
+        }
+
+        private System.Windows.Forms.Label lblStatus
+        {
+            get
+            {
+                return statusLabel;
+            }
+            set
+            {
+                statusLabel = value;
+            }
+        }
+
+        private System.Windows.Forms.CheckBox chkDateFilter
+        {
+            get
+            {
+                return filterByDateCheckBox;
+            }
+            set
+            {
+                filterByDateCheckBox = value;
+            }
+        }
+
+        private System.Windows.Forms.DateTimePicker dtpFromDate
+        {
+            get
+            {
+                return fromDatePicker;
+            }
+            set
+            {
+                fromDatePicker = value;
+            }
+        }
+
+        private System.Windows.Forms.DateTimePicker dtpToDate
+        {
+            get
+            {
+                return toDatePicker;
+            }
+            set
+            {
+                toDatePicker = value;
+            }
+        }
+
+        private System.Windows.Forms.CheckBox chkSingleMbox
+        {
+            get
+            {
+                return splitFilesCheckBox;
+            }
+            set
+            {
+                splitFilesCheckBox = value;
+            }
+        }
+
+        private Paravit.FastObjectListView bbpgl3Aney
+        {
+            get
+            {
+                return messageListView;
+            }
+            set
+            {
+                messageListView = value;
+            }
+        }
+
+        /// <summary>
+        /// The dialog offers no format choice (its format group is hidden) and names its output
+        /// "..._OLMtoPSTConvert.pst", so LoadData takes its PST branch.
+        /// </summary>
+        private string selectedFormat = "PST (Unicode)";
+
+        private string OLMFolderPath;
+    }
+}

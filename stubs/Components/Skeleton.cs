@@ -19,11 +19,37 @@ namespace SevenZip
 
     public class SevenZipExtractor : IDisposable
     {
-        public SevenZipExtractor(string archiveFullName) { throw new NotImplementedException(); }
-        public string FileName { get { throw new NotImplementedException(); } }
-        public ReadOnlyCollection<ArchiveFileInfo> ArchiveFileData { get { throw new NotImplementedException(); } }
-        public void ExtractFile(int index, Stream stream) { throw new NotImplementedException(); }
-        public void Dispose() { throw new NotImplementedException(); }
+        private readonly System.IO.Compression.ZipArchive zip;
+        private readonly ReadOnlyCollection<ArchiveFileInfo> entries;
+
+        public SevenZipExtractor(string archiveFullName)
+        {
+            FileName = archiveFullName;
+            zip = System.IO.Compression.ZipFile.OpenRead(archiveFullName);
+            List<ArchiveFileInfo> list = new List<ArchiveFileInfo>();
+            for (int i = 0; i < zip.Entries.Count; i++)
+            {
+                System.IO.Compression.ZipArchiveEntry entry = zip.Entries[i];
+                list.Add(new ArchiveFileInfo { Index = i, FileName = entry.FullName, Size = (ulong)entry.Length, IsDirectory = entry.FullName.EndsWith("/") });
+            }
+            entries = list.AsReadOnly();
+        }
+
+        public string FileName { get; }
+        public ReadOnlyCollection<ArchiveFileInfo> ArchiveFileData { get { return entries; } }
+
+        public void ExtractFile(int index, Stream stream)
+        {
+            lock (zip)
+            {
+                using (Stream source = zip.Entries[index].Open())
+                {
+                    source.CopyTo(stream);
+                }
+            }
+        }
+
+        public void Dispose() { zip.Dispose(); }
     }
 }
 

@@ -63,10 +63,7 @@ namespace GardeLin
 						nodeRelPath = nodeRelPath.Replace(@"\", "");
 						if (nodeRelPath == checkPath)
 						{
-							if (!fInfo.FolderPath.Contains("Message"))
-							{
-								matchedFolderPath = fInfo.FolderPath;
-							}
+							matchedFolderPath = fInfo.FolderPath;
 							bBreak = true;
 							break;
 						}

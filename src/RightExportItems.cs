@@ -322,9 +322,9 @@ namespace GardeLin
             iCalendarUTCFormatRbtn.Size = new System.Drawing.Size(129, 17);
             iCalendarUTCFormatRbtn.TabIndex = 2;
             iCalendarUTCFormatRbtn.TabStop = true;
-            iCalendarUTCFormatRbtn.Text = ".vcs or .ics (UTC) File";
+            iCalendarUTCFormatRbtn.Text = "Checked Items";
             iCalendarUTCFormatRbtn.UseVisualStyleBackColor = true;
-            iCalendarUTCFormatRbtn.Visible = false;
+            iCalendarUTCFormatRbtn.Visible = true;
             iCalendarUTCFormatRbtn.CheckedChanged += new System.EventHandler(this.CheckedItemsRbtn_CheckedChanged);
             // 
             // vCardFormatRbtn
@@ -336,7 +336,7 @@ namespace GardeLin
             vCardFormatRbtn.Size = new System.Drawing.Size(134, 17);
             vCardFormatRbtn.TabIndex = 1;
             vCardFormatRbtn.TabStop = true;
-            vCardFormatRbtn.Text = ".vcf (vCard 3.0) File Type";
+            vCardFormatRbtn.Text = "All Items";
             vCardFormatRbtn.UseVisualStyleBackColor = true;
             vCardFormatRbtn.CheckedChanged += new System.EventHandler(this.AllItemsRbtn_CheckedChanged);
             // 
@@ -347,7 +347,7 @@ namespace GardeLin
             vCardRbtn.Name = "vCardRbtn";
             vCardRbtn.Size = new System.Drawing.Size(146, 17);
             vCardRbtn.TabIndex = 0;
-            vCardRbtn.Text = ".vcf (vCard 2.1) File Type";
+            vCardRbtn.Text = "Selected Items";
             vCardRbtn.UseVisualStyleBackColor = true;
             vCardRbtn.CheckedChanged += new System.EventHandler(this.SelectedItemsRbtn_CheckedChanged);
             // 
@@ -877,7 +877,7 @@ namespace GardeLin
                                             }
                                             else if (convertFormat == ".mhtml")
                                             {
-                                                messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
+                                                messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
                                                 messageCount++;
                                             }
                                             else if (convertFormat == ".html")
@@ -1332,10 +1332,10 @@ namespace GardeLin
         {
             try
             {
-                // The path is split on the platform separator, and each part is matched by display
+                // The path is split on backslashes, and each part is matched by display
                 // name under the current folder. A part with no match is added as a new subfolder.
                 // If two siblings share a name, the last one enumerated wins.
-                string[] subFolders = path.Split(Path.DirectorySeparatorChar);
+                string[] subFolders = path.Split('\\');
                 var hasChildren = pstStore.RootFolder;
                 foreach (string subFolder in subFolders)
                 {
@@ -1423,7 +1423,7 @@ namespace GardeLin
 
         public string AddFolder(string folderPath, string FolderType)
         {
-            string[] subFolders = folderPath.Split(System.IO.Path.DirectorySeparatorChar);
+            string[] subFolders = folderPath.Split('\\');
 
             // Item and IMAP folder class names are normalised to the class strings used when a
             // folder is added. Any other value passes through unchanged.
@@ -1829,7 +1829,7 @@ namespace GardeLin
         }
 
         /// <summary>
-        /// Wired to the vCard 3.0 button, yet it resets the export list to every index in FileList.
+        /// Wired to the "All Items" button: it resets the export list to every index in FileList.
         /// </summary>
         private void AllItemsRbtn_CheckedChanged(object sender, EventArgs e)
         {
@@ -1844,7 +1844,7 @@ namespace GardeLin
         }
 
         /// <summary>
-        /// Wired to the vCard 2.1 button, yet it exports only the rows selected in the list view.
+        /// Wired to the "Selected Items" button: it exports only the rows selected in the list view.
         /// Indices are view positions and are used directly as FileList indices.
         /// </summary>
         private void SelectedItemsRbtn_CheckedChanged(object sender, EventArgs e)

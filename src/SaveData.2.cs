@@ -36,8 +36,7 @@ public partial class SaveData : Form
 			{
 				try
 				{
-					// Convert.ToInt32 throws on text that is not a number. The outer catch takes
-					// that exception, so the run ends before any source is converted.
+					// The count is 0 when the list's text is not a number.
 					var loop1 = 1;
 					// Disabling these buttons stops a second run from starting, or the form from
 					// being left, while the worker is still writing output.
@@ -49,7 +48,7 @@ public partial class SaveData : Form
 							btnBrowse.Enabled = false;
 							btnBack.Enabled = false;
 							btnClose.Enabled = false;
-							loop1 = Convert.ToInt32(txtCount.Text);
+							int.TryParse(txtCount.Text, out loop1);
 							pnlProcessing.Visible = true;
 							loadingCircle.Active = true;
 						}));
@@ -60,7 +59,7 @@ public partial class SaveData : Form
 						btnBrowse.Enabled = false;
 						btnBack.Enabled = false;
 						btnClose.Enabled = false;
-						loop1 = Convert.ToInt32(txtCount.Text);
+						int.TryParse(txtCount.Text, out loop1);
 						pnlProcessing.Visible = true;
 						loadingCircle.Active = true;
 					}
@@ -119,11 +118,9 @@ public partial class SaveData : Form
 										folderPath = folderPath.Replace("\\Deleted Items", "");
 										folderPath = folderPath.Replace("\\Drafts", "");
 										folderPath = folderPath.Replace("\\Trash", "");
-										// Folders whose archive path contains "Calendar" are
-										// skipped here. So is a folder whose path was only
-										// stripped names and is now empty. The single & evaluates
-										// both sides.
-										if (!folderInfo.FolderPath.Contains("Calendar") & !string.IsNullOrEmpty(folderPath))
+										// A folder whose path was only stripped names and is now
+										// empty is skipped here.
+										if (!string.IsNullOrEmpty(folderPath))
 										{
 											AddFolder(folderPath, "");
 											// All items of this folder are added to

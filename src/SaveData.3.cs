@@ -77,7 +77,7 @@ namespace GardeLin
 			{
 				string[] array;
 				int num;
-				array = e.Split(Path.DirectorySeparatorChar);
+				array = e.Split('\\');
 
 				Aspose.Email.Storage.Pst.FolderInfo folderInfo2;
 				Aspose.Email.Storage.Pst.FolderInfo folderInfo = personalStorage.RootFolder;
@@ -194,7 +194,7 @@ namespace GardeLin
 		{
 			string[] array;
 			int num;
-			array = folderPath.Split(Path.DirectorySeparatorChar);
+			array = folderPath.Split('\\');
 
 			if (FolderType == "Sent" || FolderType == "SentItems" || FolderType == "Sent Mail")
 			{

@@ -671,6 +671,10 @@ namespace GardeLin
             edo.ExportDesc = ResourceStrings.LookupTable.GetString(6850);
             exportOptions.Add(edo);
 
+            // The columns' aspect names are hidden keys, so each row names its option and
+            // description through these members.
+            subjectColumn.AspectName = nameof(ExportDataOption.ExportOption);
+            dateColumn.AspectName = nameof(ExportDataOption.ExportDesc);
             bbpgl3Aney.AddObjects(exportOptions);
 
             bbpgl3Aney.SelectedIndex = 0;            
@@ -822,9 +826,13 @@ namespace GardeLin
 
             ExportDataOption cell = (ExportDataOption)itm;
 
-            // Sets the lowercased option text, e.g. "Inbox Mail" becomes "inbox mail", not the
-            // uppercase keys that BuildTree filters on. Only "all data" is tested here.
+            // Sets the lowercased option text, e.g. "Inbox Mail" becomes "inbox mail". An option
+            // that BuildTree has a key for narrows the tree, and so the export, to that kind of
+            // data; any other option shows all folders.
             this.currentMode = cell.ExportOption.ToLower();
+            string treeKey;
+            BuildTree(TreeKeys.TryGetValue(this.currentMode, out treeKey) ? treeKey : "ALL");
+            folderTree.ExpandAll();
 
             if (this.currentMode == "all data")
             {

@@ -698,5 +698,18 @@ namespace GardeLin
         private string selectedFormat = "PST (Unicode)";
 
         private string OLMFolderPath;
+
+        /// <summary>
+        /// The BuildTree key of each export option that has one.
+        /// </summary>
+        private static readonly System.Collections.Generic.Dictionary<string, string> TreeKeys = new System.Collections.Generic.Dictionary<string, string>
+        {
+            { "all data", "ALL" },
+            { "contact", "CON" },
+            { "calendar", "CAL" },
+            { "sent mail", "SENTMAIL" },
+            { "inbox mail", "MAIL" },
+            { "junk", "JUNKEMAIL" },
+        };
     }
 }

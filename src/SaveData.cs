@@ -376,7 +376,7 @@ namespace GardeLin
 
         /// <summary>
         /// Nodes are matched by FullPath, not by reference, and the listed node must itself be
-        /// checked. A null list gives false.
+        /// checked. A listed node that a narrower tree left out is skipped. A null list gives false.
         /// </summary>
         private bool IsNodeInFolderList(TreeNode p_healthCheck)
         {
@@ -385,7 +385,7 @@ namespace GardeLin
             {
                 foreach (clsFolderList folderList1 in FolderList)
                 {
-                    if (p_healthCheck.FullPath == folderList1.TreeNode.FullPath && folderList1.TreeNode.Checked)
+                    if (folderList1.TreeNode.TreeView != null && p_healthCheck.FullPath == folderList1.TreeNode.FullPath && folderList1.TreeNode.Checked)
                     {
                         result = true;
                         break;

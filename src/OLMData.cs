@@ -169,6 +169,8 @@ namespace GardeLin
         public string OPFCalendarEventAllowNewTimeProposal { get; set; }
         public string InvitationsHaveBeenSent { get; set; }
         public string[] OPFCalendarEventCopyAttendeeList { get; set; }
+        public string OPFCalendarEventCopyUUID { get; set; }
+        public string OPFCalendarEventGetIsAllDayEvent { get; set; }
     }
 
     /// <summary>

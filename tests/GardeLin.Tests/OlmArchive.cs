@@ -39,6 +39,19 @@ namespace GardeLin.Tests
             return "<" + name + ">" + System.Security.SecurityElement.Escape(value) + "</" + name + ">";
         }
 
+        /// <summary>
+        /// An XML part: a plural root holding one record element per fields string.
+        /// </summary>
+        public static string Part(string root, string record, params string[] records)
+        {
+            StringBuilder sb = new StringBuilder("<" + root + " xml:space=\"preserve\" elementCount=\"" + records.Length + "\">");
+            foreach (string fields in records)
+            {
+                sb.Append("<" + record + " xml:space=\"preserve\">" + fields + "</" + record + ">");
+            }
+            return sb.Append("</" + root + ">").ToString();
+        }
+
         public static string Addresses(string list, params string[] namesAndAddresses)
         {
             StringBuilder sb = new StringBuilder("<" + list + ">");

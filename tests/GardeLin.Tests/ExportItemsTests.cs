@@ -1,0 +1,105 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using MimeKit;
+using Xunit;
+
+namespace GardeLin.Tests
+{
+    public class ExportItemsTests
+    {
+        /// <summary>
+        /// Opens the archive, lists the folder, lets select pick rows, opens the export dialog from
+        /// the item list's menu, runs the script on it, presses Start Convert and waits until it is
+        /// done. Returns the destination folder.
+        /// </summary>
+        private static string Export(OlmArchive archive, Action<ListView> select, Action<RightExportItems> script)
+        {
+            string output = OlmArchive.TempFolder();
+            Ui.CloseMessageBoxes();
+            using (Form1 form = Ui.OpenArchives(archive.Write(Path.Combine(OlmArchive.TempFolder(), "box.olm"))))
+            {
+                Ui.ListFolder(form, "Inbox");
+                select(Ui.Get<Paravit.FastObjectListView>(form, "fileListView2"));
+                Ui.OnDialog<RightExportItems>(() => Ui.Get<ToolStripMenuItem>(form, "exportItemsMenuItem").PerformClick(), dialog =>
+                {
+                    // What the Browse button leaves: the chosen folder, ending in a backslash.
+                    Ui.Set(dialog, "destination", output + "\\");
+                    script(dialog);
+                    Ui.Get<Button>(dialog, "ConvertBtn").PerformClick();
+                    Ui.Pump(() => Ui.Get<Label>(dialog, "label1").Text == "Processing Completed!");
+                });
+            }
+            return output;
+        }
+
+        private static Action<RightExportItems> Format(string radio)
+        {
+            return dialog => Ui.Get<RadioButton>(dialog, radio).Checked = true;
+        }
+
+        private static string[] Files(string folder, string pattern)
+        {
+            return Directory.GetFiles(folder, pattern, SearchOption.AllDirectories).OrderBy(f => f).ToArray();
+        }
+
+        [Fact]
+        public void OnlyTheSelectedRowsAreExported()
+        {
+            OlmArchive archive = Samples.Standard().Mail("Inbox", 2, "Minutes", "2019-06-01T09:00:00", "Notes of the day.");
+            string output = Export(archive, list =>
+            {
+                list.Items[0].Selected = true;
+                list.Items[2].Selected = true;
+            }, dialog =>
+            {
+                Format("emlRbtn")(dialog);
+                Ui.Get<RadioButton>(dialog, "vCardRbtn").Checked = true;
+            });
+            Assert.Equal(new[] { "Q1 report", "Minutes" }, Files(output, "*.eml").Select(f => MimeMessage.Load(f).Subject));
+        }
+
+        [Fact]
+        public void EachFormatWritesItsOwnFormat()
+        {
+            string pst = Export(Samples.Standard(), list => { }, dialog => { });
+            Assert.Contains("Q1 report", File.ReadAllText(Files(pst, "box.pst").Single()));
+
+            string msg = Export(Samples.Standard(), list => { }, Format("ostButton"));
+            using (var message = new MsgReader.Outlook.Storage.Message(Files(msg, "*.msg")[0]))
+            {
+                Assert.Equal("Q1 report", message.Subject);
+            }
+
+            string eml = Export(Samples.Standard(), list => { }, Format("emlRbtn"));
+            Assert.Equal("Lunch", MimeMessage.Load(Files(eml, "*.eml")[1]).Subject);
+
+            string mhtml = Export(Samples.Standard(), list => { }, Format("mhtmlRbtn"));
+            MimeMessage page = MimeMessage.Load(Files(mhtml, "*.mhtml")[0]);
+            Assert.Contains("See the figures.", page.HtmlBody);
+
+            string html = Export(Samples.Standard(), list => { }, Format("htmlRbtn"));
+            Assert.Contains("See the figures.", File.ReadAllText(Files(html, "*.html")[0]));
+
+            string mbox = Export(Samples.Standard(), list => { }, Format("mboxButton"));
+            using (FileStream stream = File.OpenRead(Files(mbox, "*.mbox").Single()))
+            {
+                MimeParser parser = new MimeParser(stream, MimeFormat.Mbox);
+                Assert.Equal("Q1 report", parser.ParseMessage().Subject);
+                Assert.Equal("Lunch", parser.ParseMessage().Subject);
+            }
+        }
+
+        [Fact]
+        public void TrialModeStopsAfter30Items()
+        {
+            OlmArchive archive = new OlmArchive();
+            for (int i = 0; i < 35; i++)
+            {
+                archive.Mail("Inbox", i, "Mail " + i, "2019-03-04T10:11:12", "Body");
+            }
+            Assert.Equal(30, Files(Export(archive, list => { }, Format("emlRbtn")), "*.eml").Length);
+        }
+    }
+}

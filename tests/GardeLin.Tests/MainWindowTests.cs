@@ -43,8 +43,9 @@ namespace GardeLin.Tests
         {
             using (Form1 form = Ui.OpenArchives(StandardArchive()))
             {
-                Assert.Contains("Subject: Q1 report", Preview(form, "Inbox", "outStr.html"));
-                Assert.Contains("See the figures.", Preview(form, "Inbox", "outStr.html"));
+                string mail = Preview(form, "Inbox", "outStr.html");
+                Assert.Contains("Subject: Q1 report", mail);
+                Assert.Contains("See the figures.", mail);
                 Assert.Equal("figures.csv", Ui.Get<ListView>(form, "fileListView").Items.Cast<ListViewItem>().Single().Text);
                 Assert.Contains("OPFContactCopyDisplayName:\"Jane Doe\";", Preview(form, "Address Book", "All_Attributes.txt"));
                 Assert.Contains("Summary: Budget review", Preview(form, "Calendar", "outStr.html"));

@@ -1246,6 +1246,9 @@ namespace GardeLin
 
                         }
                     }
+                    // The store is closed before completion is announced. For non-.pst formats
+                    // pstStore was never created. ReleaseStore swallows the resulting exception.
+                    ReleaseStore();
                     if ( ConvertBtn.InvokeRequired)
                     {
                         ConvertBtn.Invoke(new MethodInvoker(delegate {
@@ -1273,10 +1276,7 @@ namespace GardeLin
                         MessageBox.Show("Processing Completed!", ProductInfo.pd_title);
                         System.Diagnostics.Process.Start(destination);
                     }
-                        
-                    // For non-.pst formats pstStore was never created. ReleaseStore swallows the
-                    // resulting exception.
-                    ReleaseStore();
+
                 }
                 catch (Exception EX)
                 {

@@ -16,7 +16,7 @@ namespace GardeLin.Tests
         private static string Convert(OlmArchive archive, Action<SaveData> script)
         {
             string output = OlmArchive.TempFolder();
-            var messages = Ui.CloseMessageBoxes();
+            using (Ui.MessageBoxes messages = new Ui.MessageBoxes())
             using (Form1 form = Ui.OpenArchives(archive.Write(Path.Combine(OlmArchive.TempFolder(), "box.olm"))))
             {
                 Ui.OnDialog<SaveData>(() => Ui.Get<ToolStripButton>(form, "convertButton").PerformClick(), dialog =>
@@ -27,8 +27,8 @@ namespace GardeLin.Tests
                     Ui.Get<Button>(dialog, "exportButton").PerformClick();
                     Ui.Pump(() => Ui.Get<Label>(dialog, "statusLabel").Text == "Completed!");
                 });
+                Assert.Contains(messages.Texts, m => m.Contains("Completed!"));
             }
-            Assert.Contains(messages, m => m.Contains("Completed!"));
             return File.ReadAllText(Directory.GetFiles(output, "box_OLMtoPSTConvert.pst").Single());
         }
 
@@ -85,6 +85,7 @@ namespace GardeLin.Tests
             string pst = Convert(Samples.Standard(), dialog =>
             {
                 ListView options = Ui.Get<Paravit.FastObjectListView>(dialog, "messageListView");
+                options.SelectedItems.Clear();
                 options.Items.Cast<ListViewItem>().Single(i => i.Text == "Contact").Selected = true;
             });
             Assert.Contains("Jane Doe", pst);

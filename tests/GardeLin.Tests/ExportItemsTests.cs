@@ -17,7 +17,7 @@ namespace GardeLin.Tests
         private static string Export(OlmArchive archive, Action<ListView> select, Action<RightExportItems> script)
         {
             string output = OlmArchive.TempFolder();
-            Ui.CloseMessageBoxes();
+            using (new Ui.MessageBoxes())
             using (Form1 form = Ui.OpenArchives(archive.Write(Path.Combine(OlmArchive.TempFolder(), "box.olm"))))
             {
                 Ui.ListFolder(form, "Inbox");

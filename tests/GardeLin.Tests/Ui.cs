@@ -7,6 +7,8 @@ using System.Reflection;
 using System.Threading;
 using System.Windows.Forms;
 
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace GardeLin.Tests
 {
     /// <summary>
@@ -70,25 +72,33 @@ namespace GardeLin.Tests
         }
 
         /// <summary>
-        /// While the returned timer runs, every message box is closed and its text kept.
+        /// Until disposed, every message box the program shows is closed and its text kept.
         /// </summary>
-        public static List<string> CloseMessageBoxes()
+        public sealed class MessageBoxes : IDisposable
         {
-            List<string> texts = new List<string>();
-            System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
-            timer.Tick += delegate
+            private readonly System.Windows.Forms.Timer timer = new System.Windows.Forms.Timer { Interval = 50 };
+            public readonly List<string> Texts = new List<string>();
+
+            public MessageBoxes()
             {
-                foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
+                timer.Tick += delegate
                 {
-                    if (form.GetType().Name.Contains("MessageBox"))
+                    foreach (Form form in Application.OpenForms.Cast<Form>().ToList())
                     {
-                        texts.Add(string.Join(" ", form.Controls.Cast<Control>().Select(c => c.Text)) + " " + MessageText(form));
-                        form.Close();
+                        if (form.GetType().Name.Contains("MessageBox"))
+                        {
+                            Texts.Add(MessageText(form));
+                            form.Close();
+                        }
                     }
-                }
-            };
-            timer.Start();
-            return texts;
+                };
+                timer.Start();
+            }
+
+            public void Dispose()
+            {
+                timer.Dispose();
+            }
         }
 
         private static string MessageText(Form messageBox)

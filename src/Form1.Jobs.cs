@@ -46,6 +46,7 @@ namespace GardeLin
         {
             InitializeComponent();
             BindTreeImages();
+            SetColumnTitlesA();
             UpdateTitle();
         }
 

@@ -101,6 +101,32 @@ namespace OVLMBNajrVvfIuqMaD
             return info;
         }
 
+        /// <summary>
+        /// Parses entries[index] for an export of the chosen positions of entries, where an entry
+        /// that holds several records stands once per record, in record order, as the main window
+        /// lists them. The entry is read at the first of its chosen positions, with only the chosen
+        /// records, and is "Other" at its other positions, so each record is written once.
+        /// </summary>
+        public OLMMessageInfo GetMessageInfo(List<ArchiveFileInfo> entries, List<int> chosen, int index)
+        {
+            ArchiveFileInfo entry = entries[index];
+            int first = entries.FindIndex(e => e.Index == entry.Index);
+            List<int> records = chosen.Where(i => entries[i].Index == entry.Index).Select(i => i - first).ToList();
+            if (records[0] != index - first)
+                return new OLMMessageInfo { messagetype = "Other", FileName = entry.FileName };
+            OLMMessageInfo info = GetMessageInfo(entry, entry.FileName);
+            info.ContactInfo = Chosen(info.ContactInfo, records);
+            info.appointmentList = Chosen(info.appointmentList, records);
+            info.taskList = Chosen(info.taskList, records);
+            info.noteList = Chosen(info.noteList, records);
+            return info;
+        }
+
+        private static List<T> Chosen<T>(List<T> records, List<int> positions)
+        {
+            return records == null ? null : positions.Where(p => p < records.Count).Select(p => records[p]).ToList();
+        }
+
         public MapiMessage GetMapiMessage(OLMMessageInfo messageInfo)
         {
             MapiMessage message = new MapiMessage();

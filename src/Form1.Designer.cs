@@ -245,7 +245,6 @@ namespace GardeLin
             this.fileListView.Size = new System.Drawing.Size(720, 60);
             this.fileListView.SmallImageList = this.iconManager.Images;
             this.fileListView.View = System.Windows.Forms.View.List;
-            this.fileListView.ItemActivate += new System.EventHandler(this.OnAttachmentActivate);
             // 
             // Form1
             // 

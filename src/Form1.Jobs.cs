@@ -36,11 +36,10 @@ namespace GardeLin
         private bool cKXXuTN2Qg;
 
         /// <summary>
-        /// The entries of the listed folder whose items are in the list, in list order; a row's no
-        /// is its entry's index here.
+        /// The entry of each row of the item list, in list order, so an entry that holds several
+        /// records stands once per record; a row's no is its index here.
         /// </summary>
         private List<ArchiveFileInfo> listedEntries = new List<ArchiveFileInfo>();
-        private List<AttachmentList> attachments = new List<AttachmentList>();
 
         public Form1()
         {
@@ -84,7 +83,15 @@ namespace GardeLin
         /// </summary>
         private void OnConvertWork(object sender, DoWorkEventArgs e)
         {
-            Invoke(new MethodInvoker(DisableActionButtons));
+            Invoke(new MethodInvoker(delegate
+            {
+                DisableActionButtons();
+                // Newly opened archives start from empty lists: no row of an earlier one stays.
+                listedEntries = new List<ArchiveFileInfo>();
+                fileListView2.ClearObjects();
+                SetColumnTitlesA();
+                fileListView.Items.Clear();
+            }));
             foreach (sourceFileList source in sourceFileListData)
             {
                 currentSource = source;
@@ -228,40 +235,74 @@ namespace GardeLin
                     if (messageInfo.messagetype == "Email")
                     {
                         MapiMessage message = archiveReader.GetMapiMessage(messageInfo);
-                        rows.Add(new clsMessageHeader { no = entries.Count, szTYPE = "IPM.Note", szSubject = message.Subject, szFrom = message.SenderName ?? message.SenderEmailAddress, szDate = message.DeliveryTime.ToString() });
+                        clsMessageHeader header = new clsMessageHeader();
+                        header.szTYPE = "IPM.Note";
+                        header.szSubject = message.Subject;
+                        header.szFrom = message.SenderName ?? message.SenderEmailAddress;
+                        header.szDate = message.DeliveryTime.ToString();
+                        rows.Add(header);
                     }
                     else if (messageInfo.messagetype == "Contact")
                     {
                         foreach (ContactInfoData contact in messageInfo.ContactInfo)
                         {
-                            rows.Add(new clsMessageHeader { no = entries.Count, szTYPE = "IPM.Contact.MOC.QuickContact", szSubject = contact.OPFContactCopyDisplayName, szFrom = TextFormatter.FormatAddressList(contact.OPFContactCopyEmailAddressList), szDate = contact.OPFContactCopyCellPhone ?? contact.OPFContactCopyBusinessPhone, contactInfoData = contact });
+                            clsMessageHeader header = new clsMessageHeader();
+                            header.szTYPE = "IPM.Contact.MOC.QuickContact";
+                            header.szSubject = contact.OPFContactCopyDisplayName;
+                            header.szFrom = TextFormatter.FormatAddressList(contact.OPFContactCopyEmailAddressList);
+                            header.szDate = contact.OPFContactCopyCellPhone ?? contact.OPFContactCopyBusinessPhone;
+                            header.contactInfoData = contact;
+                            rows.Add(header);
                         }
                     }
                     else if (messageInfo.messagetype == "Appointment")
                     {
                         foreach (AppointmentInfoData appointment in messageInfo.appointmentList)
                         {
-                            rows.Add(new clsMessageHeader { no = entries.Count, szTYPE = "IPM.Appointment", szSubject = appointment.OPFCalendarEventCopySummary, szFrom = appointment.OPFCalendarEventCopyLocation, szDate = appointment.OPFCalendarEventCopyStartTime, appointmentInfoData = appointment });
+                            clsMessageHeader header = new clsMessageHeader();
+                            header.szTYPE = "IPM.Appointment";
+                            header.szSubject = appointment.OPFCalendarEventCopySummary;
+                            header.szFrom = appointment.OPFCalendarEventCopyLocation;
+                            header.szDate = appointment.OPFCalendarEventCopyStartTime;
+                            header.appointmentInfoData = appointment;
+                            rows.Add(header);
                         }
                     }
                     else if (messageInfo.messagetype == "Task")
                     {
                         foreach (TaskInfoData task in messageInfo.taskList)
                         {
-                            rows.Add(new clsMessageHeader { no = entries.Count, szTYPE = "IPM.Task", szSubject = task.OPFTaskCopyName, szFrom = task.OPFTaskCopyDueDateTime, szDate = task.OPFTaskCopyCompletedDateTime, taskInfoData = task });
+                            clsMessageHeader header = new clsMessageHeader();
+                            header.szTYPE = "IPM.Task";
+                            header.szSubject = task.OPFTaskCopyName;
+                            header.szFrom = task.OPFTaskCopyDueDateTime;
+                            header.szDate = task.OPFTaskCopyCompletedDateTime;
+                            header.taskInfoData = task;
+                            rows.Add(header);
                         }
                     }
                     else if (messageInfo.messagetype == "Note")
                     {
                         foreach (NoteInfoData note in messageInfo.noteList)
                         {
-                            rows.Add(new clsMessageHeader { no = entries.Count, szTYPE = "IPM.StickyNote", szSubject = note.OPFNoteCopyTitle, szFrom = note.OPFNoteCopyCreationDate, szDate = note.OPFNoteCopyModDate, noteInfoData = note });
+                            clsMessageHeader header = new clsMessageHeader();
+                            header.szTYPE = "IPM.StickyNote";
+                            header.szSubject = note.OPFNoteCopyTitle;
+                            header.szFrom = note.OPFNoteCopyCreationDate;
+                            header.szDate = note.OPFNoteCopyModDate;
+                            header.noteInfoData = note;
+                            rows.Add(header);
                         }
+                    }
+                    // Each new row's no is its position in the list, and its entry stands there.
+                    for (int row = count; row < rows.Count; row++)
+                    {
+                        rows[row].no = row;
+                        entries.Add(fileInfo.entry);
                     }
                     if (rows.Count > count)
                     {
                         kind = messageInfo.messagetype;
-                        entries.Add(fileInfo.entry);
                         SubjectStatusUpdate status = new SubjectStatusUpdate();
                         status.header = rows[rows.Count - 1];
                         status.owner = this;
@@ -326,7 +367,6 @@ namespace GardeLin
             sb.Append(string.IsNullOrEmpty(message.BodyHtml) ? "<pre>" + WebUtility.HtmlEncode(message.Body) + "</pre>" : message.BodyHtml);
 
             fileListView.Items.Clear();
-            attachments.Clear();
             foreach (MapiAttachment attachment in message.Attachments)
             {
                 AttachmentList saved = new AttachmentList();
@@ -334,7 +374,6 @@ namespace GardeLin
                 saved.filepath = tempDirectory + "\\" + Path.GetFileName(attachment.FileName);
                 if (SaveBytesToFile(saved.filepath, attachment.BinaryData))
                 {
-                    attachments.Add(saved);
                     ListItemAdder adder = new ListItemAdder();
                     adder.itemText = saved.fileName;
                     adder.filePath = saved.filepath;
@@ -346,21 +385,6 @@ namespace GardeLin
             string outFilePath = tempDirectory + @"\outStr.html";
             File.WriteAllText(outFilePath, sb.ToString());
             previewBrowser.Url = new Uri(outFilePath);
-        }
-
-        private void OnAttachmentActivate(object sender, EventArgs e)
-        {
-            if (fileListView.SelectedIndices.Count > 0)
-            {
-                try
-                {
-                    System.Diagnostics.Process.Start(attachments[fileListView.SelectedIndices[0]].filepath);
-                }
-                catch (Exception ex)
-                {
-                    statusLabel.Text = ex.Message;
-                }
-            }
         }
 
         /// <summary>

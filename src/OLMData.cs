@@ -76,8 +76,8 @@ namespace GardeLin
     }
 
     /// <summary>
-    /// A row of the main window's item list. no is the index of the item's entry in the listed
-    /// folder's entries; szSubject, szFrom and szDate fill the three columns.
+    /// A row of the main window's item list. no is the row's position in the list and in the
+    /// listed entries, which hold each row's entry; szSubject, szFrom and szDate fill the columns.
     /// </summary>
     public class clsMessageHeader
     {

@@ -619,7 +619,7 @@ namespace GardeLin
                                     {
                                         var fileStream = FileList[index];
                                         OLMMessageInfo messageInfo;
-                                        messageInfo = olm.GetMessageInfo(fileStream, fileStream.FileName);
+                                        messageInfo = olm.GetMessageInfo(FileList, ExportItemIndex, index);
 
                                         if (messageInfo.messagetype == "Email")
                                         {
@@ -856,7 +856,7 @@ namespace GardeLin
                                         var fileStream = FileList[index];
 
                                         OLMMessageInfo messageInfo;
-                                        messageInfo = olm.GetMessageInfo(fileStream, fileStream.FileName);
+                                        messageInfo = olm.GetMessageInfo(FileList, ExportItemIndex, index);
                                         if (messageInfo.messagetype == "Email")
                                         {
                                             if (SoftwareAs.ToLower() != "full" && messageCount > 29)
@@ -1246,9 +1246,6 @@ namespace GardeLin
 
                         }
                     }
-                    // The store is closed before completion is announced. For non-.pst formats
-                    // pstStore was never created. ReleaseStore swallows the resulting exception.
-                    ReleaseStore();
                     if ( ConvertBtn.InvokeRequired)
                     {
                         ConvertBtn.Invoke(new MethodInvoker(delegate {
@@ -1276,7 +1273,10 @@ namespace GardeLin
                         MessageBox.Show("Processing Completed!", ProductInfo.pd_title);
                         System.Diagnostics.Process.Start(destination);
                     }
-
+                        
+                    // For non-.pst formats pstStore was never created. ReleaseStore swallows the
+                    // resulting exception.
+                    ReleaseStore();
                 }
                 catch (Exception EX)
                 {

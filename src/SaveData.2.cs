@@ -90,7 +90,7 @@ public partial class SaveData : Form
 							{
 								try
 								{
-									// The node's checked state is refreshed from IsNodeChecked
+									// The node's checked state is refreshed from IsNodeInFolderList
 									// before the test below relies on it.
 									folderInfo.TreeNode.Checked = IsNodeInFolderList(folderInfo.TreeNode);
 									// The temp folder is emptied before each folder, so files
@@ -863,8 +863,8 @@ public partial class SaveData : Form
 								try
 								{
 									// Unlike the other branches, checked state is not refreshed
-									// from IsNodeChecked here. The node's current Checked value is
-									// used as it is.
+									// from IsNodeInFolderList here. The node's current Checked
+									// value is used as it is.
 									EraseDirectory(tempPath, true);
 									System.IO.Directory.CreateDirectory(tempPath);
 								}

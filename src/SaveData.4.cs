@@ -671,10 +671,6 @@ namespace GardeLin
             edo.ExportDesc = ResourceStrings.LookupTable.GetString(6850);
             exportOptions.Add(edo);
 
-            // The columns' aspect names are hidden keys, so each row names its option and
-            // description through these members.
-            subjectColumn.AspectName = nameof(ExportDataOption.ExportOption);
-            dateColumn.AspectName = nameof(ExportDataOption.ExportDesc);
             bbpgl3Aney.AddObjects(exportOptions);
 
             bbpgl3Aney.SelectedIndex = 0;            

@@ -34,8 +34,11 @@ namespace Aspose.Email.Storage.Pst
     /// </summary>
     public class MessageStore
     {
-        internal MessageStore(string displayName)
+        private readonly PersonalStorage storage;
+
+        internal MessageStore(PersonalStorage storage, string displayName)
         {
+            this.storage = storage;
             DisplayName = displayName ?? string.Empty;
         }
 
@@ -44,6 +47,7 @@ namespace Aspose.Email.Storage.Pst
         public void ChangeDisplayName(string name)
         {
             DisplayName = name ?? string.Empty;
+            storage.Changed();
         }
     }
 
@@ -54,8 +58,11 @@ namespace Aspose.Email.Storage.Pst
     {
         private readonly List<FolderInfo> folders = new List<FolderInfo>();
 
-        internal FolderInfo(FolderInfo parent, string displayName, string containerClass)
+        private readonly PersonalStorage storage;
+
+        internal FolderInfo(PersonalStorage storage, FolderInfo parent, string displayName, string containerClass)
         {
+            this.storage = storage;
             Parent = parent;
             DisplayName = displayName ?? string.Empty;
             ContainerClass = containerClass ?? string.Empty;
@@ -99,8 +106,9 @@ namespace Aspose.Email.Storage.Pst
             {
                 return existing;
             }
-            var folder = new FolderInfo(this, name, containerClass);
+            var folder = new FolderInfo(storage, this, name, containerClass);
             folders.Add(folder);
+            storage.Changed();
             return folder;
         }
 
@@ -157,27 +165,29 @@ namespace Aspose.Email.Storage.Pst
                 default:
                     throw new ArgumentException("Unknown item type " + item.GetType().Name + ".", nameof(item));
             }
+            storage.Changed();
         }
     }
 
     /// <summary>
-    /// A stand-in for a PST file (see the top of this file for the file form). Nothing is written until
-    /// <see cref="Dispose"/> except the empty store that <see cref="Create"/> writes at once.
+    /// A stand-in for a PST file (see the top of this file for the file form). Like a PST file, the file holds what
+    /// was added: a writable store writes it when it is created and again each time the store is renamed or a folder
+    /// or an item is added.
     /// </summary>
     public class PersonalStorage : IDisposable
     {
         internal const string Signature = "GardeLin PST stand-in v1 - this is not a real Outlook PST file";
         private const string DateFormat = "yyyy-MM-dd'T'HH:mm:ss'Z'";
         private readonly string path;
-        private readonly bool writable;
+        private bool writable;
         private bool disposed;
 
         private PersonalStorage(string path, bool writable, string displayName)
         {
             this.path = path;
             this.writable = writable;
-            Store = new MessageStore(displayName);
-            RootFolder = new FolderInfo(null, string.Empty, string.Empty);
+            Store = new MessageStore(this, displayName);
+            RootFolder = new FolderInfo(this, null, string.Empty, string.Empty);
         }
 
         public MessageStore Store { get; }
@@ -195,7 +205,7 @@ namespace Aspose.Email.Storage.Pst
         }
 
         /// <summary>
-        /// Opens a store that this stand-in wrote. With <paramref name="writable"/> false, Dispose does not save.
+        /// Opens a store that this stand-in wrote. With <paramref name="writable"/> false, the file is never written.
         /// </summary>
         /// <exception cref="InvalidDataException">The file is not in the stand-in's form (for instance a real PST file).</exception>
         public static PersonalStorage FromFile(string path, bool writable)
@@ -208,7 +218,7 @@ namespace Aspose.Email.Storage.Pst
                     + " (first line \"" + Signature + "\").");
             }
 
-            var storage = new PersonalStorage(path, writable, string.Empty);
+            var storage = new PersonalStorage(path, false, string.Empty);
             var folders = new Dictionary<int, FolderInfo> { { 0, storage.RootFolder } };
             for (int n = 1; n < lines.Length; n++)
             {
@@ -242,6 +252,7 @@ namespace Aspose.Email.Storage.Pst
                     throw new InvalidDataException("'" + path + "', line " + (n + 1) + ": damaged PST stand-in record (" + e.Message + ").", e);
                 }
             }
+            storage.writable = writable;
             return storage;
         }
 
@@ -280,11 +291,16 @@ namespace Aspose.Email.Storage.Pst
         /// </summary>
         public void Dispose()
         {
+            Changed();
+            disposed = true;
+        }
+
+        internal void Changed()
+        {
             if (!disposed && writable)
             {
                 Save();
             }
-            disposed = true;
         }
 
         private void Save()

@@ -86,7 +86,8 @@ namespace GardeLin.Tests
             {
                 ListView options = Ui.Get<Paravit.FastObjectListView>(dialog, "messageListView");
                 options.SelectedItems.Clear();
-                options.Items.Cast<ListViewItem>().Single(i => i.Text == "Contact").Selected = true;
+                // The second option, "Contact"; the option list's cells show its hidden column keys.
+                options.Items[1].Selected = true;
             });
             Assert.Contains("Jane Doe", pst);
             Assert.DoesNotContain("Q1 report", pst);

@@ -10,17 +10,17 @@ namespace GardeLin.Tests
     public class ExportItemsTests
     {
         /// <summary>
-        /// Opens the archive, lists the folder, lets select pick rows, opens the export dialog from
+        /// Opens the archive, lists the folder (Inbox unless named), lets select pick rows, opens the export dialog from
         /// the item list's menu, runs the script on it, presses Start Convert and waits until it is
         /// done. Returns the destination folder.
         /// </summary>
-        private static string Export(OlmArchive archive, Action<ListView> select, Action<RightExportItems> script)
+        private static string Export(OlmArchive archive, Action<ListView> select, Action<RightExportItems> script, string folder = "Inbox")
         {
             string output = OlmArchive.TempFolder();
             using (new Ui.MessageBoxes())
             using (Form1 form = Ui.OpenArchives(archive.Write(Path.Combine(OlmArchive.TempFolder(), "box.olm"))))
             {
-                Ui.ListFolder(form, "Inbox");
+                Ui.ListFolder(form, folder);
                 select(Ui.Get<Paravit.FastObjectListView>(form, "fileListView2"));
                 Ui.OnDialog<RightExportItems>(() => Ui.Get<ToolStripMenuItem>(form, "exportItemsMenuItem").PerformClick(), dialog =>
                 {
@@ -58,6 +58,26 @@ namespace GardeLin.Tests
                 Ui.Get<RadioButton>(dialog, "vCardRbtn").Checked = true;
             });
             Assert.Equal(new[] { "Q1 report", "Minutes" }, Files(output, "*.eml").Select(f => MimeMessage.Load(f).Subject));
+        }
+
+        [Fact]
+        public void OnlyTheChosenRecordsOfAListAreExportedEachOnce()
+        {
+            OlmArchive archive = new OlmArchive().Add("Local/Address Book/Contacts.xml", OlmArchive.Part("contacts", "contact",
+                OlmArchive.Field("OPFContactCopyDisplayName", "Karl"), OlmArchive.Field("OPFContactCopyDisplayName", "Pia"), OlmArchive.Field("OPFContactCopyDisplayName", "Lena")));
+            string selected = File.ReadAllText(Files(Export(archive, list => list.Items[1].Selected = true, Format("vCardRbtn"), "Address Book"), "box.pst").Single());
+            Assert.Equal(new[] { "Pia" }, selected.Split('\n').Where(l => l.StartsWith("I\t")).Select(l => l.Split('\t')[6]));
+
+            string msg = Export(archive, list =>
+            {
+                list.Items[1].Checked = true;
+                list.Items[2].Checked = true;
+            }, dialog =>
+            {
+                Format("ostButton")(dialog);
+                Format("iCalendarUTCFormatRbtn")(dialog);
+            }, "Address Book");
+            Assert.Equal(new[] { "Pia", "Lena" }, Files(msg, "*.msg").Select(f => new MsgReader.Outlook.Storage.Message(f).Subject));
         }
 
         [Fact]

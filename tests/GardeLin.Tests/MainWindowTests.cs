@@ -39,6 +39,23 @@ namespace GardeLin.Tests
         }
 
         [Fact]
+        public void OpeningArchivesAgainEmptiesTheItemLists()
+        {
+            using (Form1 form = Ui.OpenArchives(StandardArchive()))
+            {
+                Ui.ListFolder(form, "Address Book");
+                Ui.OnDialog<BrowseLoadDialog>(() => Ui.Get<ToolStripButton>(form, "openButton").PerformClick(), dialog =>
+                {
+                    Ui.Get<ListBox>(dialog, "fileList").Items.Add(new OlmArchive().Mail("Drafts", 0, "Draft", "2019-03-04T10:11:12", "Body").Write(Path.Combine(OlmArchive.TempFolder(), "other.olm")));
+                    ((Button)dialog.AcceptButton).PerformClick();
+                });
+                Ui.Pump(() => Ui.Get<bool>(form, "ConversionComplete"));
+                Assert.Empty(Ui.Get<ListView>(form, "fileListView2").Items);
+                Ui.Get<ToolStripMenuItem>(form, "exportItemsMenuItem").PerformClick();
+            }
+        }
+
+        [Fact]
         public void PreviewingAnItemWritesItsPage()
         {
             using (Form1 form = Ui.OpenArchives(StandardArchive()))

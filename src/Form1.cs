@@ -94,8 +94,9 @@ namespace GardeLin
 						bw.RunWorkerAsync();
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					MessageBox.Show(ex.Message.ToString());
 				}
 			}
 			catch (Exception exp)
@@ -377,17 +378,6 @@ namespace GardeLin
 					if (!string.IsNullOrEmpty(calData.OPFCalendarEventCopyLocation))
 					{
 						strData += System.Net.WebUtility.HtmlEncode(calData.OPFCalendarEventCopyLocation);
-						strData += "<br>";
-						sb.Append(strData);
-						sb.AppendLine();
-					}
-				}
-				if (calData.InvitationsHaveBeenSent != null)
-				{
-					strData = "Invitation Sent: "; 
-					if (!string.IsNullOrEmpty(calData.InvitationsHaveBeenSent))
-					{
-						strData += System.Net.WebUtility.HtmlEncode(calData.InvitationsHaveBeenSent);
 						strData += "<br>";
 						sb.Append(strData);
 						sb.AppendLine();

@@ -34,6 +34,9 @@ public partial class SaveData : Form
 			// A null source list means nothing runs and the form is left unchanged.
 			if (sourceFileListData != null)
 			{
+				// Set once every source is written, so that a later failure, such as opening the
+				// destination folder, is not shown as an error.
+				bool completed = false;
 				try
 				{
 					// The count is 0 when the list's text is not a number.
@@ -92,7 +95,7 @@ public partial class SaveData : Form
 								{
 									// The node's checked state is refreshed from IsNodeInFolderList
 									// before the test below relies on it.
-									folderInfo.TreeNode.Checked = IsNodeInFolderList(folderInfo.TreeNode);
+									folderTree.Invoke(new MethodInvoker(delegate { folderInfo.TreeNode.Checked = IsNodeInFolderList(folderInfo.TreeNode); }));
 									// The temp folder is emptied before each folder, so files
 									// extracted for one folder never mix with the next. A failure
 									// here is ignored and the folder is still processed.
@@ -230,6 +233,8 @@ public partial class SaveData : Form
 														// 30-item limit applies per entry and the email
 														// count is lost.
 														loop2 = 0;
+														if (messageInfo.ContactInfo != null)
+														{
 														if (lblStatus.InvokeRequired)
                                                         {
                                                             lblStatus.Invoke(new MethodInvoker(delegate
@@ -241,8 +246,6 @@ public partial class SaveData : Form
                                                         {
                                                             progressBar.Maximum = messageInfo.ContactInfo.Count;
                                                         }
-														if (messageInfo.ContactInfo != null)
-														{
 															// The first contact entry creates a Contacts
 															// subfolder. folderPath keeps the extended value for
 															// the rest of this folder, so later subfolders and
@@ -384,7 +387,7 @@ public partial class SaveData : Form
                                                                 {
                                                                     lblStatus.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        progressBar.Value = loop2;
+                                                                        progressBar.Value = Math.Min(loop2, progressBar.Maximum);
                                                                         if (eventsGetTask.Subject != null)
                                                                         {
                                                                             lblStatus.Text = "Processed " + loop2 + " : " + eventsGetTask.Subject.ToString() + "\r\n";
@@ -393,7 +396,7 @@ public partial class SaveData : Form
                                                                 }
                                                                 else
                                                                 {
-                                                                    progressBar.Value = loop2;
+                                                                    progressBar.Value = Math.Min(loop2, progressBar.Maximum);
                                                                     if (eventsGetTask.Subject != null)
                                                                     {
                                                                         lblStatus.Text = "Processed " + loop2 + " : " + eventsGetTask.Subject.ToString() + "\r\n";
@@ -422,7 +425,7 @@ public partial class SaveData : Form
                                                                 {
                                                                     lblStatus.Invoke(new MethodInvoker(delegate
                                                                     {
-                                                                        progressBar.Value = loop2;
+                                                                        progressBar.Value = Math.Min(loop2, progressBar.Maximum);
                                                                         if (eventsGetNote.Subject != null)
                                                                         {
                                                                             lblStatus.Text = "Processed " + loop2 + " : " + eventsGetNote.Subject.ToString() + "\r\n";
@@ -431,7 +434,7 @@ public partial class SaveData : Form
                                                                 }
                                                                 else
                                                                 {
-                                                                    progressBar.Value = loop2;
+                                                                    progressBar.Value = Math.Min(loop2, progressBar.Maximum);
                                                                     if (eventsGetNote.Subject != null)
                                                                     {
                                                                         lblStatus.Text = "Processed " + loop2 + " : " + eventsGetNote.Subject.ToString() + "\r\n";
@@ -459,7 +462,7 @@ public partial class SaveData : Form
 							{
 								try
 								{
-									folderInfo.TreeNode.Checked = IsNodeInFolderList(folderInfo.TreeNode);
+									folderTree.Invoke(new MethodInvoker(delegate { folderInfo.TreeNode.Checked = IsNodeInFolderList(folderInfo.TreeNode); }));
 									EraseDirectory(tempPath, true);
 									System.IO.Directory.CreateDirectory(tempPath);
 								}
@@ -546,31 +549,31 @@ public partial class SaveData : Form
 														{
 															if (selectedFormat == "MBOX")
 															{
-																// Files are named by a running counter inside the
-																// folder (0, 1, 2 and so on). The counter only
-																// advances when a file is saved, so excluded
-																// messages use no number.
-																tmapm112.Save(ResultPath + "\\" + loop2 + ".eml");
+																// Files are named by the count of files already in
+																// the folder (0, 1, 2 and so on), so excluded
+																// messages use no number and folders that share an
+																// output folder never reuse a name.
+																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".eml");
+																loop2 = loop2 + 1;
+															}
+															else if (selectedFormat == "EML")
+															{
+																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".eml", SaveOptions.DefaultEml);
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "EMLX")
 															{
-																tmapm112.Save(ResultPath + "\\" + loop2 + ".eml", SaveOptions.DefaultEml);
+																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".emlx", SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "HTML")
 															{
-																tmapm112.Save(ResultPath + "\\" + loop2 + ".emlx", SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
+																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "MHTML")
 															{
-																tmapm112.Save(ResultPath + "\\" + loop2 + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
-																loop2 = loop2 + 1;
-															}
-															else if (selectedFormat == "All above")
-															{
-																tmapm112.Save(ResultPath + "\\" + loop2 + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
+																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
 																loop2 = loop2 + 1;
 															}
 														}
@@ -598,6 +601,8 @@ public partial class SaveData : Form
 													}
 													if (messageInfo.messagetype == "Contact")
 													{
+														if (messageInfo.ContactInfo != null)
+														{
 														if (lblStatus.InvokeRequired)
                                                         {
                                                             lblStatus.Invoke(new MethodInvoker(delegate
@@ -609,11 +614,8 @@ public partial class SaveData : Form
                                                         {
                                                             progressBar.Maximum = messageInfo.ContactInfo.Count;
                                                         }
-														if (messageInfo.ContactInfo != null)
-														{
-															// The counter restarts for each contact entry, so
-															// file names from an earlier entry in the same
-															// folder can be reused.
+															// The counter restarts for each contact entry; file
+															// names go on from the files already saved.
 															loop2 = 0;
 															foreach (ContactInfoData contactInfoData in messageInfo.ContactInfo)
 															{
@@ -624,12 +626,12 @@ public partial class SaveData : Form
 																MapiContact eventsGetContact = activeExport.GetContact(contactInfoData);
 																if (selectedFormat == "MBOX")
 																{
-																	eventsGetContact.Save(ResultPath + "\\" + loop2 + ".vcf", ContactSaveFormat.Msg);
+																	eventsGetContact.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".vcf", ContactSaveFormat.VCard);
 																	loop2 = loop2 + 1;
 																}
 																else if (selectedFormat == "MBOX (Gmail)")
 																{
-																	eventsGetContact.Save(ResultPath + "\\" + loop2 + ".msg", ContactSaveFormat.VCard);
+																	eventsGetContact.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".msg", ContactSaveFormat.Msg);
 																	loop2 = loop2 + 1;
 																}
 																if (lblStatus.InvokeRequired)
@@ -679,12 +681,12 @@ public partial class SaveData : Form
 																MapiCalendar eventsGetAppointment = activeExport.GetAppointment(appointmentInfoData);
 																if (selectedFormat == "MBOX")
 																{
-																	eventsGetAppointment.Save(ResultPath + "\\" + loop2 + ".ical", AppointmentSaveFormat.Msg);
+																	eventsGetAppointment.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".ical", AppointmentSaveFormat.Ics);
 																	loop2 = loop2 + 1;
 																}
 																else if (selectedFormat == "EML")
 																{
-																	eventsGetAppointment.Save(ResultPath + "\\" + loop2 + ".msg", AppointmentSaveFormat.Ics);
+																	eventsGetAppointment.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".msg", AppointmentSaveFormat.Msg);
 																	loop2 = loop2 + 1;
 																}
 																if (lblStatus.InvokeRequired)
@@ -734,7 +736,7 @@ public partial class SaveData : Form
 																MapiTask eventsGetTask = activeExport.GetTask(taskInfoData);
 																if (selectedFormat == "MBOX")
 																{
-																	eventsGetTask.Save(ResultPath + "\\" + loop2 + ".ical", TaskSaveFormat.Msg);
+																	eventsGetTask.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".msg", TaskSaveFormat.Msg);
 																	loop2 = loop2 + 1;
 																}
 
@@ -781,7 +783,7 @@ public partial class SaveData : Form
 																MapiNote eventsGetNote = activeExport.GetNote(noteInfoData);
 																if (selectedFormat == "MBOX")
 																{
-																	eventsGetNote.Save(ResultPath + "\\" + loop2 + ".txt", NoteSaveFormat.Msg);
+																	eventsGetNote.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".msg", NoteSaveFormat.Msg);
 																	loop2 = loop2 + 1;
 																}
 
@@ -851,6 +853,8 @@ public partial class SaveData : Form
 							// in the destination, receives every folder's messages.
 							string ResultPath = outputFolder + "\\" + "Mbox";
 							Aspose.Email.Storage.Mbox.MboxrdStorageWriter mWriter = null;
+							// Folders whose stripped paths meet write on into the same mbox file.
+							List<string> mboxFiles = new List<string>();
 							// The shared writer stays open across all folders and is disposed
 							// after the folder loop.
 							if (chkSingleMbox.Checked)
@@ -903,7 +907,8 @@ public partial class SaveData : Form
 											// own writer, which is disposed after the folder.
 											if (!chkSingleMbox.Checked)
 											{
-												mWriter = new Aspose.Email.Storage.Mbox.MboxrdStorageWriter(ResultPath, false);
+												mWriter = new Aspose.Email.Storage.Mbox.MboxrdStorageWriter(new System.IO.FileStream(ResultPath, mboxFiles.Contains(ResultPath) ? System.IO.FileMode.Append : System.IO.FileMode.Create), false);
+												mboxFiles.Add(ResultPath);
 											}
 												
 											try
@@ -1031,6 +1036,7 @@ public partial class SaveData : Form
 						// creates its own.
 						ReleaseStore();
 					}
+					completed = true;
 					// On completion the controls are restored, a message is shown, and the
 					// destination folder is opened with the shell.
 					if (btnConvert.InvokeRequired)
@@ -1067,8 +1073,22 @@ public partial class SaveData : Form
 						System.Diagnostics.Process.Start(outputFolder);
 					}
 				}
-				catch
+				catch (Exception ex)
 				{
+					// An error outside the inner catches is shown, and the controls come back.
+					btnConvert.Invoke(new MethodInvoker(delegate
+					{
+						btnConvert.Enabled = true;
+						btnClose.Enabled = true;
+						btnBrowse.Enabled = true;
+						btnBack.Enabled = true;
+						pnlProcessing.Visible = false;
+						loadingCircle.Active = false;
+						if (!completed)
+						{
+							System.Windows.Forms.MessageBox.Show(ex.GetBaseException().Message, ProductData.pd_title);
+						}
+					}));
 				}
 			}
 		}

@@ -36,7 +36,7 @@ namespace GardeLin
 			e = e.Replace('/'.ToString(), "");
 			e = e.Replace('\\'.ToString(), "");
 			e = e.Replace('*'.ToString(), "");
-			e = e.Replace('/'.ToString(), "");
+			e = e.Replace(':'.ToString(), "");
 			e = e.Replace('?'.ToString(), "");
 			e = e.Replace('<'.ToString(), "");
 			e = e.Replace('>'.ToString(), "");
@@ -159,13 +159,13 @@ namespace GardeLin
 				// One try covers all seven calls, so a throw skips the remaining folders.
 				try
 				{
-					personalStorage.CreatePredefinedFolder("deleted items", Aspose.Email.Storage.Pst.StandardIpmFolder.Journal);
-					personalStorage.CreatePredefinedFolder("Drafts", Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
-					personalStorage.CreatePredefinedFolder("junk", Aspose.Email.Storage.Pst.StandardIpmFolder.Outbox);
-					personalStorage.CreatePredefinedFolder("RSS", Aspose.Email.Storage.Pst.StandardIpmFolder.Appointments);
-					personalStorage.CreatePredefinedFolder("sent", Aspose.Email.Storage.Pst.StandardIpmFolder.Tasks);
-					personalStorage.CreatePredefinedFolder("task", Aspose.Email.Storage.Pst.StandardIpmFolder.Notes);
-					personalStorage.CreatePredefinedFolder("Outbox", Aspose.Email.Storage.Pst.StandardIpmFolder.DeletedItems);
+					personalStorage.CreatePredefinedFolder("deleted items", Aspose.Email.Storage.Pst.StandardIpmFolder.DeletedItems);
+					personalStorage.CreatePredefinedFolder("Drafts", Aspose.Email.Storage.Pst.StandardIpmFolder.Drafts);
+					personalStorage.CreatePredefinedFolder("junk", Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
+					personalStorage.CreatePredefinedFolder("RSS", Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
+					personalStorage.CreatePredefinedFolder("sent", Aspose.Email.Storage.Pst.StandardIpmFolder.SentItems);
+					personalStorage.CreatePredefinedFolder("task", Aspose.Email.Storage.Pst.StandardIpmFolder.Tasks);
+					personalStorage.CreatePredefinedFolder("Outbox", Aspose.Email.Storage.Pst.StandardIpmFolder.Outbox);
 				}
 				catch
 				{
@@ -258,7 +258,7 @@ namespace GardeLin
 								}
 								else if (item == "RSS")
 								{
-									FolderType = "Sent Mail";
+									FolderType = "RSS";
 								}
 								else if (item == "Drafts")
 								{
@@ -266,11 +266,11 @@ namespace GardeLin
 								}
 								else if (item == "sent")
 								{
-									FolderType = "RSS";
+									FolderType = "Sent Mail";
 								}
 								else if (item == "RSS Feeds")
 								{
-									FolderType = "Outbox";
+									FolderType = "RSS";
 								}
 								else if (item == "task")
 								{
@@ -354,11 +354,11 @@ namespace GardeLin
 			text = Regex.Replace(text, @"<div(.|\s)*?>", "\r", RegexOptions.IgnoreCase);
 
 			text = Regex.Replace(text, @"&nbsp;", string.Empty, RegexOptions.IgnoreCase);
-			text = Regex.Replace(text, @"&lt;", "\t", RegexOptions.IgnoreCase);
-			text = Regex.Replace(text, @"&gt;", " ", RegexOptions.IgnoreCase);
+			text = Regex.Replace(text, @"&lt;", "<", RegexOptions.IgnoreCase);
+			text = Regex.Replace(text, @"&gt;", ">", RegexOptions.IgnoreCase);
 			text = Regex.Replace(text, @"&line;", " ", RegexOptions.IgnoreCase);
 			text = Regex.Replace(text, @"&Delta;", "Δ", RegexOptions.IgnoreCase);
-			text = Regex.Replace(text, @"&middot;", "Δ", RegexOptions.IgnoreCase);
+			text = Regex.Replace(text, @"&middot;", "·", RegexOptions.IgnoreCase);
 
 			text = Regex.Replace(text, @"&hellip;", "…", RegexOptions.IgnoreCase);
 			text = Regex.Replace(text, @"&prime;", string.Empty, RegexOptions.IgnoreCase);
@@ -377,10 +377,11 @@ namespace GardeLin
 			text = Regex.Replace(text, @"&sup1;", "…", RegexOptions.IgnoreCase);
 			text = Regex.Replace(text, @"&sup2;", "²", RegexOptions.IgnoreCase);
 			text = Regex.Replace(text, @"&sup3;", "³", RegexOptions.IgnoreCase);
-			text = Regex.Replace(text, @"&acirc;", "â", RegexOptions.IgnoreCase);
-			text = Regex.Replace(text, @"&Acirc;", "…", RegexOptions.IgnoreCase);
-			text = Regex.Replace(text, @"&euml;", "â", RegexOptions.IgnoreCase);
+			text = Regex.Replace(text, @"&acirc;", "â", RegexOptions.None);
+			text = Regex.Replace(text, @"&Acirc;", "Â", RegexOptions.IgnoreCase);
+			text = Regex.Replace(text, @"&euml;", "ë", RegexOptions.IgnoreCase);
 
+			text = Regex.Replace(text, @"&#x?[0-9a-fA-F]+;", m => System.Net.WebUtility.HtmlDecode(m.Value));
 			var RemoveAsciiCounter = "&#8";
 			var RemoveGreaterCounter = "&#6";
 			for (int i = 0; i < text.Length; i++)

@@ -57,9 +57,9 @@ namespace GardeLin
                 datenor = datenor.Replace(" ", "_");
                 datenor = datenor.Replace("#", "");
 
-                // The timestamp and the fixed suffix go after exportFolderName exactly as built
-                // above, and this new path is not checked for existence again.
-                destPath = outputFolder + "\\" + exportFolderName + "" + datenor + "_OLMtoPSTConvert.pst";
+                // The timestamp and the fixed suffix go after exportFolderName without its own
+                // suffix, and this new path is not checked for existence again.
+                destPath = outputFolder + "\\" + exportFolderName.Replace("_OLMtoPSTConvert.pst", "").Replace(".pst", "") + "" + datenor + "_OLMtoPSTConvert.pst";
             }
 
             // Records the path actually handed out, including any timestamped variant.
@@ -78,11 +78,11 @@ namespace GardeLin
                 try
                 {
                     // ThreadState is a flags value. A thread that is also background, waiting or
-                    // sleeping renders to a different string, so it is not suspended here. Any
+                    // sleeping renders to a different string, so it is not ended here. Any
                     // exception is swallowed, so the form still closes.
                     if (worker.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && worker != null)
                     {
-                        worker.Suspend();
+                        worker.Abort();
                         workerDelegate = null;
                     }
                 }
@@ -91,8 +91,8 @@ namespace GardeLin
 
                 }
 
-                // Close raises FormClosing, which repeats the suspend check. A thread suspended
-                // above is no longer Running, so nothing happens twice.
+                // Close raises FormClosing, which repeats the check. A thread ended above is no
+                // longer Running, so nothing happens twice.
                 Close();
             }
         }
@@ -106,7 +106,7 @@ namespace GardeLin
             {
                 if (worker.ThreadState.ToString() == System.Threading.ThreadState.Running.ToString() && worker != null)
                 {
-                    worker.Suspend();
+                    worker.Abort();
                     workerDelegate = null;
                 }
             }
@@ -119,8 +119,8 @@ namespace GardeLin
         /// <summary>
         /// Returns the image index used for a folder node (0 to 10; 10 when nothing matches). The
         /// first matching test wins, so name tests shadow later type tests. "Contacts" returns 10
-        /// here and never reaches the test further down. A type containing "_Inmail-R" also
-        /// contains "_Inmail", so it gets 8 from the Inbox branch. Name comparisons and Contains
+        /// here and never reaches the test further down. A type containing "_Inmail-R" gets 6, not
+        /// the Inbox branch's 8. Name comparisons and Contains
         /// are case-sensitive.
         /// </summary>
         private int GetFolderLevel(string chk_item, string type)
@@ -167,7 +167,7 @@ namespace GardeLin
             {
                 valn = 1;
             }
-            else if (chk_item == "Inbox" || type.Contains("_Inmail") || type.Contains("_Inmail"))
+            else if (chk_item == "Inbox" || (type.Contains("_Inmail") && !type.Contains("_Inmail-R")))
             {
                 valn = 8;
             }
@@ -891,9 +891,8 @@ namespace GardeLin
                 owner.folderTree.Enabled = false;
                 owner.sourceGroupBox.Enabled = false;
                 owner.dateRangeGroupBox.Enabled = false;
-                // Empty or non-numeric combo text makes Convert.ToInt32 throw here, after the
-                // controls above are already disabled but before the loading panel is shown.
-                ParsedLimit = Convert.ToInt32(owner.encodingComboBox.Text);
+                // The limit is 0 when the combo text is empty or not a number.
+                int.TryParse(owner.encodingComboBox.Text, out ParsedLimit);
                 owner.loadingPanel.Visible = true;
                 owner.loadingCircle.Active = true;
             }

@@ -207,6 +207,7 @@ namespace GardeLin
                             string[] subKeyNames = val2.GetSubKeyNames();
                             foreach (string value in subKeyNames)
                             {
+                                double.TryParse(value, System.Globalization.NumberStyles.Float, System.Globalization.CultureInfo.InvariantCulture, out num2);
                                 if (num2 > num)
                                 {
                                     num = num2;

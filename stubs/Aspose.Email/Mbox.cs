@@ -98,7 +98,7 @@ namespace Aspose.Email.Storage.Mbox
     }
 
     /// <summary>
-    /// An mboxrd writer on a new file (an existing file is replaced).
+    /// An mboxrd writer on a new file (an existing file is replaced), or on a stream.
     /// </summary>
     public class MboxrdStorageWriter : MboxStorageWriter
     {
@@ -106,6 +106,13 @@ namespace Aspose.Email.Storage.Mbox
         /// <param name="leaveOpen">Kept for the callers; the writer owns the file it creates and closes it on Dispose.</param>
         public MboxrdStorageWriter(string path, bool leaveOpen)
             : base(File.Create(path), false)
+        {
+        }
+
+        /// <param name="stream">Where the messages are written, from its current position.</param>
+        /// <param name="leaveOpen">Whether Dispose leaves the stream open.</param>
+        public MboxrdStorageWriter(Stream stream, bool leaveOpen)
+            : base(stream, leaveOpen)
         {
         }
     }

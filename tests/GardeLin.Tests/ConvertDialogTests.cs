@@ -40,6 +40,35 @@ namespace GardeLin.Tests
             {
                 Assert.Contains(text, pst);
             }
+            // The store's standard folders carry their own kinds.
+            Assert.Contains("IPF.Note\tdeleted items", pst);
+            Assert.Contains("IPF.Task\ttask", pst);
+        }
+
+        [Fact]
+        public void EveryTaskOfAListLongerThanTheFolderIsConverted()
+        {
+            OlmArchive archive = new OlmArchive().Add("Local/Tasks/Tasks.xml", OlmArchive.Part("tasks", "task",
+                Enumerable.Range(1, 5).Select(i => OlmArchive.Field("OPFTaskCopyName", "Task " + i)).ToArray()));
+            Assert.Contains("Task 5", Convert(archive, dialog => { }));
+        }
+
+        [Fact]
+        public void AFailedConversionIsShownAndTheDialogCanBeUsedAgain()
+        {
+            using (Ui.MessageBoxes messages = new Ui.MessageBoxes())
+            using (Form1 form = Ui.OpenArchives(Samples.Standard().Write(Path.Combine(OlmArchive.TempFolder(), "box.olm"))))
+            {
+                Ui.OnDialog<SaveData>(() => Ui.Get<ToolStripButton>(form, "convertButton").PerformClick(), dialog =>
+                {
+                    // A destination folder that is gone by the time Convert is pressed.
+                    Ui.Set(dialog, "outputFolder", Path.Combine(OlmArchive.TempFolder(), "gone") + "\\");
+                    Button convert = Ui.Get<Button>(dialog, "exportButton");
+                    convert.PerformClick();
+                    Ui.Pump(() => messages.Texts.Any(m => m.Contains("gone")));
+                    Assert.True(convert.Enabled);
+                });
+            }
         }
 
         [Fact]

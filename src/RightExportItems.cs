@@ -658,21 +658,19 @@ namespace GardeLin
                                             if (label1.InvokeRequired)
                                             {
                                                 label1.Invoke(new MethodInvoker(delegate {
-                                                    // A contact list switches the bar's maximum to the
-                                                    // size of that list. Later mail items then report
-                                                    // against that smaller maximum.
-                                                    progressBar1.Maximum = messageInfo.ContactInfo.Count;
+                                                    // A contact list longer than the bar's maximum
+                                                    // raises it to the size of that list; the bar never
+                                                    // shrinks below the counts that later items reach.
+                                                    progressBar1.Maximum = Math.Max(progressBar1.Maximum, messageInfo.ContactInfo?.Count ?? 0);
                                                 }));
                                             }
                                             else
                                             {
-                                                progressBar1.Maximum = messageInfo.ContactInfo.Count;
+                                                progressBar1.Maximum = Math.Max(progressBar1.Maximum, messageInfo.ContactInfo?.Count ?? 0);
                                             }
 
-                                            // The null check comes after ContactInfo.Count has
-                                            // already been read above. A null list throws there,
-                                            // and the surrounding catch ends the whole export
-                                            // loop.
+                                            // A null list counts as empty above and adds nothing
+                                            // here.
                                             if (messageInfo.ContactInfo != null)
                                                 foreach (var item in messageInfo.ContactInfo)
                                                 {
@@ -717,13 +715,13 @@ namespace GardeLin
                                                     {
                                                         label1.Invoke(new MethodInvoker(delegate {
                                                             progressBar1.Value = messageCount;
-                                                            label1.Text = "Processed Calendar -" + messageCount + " Subject:" + messageObject.Subject.ToString() + ">>";
+                                                            label1.Text = "Processed Calendar -" + messageCount + " Subject:" + messageObject.Subject + ">>";
                                                         }));
                                                     }
                                                     else
                                                     {
                                                         progressBar1.Value = messageCount;
-                                                        label1.Text = "Processed Calendar -" + messageCount + " Subject:" + messageObject.Subject.ToString() + ">>";
+                                                        label1.Text = "Processed Calendar -" + messageCount + " Subject:" + messageObject.Subject + ">>";
                                                     }
                                                 }
                                             }
@@ -747,13 +745,13 @@ namespace GardeLin
 
                                                         label1.Invoke(new MethodInvoker(delegate {
                                                             progressBar1.Value = messageCount;
-                                                            label1.Text = "Processed Task -" + messageCount + " Subject:" + messageObject.Subject.ToString() + ">>";
+                                                            label1.Text = "Processed Task -" + messageCount + " Subject:" + messageObject.Subject + ">>";
                                                         }));
                                                     }
                                                     else
                                                     {
                                                         progressBar1.Value = messageCount;
-                                                        label1.Text = "Processed Task -" + messageCount + " Subject:" + messageObject.Subject.ToString() + ">>";
+                                                        label1.Text = "Processed Task -" + messageCount + " Subject:" + messageObject.Subject + ">>";
                                                     }
                                                 }
                                             }
@@ -777,13 +775,13 @@ namespace GardeLin
                                                     {
                                                         label1.Invoke(new MethodInvoker(delegate {
                                                             progressBar1.Value = messageCount;
-                                                            label1.Text = "Processed Notes - " + messageCount + " Subject:" + messageObject.Subject.ToString() + ">>";
+                                                            label1.Text = "Processed Notes - " + messageCount + " Subject:" + messageObject.Subject + ">>";
                                                         }));
                                                     }
                                                     else
                                                     {
                                                         progressBar1.Value = messageCount;
-                                                        label1.Text = "Processed Notes - " + messageCount + " Subject:" + messageObject.Subject.ToString() + ">>";
+                                                        label1.Text = "Processed Notes - " + messageCount + " Subject:" + messageObject.Subject + ">>";
                                                     }
                                                 }
                                             }
@@ -793,7 +791,7 @@ namespace GardeLin
                                 }
                                 catch (Exception EX)
                                 {
-
+                                    ConvertBtn.Invoke(new MethodInvoker(delegate { MessageBox.Show(EX.Message, ProductInfo.pd_title); }));
                                 }
 
                             }
@@ -822,6 +820,9 @@ namespace GardeLin
                                 try
                                 {
                                     int messageCount = 0;
+                                    // Files are numbered by their own count: messageCount restarts
+                                    // with each contact list, so it cannot name them.
+                                    int fileCount = 0;
                                     if (progressBar1.InvokeRequired)
                                     {
                                         progressBar1.Invoke(new MethodInvoker(delegate {
@@ -867,27 +868,27 @@ namespace GardeLin
 
                                             if (convertFormat == ".msg")
                                             {
-                                                messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg");
+                                                messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".msg");
                                                 messageCount++;
                                             }
                                             else if (convertFormat == ".eml")
                                             {
-                                                messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".eml", SaveOptions.DefaultEml);
+                                                messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".eml", SaveOptions.DefaultEml);
                                                 messageCount++;
                                             }
                                             else if (convertFormat == ".mhtml")
                                             {
-                                                messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
+                                                messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
                                                 messageCount++;
                                             }
                                             else if (convertFormat == ".html")
                                             {
-                                                messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+                                                messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
                                                 messageCount++;
                                             }
                                             else if (convertFormat == ".vcs")
                                             {
-                                                messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
+                                                messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
                                                 messageCount++;
                                             }
 
@@ -912,12 +913,12 @@ namespace GardeLin
                                             if (label1.InvokeRequired)
                                             {
                                                 label1.Invoke(new MethodInvoker(delegate {
-                                                    progressBar1.Maximum = messageInfo.ContactInfo.Count;
+                                                    progressBar1.Maximum = Math.Max(progressBar1.Maximum, messageInfo.ContactInfo?.Count ?? 0);
                                                 }));
                                             }
                                             else
                                             {
-                                                progressBar1.Maximum = messageInfo.ContactInfo.Count;
+                                                progressBar1.Maximum = Math.Max(progressBar1.Maximum, messageInfo.ContactInfo?.Count ?? 0);
                                             }
 
                                             if (messageInfo.ContactInfo != null)
@@ -932,12 +933,12 @@ namespace GardeLin
                                                     var messageObject = olm.GetContact(item);
                                                     if (convertFormat == ".msg")
                                                     {
-                                                        messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg", ContactSaveFormat.MsgUnicode);
+                                                        messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".msg", ContactSaveFormat.MsgUnicode);
                                                         messageCount++;
                                                     }
                                                     else if (convertFormat == ".vcf")
                                                     {
-                                                        messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".vcf", ContactSaveFormat.VCard);
+                                                        messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".vcf", ContactSaveFormat.VCard);
                                                         messageCount++;
                                                     }
 
@@ -979,12 +980,12 @@ namespace GardeLin
                                                     var messageObject = olm.GetAppointment(item);
                                                     if (convertFormat == ".msg")
                                                     {
-                                                        messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg", AppointmentSaveFormat.Msg);
+                                                        messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".msg", AppointmentSaveFormat.Msg);
                                                         messageCount++;
                                                     }
                                                     else if (convertFormat == ".ics")
                                                     {
-                                                        messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".ics", AppointmentSaveFormat.Ics);
+                                                        messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".ics", AppointmentSaveFormat.Ics);
                                                         messageCount++;
                                                     }
                                                     if (label1.InvokeRequired)
@@ -1024,7 +1025,7 @@ namespace GardeLin
                                                     var messageObject = olm.GetTask(item);
                                                     if (convertFormat == ".msg")
                                                     {
-                                                        messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg", TaskSaveFormat.Msg);
+                                                        messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".msg", TaskSaveFormat.Msg);
                                                         messageCount++;
                                                     }
 
@@ -1065,7 +1066,7 @@ namespace GardeLin
                                                     var messageObject = olm.GetNote(item);
                                                     if (convertFormat == ".msg")
                                                     {
-                                                        messageObject.Save(DestinationFolderPath + "\\" + messageCount.ToString() + ".msg", NoteSaveFormat.Msg);
+                                                        messageObject.Save(DestinationFolderPath + "\\" + (fileCount++).ToString() + ".msg", NoteSaveFormat.Msg);
                                                         messageCount++;
                                                     }
 
@@ -1096,8 +1097,9 @@ namespace GardeLin
                                         messageInfo = null;
                                     }
                                 }
-                                catch { 
-
+                                catch (Exception EX)
+                                {
+                                    ConvertBtn.Invoke(new MethodInvoker(delegate { MessageBox.Show(EX.Message, ProductInfo.pd_title); }));
                                 }
 
                                 // An empty destination folder is removed again.
@@ -1280,7 +1282,7 @@ namespace GardeLin
                 }
                 catch (Exception EX)
                 {
-
+                    ReleaseStore();
                 }
 
             }
@@ -1305,15 +1307,17 @@ namespace GardeLin
             try
             {
                 // Open file for reading
-                System.IO.FileStream _FileStream =
+                using (System.IO.FileStream _FileStream =
                    new System.IO.FileStream(_FileName, System.IO.FileMode.Create,
-                                            System.IO.FileAccess.Write);
-                // Writes a block of bytes to this stream using data from
-                // a byte array.
-                _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
+                                            System.IO.FileAccess.Write))
+                {
+                    // Writes a block of bytes to this stream using data from
+                    // a byte array.
+                    _FileStream.Write(_ByteArray, 0, _ByteArray.Length);
 
-                // close file stream
-                _FileStream.Close();
+                    // close file stream
+                    _FileStream.Close();
+                }
 
                 return true;
             }
@@ -1395,10 +1399,10 @@ namespace GardeLin
                 pstStore.Store.ChangeDisplayName(PSTStoreName);
                 try
                 {
-                    pstStore.CreatePredefinedFolder("Sent Items", StandardIpmFolder.Inbox);
-                    pstStore.CreatePredefinedFolder("Outbox", StandardIpmFolder.Journal);
-                    pstStore.CreatePredefinedFolder("Junk E-Mail", StandardIpmFolder.Outbox);
-                    pstStore.CreatePredefinedFolder("Inbox", StandardIpmFolder.Appointments);
+                    pstStore.CreatePredefinedFolder("Sent Items", StandardIpmFolder.SentItems);
+                    pstStore.CreatePredefinedFolder("Outbox", StandardIpmFolder.Outbox);
+                    pstStore.CreatePredefinedFolder("Junk E-Mail", StandardIpmFolder.JunkEmail);
+                    pstStore.CreatePredefinedFolder("Inbox", StandardIpmFolder.Inbox);
                     pstStore.CreatePredefinedFolder("Deleted Items", StandardIpmFolder.DeletedItems);
                     pstStore.CreatePredefinedFolder("Drafts", StandardIpmFolder.Drafts);
                     pstStore.CreatePredefinedFolder("Files", StandardIpmFolder.Notes);
@@ -1477,7 +1481,7 @@ namespace GardeLin
                                 }
                                 else if (subFolder == "Outbox")
                                 {
-                                    FolderType = "IPF.Journal";
+                                    FolderType = "IPF.Note";
                                 }
                                 else if (subFolder == "Recoverable Items")
                                 {
@@ -1485,11 +1489,11 @@ namespace GardeLin
                                 }
                                 else if (subFolder == "Sent Items")
                                 {
-                                    FolderType = "IPF.Appointment";
+                                    FolderType = "IPF.Note";
                                 }
                                 else if (subFolder == "Junk E-Mail")
                                 {
-                                    FolderType = "IPF.Contact";
+                                    FolderType = "IPF.Note";
                                 }
                                 else if (subFolder == "IPF.Imap.Notes")
                                 {
@@ -1497,7 +1501,7 @@ namespace GardeLin
                                 }
                                 else if (subFolder == "Contacts")
                                 {
-                                    FolderType = "IPF.Task";
+                                    FolderType = "IPF.Contact";
                                 }
                                 else
                                 {

@@ -27,7 +27,7 @@ namespace Aspose.Email.Storage.Pst
 {
     public enum FileFormatVersion { Unicode }
 
-    public enum StandardIpmFolder { Inbox, Outbox, SentItems, DeletedItems, Drafts, Appointments, Contacts, Tasks, Notes, Journal }
+    public enum StandardIpmFolder { Inbox, Outbox, SentItems, DeletedItems, Drafts, Appointments, Contacts, Tasks, Notes, Journal, JunkEmail }
 
     /// <summary>
     /// The store itself; it carries the display name.

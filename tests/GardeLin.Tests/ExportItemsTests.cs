@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -17,7 +18,7 @@ namespace GardeLin.Tests
         private static string Export(OlmArchive archive, Action<ListView> select, Action<RightExportItems> script, string folder = "Inbox")
         {
             string output = OlmArchive.TempFolder();
-            using (new Ui.MessageBoxes())
+            using (Ui.MessageBoxes boxes = new Ui.MessageBoxes())
             using (Form1 form = Ui.OpenArchives(archive.Write(Path.Combine(OlmArchive.TempFolder(), "box.olm"))))
             {
                 Ui.ListFolder(form, folder);
@@ -30,8 +31,22 @@ namespace GardeLin.Tests
                     Ui.Get<Button>(dialog, "ConvertBtn").PerformClick();
                     Ui.Pump(() => Ui.Get<Label>(dialog, "label1").Text == "Processing Completed!");
                 });
+                shown = boxes.Texts;
             }
             return output;
+        }
+
+        /// <summary>
+        /// The texts of the message boxes of the last export.
+        /// </summary>
+        private static List<string> shown;
+
+        /// <summary>
+        /// The "I" lines of the PST stand-in file that an export wrote, by field.
+        /// </summary>
+        private static string[][] PstItems(string output)
+        {
+            return File.ReadAllText(Files(output, "*.pst").Single()).Split('\n').Where(l => l.StartsWith("I\t")).Select(l => l.Split('\t')).ToArray();
         }
 
         private static Action<RightExportItems> Format(string radio)
@@ -109,6 +124,39 @@ namespace GardeLin.Tests
                 Assert.Equal("Q1 report", parser.ParseMessage().Subject);
                 Assert.Equal("Lunch", parser.ParseMessage().Subject);
             }
+        }
+
+        [Fact]
+        public void ContactListsAmongMailsKeepEveryItemInItsOwnFile()
+        {
+            OlmArchive archive = new OlmArchive().Mail("Inbox", 0, "First", "2019-03-04T10:11:12", "A")
+                .Add("Local/com.microsoft.__Messages/Inbox/Contacts.xml", OlmArchive.Part("contacts", "contact", OlmArchive.Field("OPFContactCopyDisplayName", "Jane")))
+                .Mail("Inbox", 1, "Second", "2019-03-04T10:11:12", "B").Mail("Inbox", 2, "Third", "2019-03-04T10:11:12", "C");
+            string[] all = { "First", "Jane", "Second", "Third" };
+            Assert.Equal(all, Files(Export(archive, list => { }, Format("ostButton")), "*.msg").Select(f => new MsgReader.Outlook.Storage.Message(f).Subject));
+            Assert.Equal(all, PstItems(Export(archive, list => { }, dialog => { })).Select(i => i[6]));
+        }
+
+        [Fact]
+        public void PstFoldersGetTheClassesOfTheirNames()
+        {
+            OlmArchive archive = new OlmArchive().Add("Contacts/Contacts.xml", OlmArchive.Part("contacts", "contact", OlmArchive.Field("OPFContactCopyDisplayName", "Jane")));
+            string[] folders = File.ReadAllText(Files(Export(archive, list => { }, dialog => { }, "Contacts"), "*.pst").Single()).Split('\n');
+            foreach (string folder in new[] { "IPF.Note\tInbox", "IPF.Note\tOutbox", "IPF.Contact\tContacts" })
+            {
+                Assert.Contains(folders, l => l.EndsWith("\t" + folder));
+            }
+        }
+
+        [Fact]
+        public void ItemsWithoutTitleAreExportedAndAFailingItemIsReported()
+        {
+            string start = OlmArchive.Field("OPFCalendarEventCopyStartTime", "2019-03-04T14:00:00");
+            OlmArchive archive = new OlmArchive().Add("Local/Calendar/Calendar.xml", OlmArchive.Part("appointments", "appointment",
+                start, OlmArchive.Field("OPFCalendarEventCopySummary", "Undated"), OlmArchive.Field("OPFCalendarEventCopySummary", "Lunch") + start));
+            Assert.Equal(new[] { "", "Undated", "Lunch" }, PstItems(Export(archive, list => { }, dialog => { }, "Calendar")).Select(i => i[6]));
+            Export(archive, list => { }, Format("ostButton"), "Calendar");
+            Assert.Contains(shown, m => m.Contains("\"Undated\" has no start date"));
         }
 
         [Fact]

@@ -161,7 +161,7 @@ namespace GardeLin
 				{
 					personalStorage.CreatePredefinedFolder("deleted items", Aspose.Email.Storage.Pst.StandardIpmFolder.DeletedItems);
 					personalStorage.CreatePredefinedFolder("Drafts", Aspose.Email.Storage.Pst.StandardIpmFolder.Drafts);
-					personalStorage.CreatePredefinedFolder("junk", Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
+					personalStorage.CreatePredefinedFolder("junk", Aspose.Email.Storage.Pst.StandardIpmFolder.JunkEmail);
 					personalStorage.CreatePredefinedFolder("RSS", Aspose.Email.Storage.Pst.StandardIpmFolder.Inbox);
 					personalStorage.CreatePredefinedFolder("sent", Aspose.Email.Storage.Pst.StandardIpmFolder.SentItems);
 					personalStorage.CreatePredefinedFolder("task", Aspose.Email.Storage.Pst.StandardIpmFolder.Tasks);

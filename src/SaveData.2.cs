@@ -489,6 +489,10 @@ public partial class SaveData : Form
 											// destination.
 											string ResultPath = outputFolder + "\\" + RemoveInvalidFileNameChars(folderPath);
 											System.IO.Directory.CreateDirectory(ResultPath);
+											// Files are named on from the files already in the folder
+											// (0, 1, 2 and so on), so folders that share an output folder,
+											// and later entries, never reuse a name.
+											int fileNumber = System.IO.Directory.GetFiles(ResultPath).Length;
 											try
 											{
 												if (progressBar.InvokeRequired)
@@ -549,31 +553,29 @@ public partial class SaveData : Form
 														{
 															if (selectedFormat == "MBOX")
 															{
-																// Files are named by the count of files already in
-																// the folder (0, 1, 2 and so on), so excluded
-																// messages use no number and folders that share an
-																// output folder never reuse a name.
-																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".eml");
+																// Only a saved file uses a number, so excluded
+																// messages use none.
+																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".eml");
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "EML")
 															{
-																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".eml", SaveOptions.DefaultEml);
+																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".eml", SaveOptions.DefaultEml);
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "EMLX")
 															{
-																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".emlx", SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
+																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".emlx", SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "HTML")
 															{
-																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "MHTML")
 															{
-																tmapm112.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
+																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
 																loop2 = loop2 + 1;
 															}
 														}
@@ -615,7 +617,7 @@ public partial class SaveData : Form
                                                             progressBar.Maximum = messageInfo.ContactInfo.Count;
                                                         }
 															// The counter restarts for each contact entry; file
-															// names go on from the files already saved.
+															// names go on from fileNumber.
 															loop2 = 0;
 															foreach (ContactInfoData contactInfoData in messageInfo.ContactInfo)
 															{
@@ -626,12 +628,12 @@ public partial class SaveData : Form
 																MapiContact eventsGetContact = activeExport.GetContact(contactInfoData);
 																if (selectedFormat == "MBOX")
 																{
-																	eventsGetContact.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".vcf", ContactSaveFormat.VCard);
+																	eventsGetContact.Save(ResultPath + "\\" + (fileNumber++) + ".vcf", ContactSaveFormat.VCard);
 																	loop2 = loop2 + 1;
 																}
 																else if (selectedFormat == "MBOX (Gmail)")
 																{
-																	eventsGetContact.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".msg", ContactSaveFormat.Msg);
+																	eventsGetContact.Save(ResultPath + "\\" + (fileNumber++) + ".msg", ContactSaveFormat.Msg);
 																	loop2 = loop2 + 1;
 																}
 																if (lblStatus.InvokeRequired)
@@ -681,12 +683,12 @@ public partial class SaveData : Form
 																MapiCalendar eventsGetAppointment = activeExport.GetAppointment(appointmentInfoData);
 																if (selectedFormat == "MBOX")
 																{
-																	eventsGetAppointment.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".ical", AppointmentSaveFormat.Ics);
+																	eventsGetAppointment.Save(ResultPath + "\\" + (fileNumber++) + ".ical", AppointmentSaveFormat.Ics);
 																	loop2 = loop2 + 1;
 																}
 																else if (selectedFormat == "EML")
 																{
-																	eventsGetAppointment.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".msg", AppointmentSaveFormat.Msg);
+																	eventsGetAppointment.Save(ResultPath + "\\" + (fileNumber++) + ".msg", AppointmentSaveFormat.Msg);
 																	loop2 = loop2 + 1;
 																}
 																if (lblStatus.InvokeRequired)
@@ -736,7 +738,7 @@ public partial class SaveData : Form
 																MapiTask eventsGetTask = activeExport.GetTask(taskInfoData);
 																if (selectedFormat == "MBOX")
 																{
-																	eventsGetTask.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".msg", TaskSaveFormat.Msg);
+																	eventsGetTask.Save(ResultPath + "\\" + (fileNumber++) + ".msg", TaskSaveFormat.Msg);
 																	loop2 = loop2 + 1;
 																}
 
@@ -783,7 +785,7 @@ public partial class SaveData : Form
 																MapiNote eventsGetNote = activeExport.GetNote(noteInfoData);
 																if (selectedFormat == "MBOX")
 																{
-																	eventsGetNote.Save(ResultPath + "\\" + System.IO.Directory.GetFiles(ResultPath).Length + ".msg", NoteSaveFormat.Msg);
+																	eventsGetNote.Save(ResultPath + "\\" + (fileNumber++) + ".msg", NoteSaveFormat.Msg);
 																	loop2 = loop2 + 1;
 																}
 

@@ -3,7 +3,7 @@ using System.Collections.Generic;
 using System.IO;
 using System.Windows;
 using System.Windows.Forms;
-using Paravit;
+using BrightIdeasSoftware;
 using SevenZip;
 using Aspose.Email.Mapi;
 using System.Security;
@@ -133,7 +133,7 @@ namespace GardeLin
 
 		string ConvertRtfToHtml(string htmlString)
 		{
-			MarkupConverter.MarkupConverter1 mc = new MarkupConverter.MarkupConverter1();
+			MarkupConverter.MarkupConverter mc = new MarkupConverter.MarkupConverter();
 
 			return mc.ConvertRtfToHtml(htmlString);
 		}

@@ -9,7 +9,7 @@ using Aspose.Email.Mapi;
 using Aspose.Email.Storage.Mbox;
 using Aspose.Email;
 using Aspose.Email.Calendar;
-using Paravit;
+using BrightIdeasSoftware;
 using SevenZip;
 using System.Threading;
 using MRG.Controls.UI;

@@ -1,6 +1,6 @@
 #pragma warning disable
 
-using Paravit;
+using BrightIdeasSoftware;
 using MRG.Controls.UI;
 using System.Windows.Forms;
 
@@ -53,9 +53,9 @@ namespace GardeLin
             this.label1 = new System.Windows.Forms.Label();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
             this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
-            this.olvFolderList = new Paravit.FastObjectListView();
-            this.FolderName = new Paravit.OLVColumn();
-            this.statusColumn = new Paravit.OLVColumn();
+            this.olvFolderList = new BrightIdeasSoftware.FastObjectListView();
+            this.FolderName = new BrightIdeasSoftware.OLVColumn();
+            this.statusColumn = new BrightIdeasSoftware.OLVColumn();
             this.rbtngrp_langSelection.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();

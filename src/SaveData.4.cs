@@ -10,7 +10,7 @@ using MRG.Controls.UI;
 using System.Collections.Generic;
 using System.Globalization;
 using SevenZip;
-using Paravit;
+using BrightIdeasSoftware;
 using System.Xml.Linq;
 
 namespace GardeLin

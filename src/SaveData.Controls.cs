@@ -499,7 +499,7 @@ namespace GardeLin
             }
         }
 
-        private Paravit.FastObjectListView olvFolderList
+        private BrightIdeasSoftware.FastObjectListView olvFolderList
         {
             get
             {
@@ -511,7 +511,7 @@ namespace GardeLin
             }
         }
 
-        private Paravit.OLVColumn FolderName
+        private BrightIdeasSoftware.OLVColumn FolderName
         {
             get
             {
@@ -523,7 +523,7 @@ namespace GardeLin
             }
         }
 
-        private Paravit.OLVColumn statusColumn
+        private BrightIdeasSoftware.OLVColumn statusColumn
         {
             get
             {
@@ -679,7 +679,7 @@ namespace GardeLin
             }
         }
 
-        private Paravit.FastObjectListView bbpgl3Aney
+        private BrightIdeasSoftware.FastObjectListView bbpgl3Aney
         {
             get
             {

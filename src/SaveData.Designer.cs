@@ -44,9 +44,9 @@ namespace GardeLin
         private System.Windows.Forms.Label toLabel;
         private System.Windows.Forms.DateTimePicker fromDatePicker;
         private System.Windows.Forms.DateTimePicker toDatePicker;
-        private Paravit.FastObjectListView messageListView;
-        private Paravit.OLVColumn subjectColumn;
-        private Paravit.OLVColumn dateColumn;
+        private BrightIdeasSoftware.FastObjectListView messageListView;
+        private BrightIdeasSoftware.OLVColumn subjectColumn;
+        private BrightIdeasSoftware.OLVColumn dateColumn;
         private string currentMode;
 
         private string outputFolder;

@@ -7,7 +7,7 @@ namespace MarkupConverter
     /// <summary>
     /// Converts RTF text to HTML.
     /// </summary>
-    public class MarkupConverter1
+    public class MarkupConverter
     {
         /// <summary>
         /// Returns the HTML for <paramref name="rtfText"/>, or an empty string when there is no text.

@@ -1,4 +1,4 @@
-// Stand-in for the ObjectListView library (built here as namespace Paravit), written for this
+// Stand-in for the ObjectListView library (namespace BrightIdeasSoftware), written for this
 // program. A plain ListView that shows one row per object, each cell read from the member named
 // by its column's AspectName; only the members the program calls are here.
 using System;
@@ -9,7 +9,7 @@ using System.Drawing;
 using System.Reflection;
 using System.Windows.Forms;
 
-namespace Paravit
+namespace BrightIdeasSoftware
 {
     /// <summary>
     /// A column whose cells show the member of the row object named by <see cref="AspectName"/>.

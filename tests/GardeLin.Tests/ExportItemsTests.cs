@@ -22,7 +22,7 @@ namespace GardeLin.Tests
             using (Form1 form = Ui.OpenArchives(archive.Write(Path.Combine(OlmArchive.TempFolder(), "box.olm"))))
             {
                 Ui.ListFolder(form, folder);
-                select(Ui.Get<Paravit.FastObjectListView>(form, "fileListView2"));
+                select(Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "fileListView2"));
                 Ui.OnDialog<RightExportItems>(() => Ui.Get<ToolStripMenuItem>(form, "exportItemsMenuItem").PerformClick(), dialog =>
                 {
                     // What the Browse button leaves: the chosen folder, ending in a backslash.

@@ -76,7 +76,7 @@ namespace GardeLin.Tests
             Ui.ListFolder(form, folder);
             string file = Path.Combine(Ui.Get<string>(form, "tempDirectory"), page);
             File.Delete(file);
-            ListView list = Ui.Get<Paravit.FastObjectListView>(form, "fileListView2");
+            ListView list = Ui.Get<BrightIdeasSoftware.FastObjectListView>(form, "fileListView2");
             list.SelectedItems.Clear();
             list.Items[0].Selected = true;
             Ui.Pump(() => File.Exists(file));

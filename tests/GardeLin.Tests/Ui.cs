@@ -181,7 +181,7 @@ namespace GardeLin.Tests
         /// </summary>
         public static List<clsMessageHeader> ListFolder(Form1 form, string folder)
         {
-            Paravit.FastObjectListView list = Get<Paravit.FastObjectListView>(form, "fileListView2");
+            BrightIdeasSoftware.FastObjectListView list = Get<BrightIdeasSoftware.FastObjectListView>(form, "fileListView2");
             list.ClearObjects();
             Get<TreeView>(form, "folderTree").SelectedNode = FindNode(form, folder);
             Pump(() => Get<TreeView>(form, "folderTree").Enabled && list.Objects.Cast<object>().Any());

@@ -9,10 +9,9 @@ using System.Text.RegularExpressions;
 using System.Xml;
 using System.Xml.Linq;
 using Aspose.Email.Mapi;
-using GardeLin;
 using SevenZip;
 
-namespace OVLMBNajrVvfIuqMaD
+namespace GardeLin
 {
     /// <summary>
     /// Reads the entries of an opened Outlook for Mac archive (.olm): tells what an entry holds

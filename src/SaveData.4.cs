@@ -5,7 +5,6 @@ using System.Text;
 using System.Threading;
 using System.Diagnostics;
 using Aspose.Email;
-using OVLMBNajrVvfIuqMaD;
 using MRG.Controls.UI;
 using System.Collections.Generic;
 using System.Globalization;
@@ -598,7 +597,7 @@ namespace GardeLin
 
             // The reader is given its temp path, file list, folder list and archive before any
             // export can start.
-            activeExport = new OVLMBNajrVvfIuqMaD.ArchiveReader();
+            activeExport = new ArchiveReader();
 
             activeExport.SetTempPath(tempPath);
             activeExport.SetFileInfo(this.olmfileInfo);

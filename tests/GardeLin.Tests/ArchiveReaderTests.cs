@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using Aspose.Email.Mapi;
-using OVLMBNajrVvfIuqMaD;
 using SevenZip;
 using Xunit;
 using static GardeLin.Tests.OlmArchive;

@@ -80,7 +80,7 @@ namespace GardeLin
       // Expands every node, so a large tree is fully opened each time progress is reset.
       this.folderTree.ExpandAll();
       this.statusLabel.Visible = false;
-      this.eWTrun30qi.Visible = false;
+      this.loadingPanel.Visible = false;
       this.loadingCircle.Active = false;
       this.infoLabel.Text = ResourceStrings.LookupTable.GetString(9912);
     }
@@ -113,7 +113,7 @@ namespace GardeLin
     {
       this.folderTree.Enabled = false;
       this.fileListView2.ClearObjects();
-      this.eWTrun30qi.Visible = true;
+      this.loadingPanel.Visible = true;
       this.loadingCircle.Active = true;
       this.cancelButton2.Visible = true;
     }
@@ -122,14 +122,14 @@ namespace GardeLin
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(15912);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(15940);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(15958);
+      this.dateColumn.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
     private void SetColumnTitlesB()
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16004);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16034);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(16058);
+      this.dateColumn.Text = ResourceStrings.LookupTable.GetString(16058);
     }
 
     /// <summary>
@@ -139,27 +139,27 @@ namespace GardeLin
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16080);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16102);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(15958);
+      this.dateColumn.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
     private void SetColumnTitlesD()
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16122);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(4294);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(15958);
+      this.dateColumn.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
     private void SetColumnTitlesE()
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16134);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16162);
-      this.EmbropPTHT.Text = ResourceStrings.LookupTable.GetString(15958);
+      this.dateColumn.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
     private void HideLoadingState()
     {
       this.folderTree.Enabled = true;
-      this.eWTrun30qi.Visible = false;
+      this.loadingPanel.Visible = false;
       this.loadingCircle.Active = false;
       this.cancelButton2.Visible = false;
     }
@@ -199,7 +199,7 @@ namespace GardeLin
 
       public void ShowRootNode()
       {
-        this.checkContext.owner.eWTrun30qi.Visible = true;
+        this.checkContext.owner.loadingPanel.Visible = true;
         this.checkContext.owner.loadingCircle.Active = true;
         this.checkContext.owner.infoLabel.Text = ResourceStrings.LookupTable.GetString(9848);
         // The node is created with the current file path as both its key and its text. Storing it

@@ -17,11 +17,11 @@ namespace GardeLin
         private BrightIdeasSoftware.FastObjectListView fileListView2;
         private BrightIdeasSoftware.OLVColumn nameColumn;
         private BrightIdeasSoftware.OLVColumn typeColumn;
-        private BrightIdeasSoftware.OLVColumn EmbropPTHT;
+        private BrightIdeasSoftware.OLVColumn dateColumn;
         private System.Windows.Forms.ContextMenuStrip itemMenu;
         private System.Windows.Forms.ToolStripMenuItem exportItemsMenuItem;
         private System.Windows.Forms.Button cancelButton2;
-        private System.Windows.Forms.Panel eWTrun30qi;
+        private System.Windows.Forms.Panel loadingPanel;
         private MRG.Controls.UI.LoadingCircle loadingCircle;
         private System.Windows.Forms.Label infoLabel;
         private System.Windows.Forms.WebBrowser previewBrowser;
@@ -54,11 +54,11 @@ namespace GardeLin
             this.fileListView2 = new BrightIdeasSoftware.FastObjectListView();
             this.nameColumn = new BrightIdeasSoftware.OLVColumn();
             this.typeColumn = new BrightIdeasSoftware.OLVColumn();
-            this.EmbropPTHT = new BrightIdeasSoftware.OLVColumn();
+            this.dateColumn = new BrightIdeasSoftware.OLVColumn();
             this.itemMenu = new System.Windows.Forms.ContextMenuStrip(this.components);
             this.exportItemsMenuItem = new System.Windows.Forms.ToolStripMenuItem();
             this.cancelButton2 = new System.Windows.Forms.Button();
-            this.eWTrun30qi = new System.Windows.Forms.Panel();
+            this.loadingPanel = new System.Windows.Forms.Panel();
             this.loadingCircle = new MRG.Controls.UI.LoadingCircle();
             this.infoLabel = new System.Windows.Forms.Label();
             this.previewBrowser = new System.Windows.Forms.WebBrowser();
@@ -72,7 +72,7 @@ namespace GardeLin
             this.itemSplit.Panel1.SuspendLayout();
             this.itemSplit.Panel2.SuspendLayout();
             this.itemSplit.SuspendLayout();
-            this.eWTrun30qi.SuspendLayout();
+            this.loadingPanel.SuspendLayout();
             this.SuspendLayout();
             // 
             // toolStrip
@@ -146,7 +146,7 @@ namespace GardeLin
             this.itemSplit.Name = "itemSplit";
             this.itemSplit.Orientation = System.Windows.Forms.Orientation.Horizontal;
             this.itemSplit.Panel1.Controls.Add(this.fileListView2);
-            this.itemSplit.Panel1.Controls.Add(this.eWTrun30qi);
+            this.itemSplit.Panel1.Controls.Add(this.loadingPanel);
             this.itemSplit.Panel2.Controls.Add(this.previewBrowser);
             this.itemSplit.Panel2.Controls.Add(this.fileListView);
             this.itemSplit.Size = new System.Drawing.Size(720, 586);
@@ -156,12 +156,12 @@ namespace GardeLin
             // 
             this.fileListView2.AllColumns.Add(this.nameColumn);
             this.fileListView2.AllColumns.Add(this.typeColumn);
-            this.fileListView2.AllColumns.Add(this.EmbropPTHT);
+            this.fileListView2.AllColumns.Add(this.dateColumn);
             this.fileListView2.CheckBoxes = true;
             this.fileListView2.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.nameColumn,
             this.typeColumn,
-            this.EmbropPTHT});
+            this.dateColumn});
             this.fileListView2.ContextMenuStrip = this.itemMenu;
             this.fileListView2.Dock = System.Windows.Forms.DockStyle.Fill;
             this.fileListView2.FullRowSelect = true;
@@ -180,10 +180,10 @@ namespace GardeLin
             this.typeColumn.AspectName = "szFrom";
             this.typeColumn.Width = 220;
             // 
-            // EmbropPTHT
+            // dateColumn
             // 
-            this.EmbropPTHT.AspectName = "szDate";
-            this.EmbropPTHT.Width = 160;
+            this.dateColumn.AspectName = "szDate";
+            this.dateColumn.Width = 160;
             // 
             // itemMenu
             // 
@@ -197,17 +197,17 @@ namespace GardeLin
             this.exportItemsMenuItem.Text = "Export Items...";
             this.exportItemsMenuItem.Click += new System.EventHandler(this.OnExportItemsClick);
             // 
-            // eWTrun30qi
+            // loadingPanel
             // 
-            this.eWTrun30qi.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.eWTrun30qi.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.eWTrun30qi.Controls.Add(this.loadingCircle);
-            this.eWTrun30qi.Controls.Add(this.infoLabel);
-            this.eWTrun30qi.Controls.Add(this.cancelButton2);
-            this.eWTrun30qi.Location = new System.Drawing.Point(430, 4);
-            this.eWTrun30qi.Name = "eWTrun30qi";
-            this.eWTrun30qi.Size = new System.Drawing.Size(286, 31);
-            this.eWTrun30qi.Visible = false;
+            this.loadingPanel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.loadingPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.loadingPanel.Controls.Add(this.loadingCircle);
+            this.loadingPanel.Controls.Add(this.infoLabel);
+            this.loadingPanel.Controls.Add(this.cancelButton2);
+            this.loadingPanel.Location = new System.Drawing.Point(430, 4);
+            this.loadingPanel.Name = "loadingPanel";
+            this.loadingPanel.Size = new System.Drawing.Size(286, 31);
+            this.loadingPanel.Visible = false;
             // 
             // loadingCircle
             // 
@@ -266,8 +266,8 @@ namespace GardeLin
             this.itemSplit.Panel1.ResumeLayout(false);
             this.itemSplit.Panel2.ResumeLayout(false);
             this.itemSplit.ResumeLayout(false);
-            this.eWTrun30qi.ResumeLayout(false);
-            this.eWTrun30qi.PerformLayout();
+            this.loadingPanel.ResumeLayout(false);
+            this.loadingPanel.PerformLayout();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

@@ -181,14 +181,14 @@ public partial class SaveData : Form
 														{
 															break;
 														}
-														MapiMessage tmapm112;
-														tmapm112 = activeExport.GetMapiMessage(messageInfo);
+														MapiMessage mapiMessage;
+														mapiMessage = activeExport.GetMapiMessage(messageInfo);
 														// DateCond true means the message falls outside the
 														// chosen range and is excluded.
 														bool DateCond = false;
 														if (chkDateFilter.Checked == true)
 														{
-															if (IsBetween(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+															if (IsBetween(mapiMessage.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
 															{
 																DateCond = false;
 															}
@@ -199,7 +199,7 @@ public partial class SaveData : Form
 														}
 														if (!DateCond)
 														{
-															currentFolder.AddMessage(tmapm112);
+															currentFolder.AddMessage(mapiMessage);
 														}
 														// The counter also advances for messages the date
 														// filter excluded, so the limit counts inspected
@@ -210,17 +210,17 @@ public partial class SaveData : Form
 														{
 															lblStatus.Invoke(new MethodInvoker(delegate
 															{
-																if (tmapm112.Subject != null)
+																if (mapiMessage.Subject != null)
 																{
-																	lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+																	lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
 																}
 															}));
 														}
 														else
 														{
-															if (tmapm112.Subject != null)
+															if (mapiMessage.Subject != null)
 															{
-																lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+																lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
 															}
 														}
 														// The continue skips the type checks below, since
@@ -535,12 +535,12 @@ public partial class SaveData : Form
 														{
 															break;
 														}
-														MapiMessage tmapm112;
-														tmapm112 = activeExport.GetMapiMessage(messageInfo);
+														MapiMessage mapiMessage;
+														mapiMessage = activeExport.GetMapiMessage(messageInfo);
 														bool DateCond = false;
 														if (chkDateFilter.Checked == true)
 														{
-															if (IsBetween(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+															if (IsBetween(mapiMessage.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
 															{
 																DateCond = false;
 															}
@@ -555,27 +555,27 @@ public partial class SaveData : Form
 															{
 																// Only a saved file uses a number, so excluded
 																// messages use none.
-																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".eml");
+																mapiMessage.Save(ResultPath + "\\" + (fileNumber++) + ".eml");
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "EML")
 															{
-																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".eml", SaveOptions.DefaultEml);
+																mapiMessage.Save(ResultPath + "\\" + (fileNumber++) + ".eml", SaveOptions.DefaultEml);
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "EMLX")
 															{
-																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".emlx", SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
+																mapiMessage.Save(ResultPath + "\\" + (fileNumber++) + ".emlx", SaveOptions.CreateSaveOptions(MailMessageSaveType.EmlxFormat));
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "HTML")
 															{
-																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
+																mapiMessage.Save(ResultPath + "\\" + (fileNumber++) + ".html", SaveOptions.CreateSaveOptions(MailMessageSaveType.HtmlFormat));
 																loop2 = loop2 + 1;
 															}
 															else if (selectedFormat == "MHTML")
 															{
-																tmapm112.Save(ResultPath + "\\" + (fileNumber++) + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
+																mapiMessage.Save(ResultPath + "\\" + (fileNumber++) + ".mhtml", SaveOptions.CreateSaveOptions(MailMessageSaveType.MHtmlFormat));
 																loop2 = loop2 + 1;
 															}
 														}
@@ -586,17 +586,17 @@ public partial class SaveData : Form
                                                         {
                                                             lblStatus.Invoke(new MethodInvoker(delegate
                                                             {
-                                                                if (tmapm112.Subject != null)
+                                                                if (mapiMessage.Subject != null)
                                                                 {
-                                                                    lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+                                                                    lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
                                                                 }
                                                             }));
                                                         }
                                                         else
                                                         {
-                                                            if (tmapm112.Subject != null)
+                                                            if (mapiMessage.Subject != null)
                                                             {
-                                                                lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+                                                                lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
                                                             }
                                                         }
                                                         continue;
@@ -959,12 +959,12 @@ public partial class SaveData : Form
 														// skipped without ending the folder.
 														try
 														{
-															MapiMessage tmapm112;
-															tmapm112 = activeExport.GetMapiMessage(messageInfo);
+															MapiMessage mapiMessage;
+															mapiMessage = activeExport.GetMapiMessage(messageInfo);
 															bool DateCond = false;
 															if (chkDateFilter.Checked == true)
 															{
-																if (IsBetween(tmapm112.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+																if (IsBetween(mapiMessage.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
 																{
 																	DateCond = false;
 																}
@@ -980,7 +980,7 @@ public partial class SaveData : Form
 																// writer takes. The file is deleted right after. The
 																// counter-based name is unique within the folder.
 																string sourceMessageClass = tempPath + "\\" + loop2 + ".eml";
-																tmapm112.Save(sourceMessageClass, SaveOptions.DefaultEml);
+																mapiMessage.Save(sourceMessageClass, SaveOptions.DefaultEml);
 																mWriter.WriteMessage(MailMessage.Load(sourceMessageClass));
 																System.IO.File.Delete(sourceMessageClass);
 															}
@@ -991,17 +991,17 @@ public partial class SaveData : Form
                                                             {
                                                                 lblStatus.Invoke(new MethodInvoker(delegate
                                                                 {
-                                                                    if (tmapm112.Subject != null)
+                                                                    if (mapiMessage.Subject != null)
                                                                     {
-                                                                        lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+                                                                        lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
                                                                     }
                                                                 }));
                                                             }
                                                             else
                                                             {
-                                                                if (tmapm112.Subject != null)
+                                                                if (mapiMessage.Subject != null)
                                                                 {
-                                                                    lblStatus.Text = "Processed " + loop2 + " : " + tmapm112.Subject.ToString() + "\r\n";
+                                                                    lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
                                                                 }
                                                             }
 														}

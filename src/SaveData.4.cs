@@ -670,9 +670,9 @@ namespace GardeLin
             edo.ExportDesc = ResourceStrings.LookupTable.GetString(6850);
             exportOptions.Add(edo);
 
-            bbpgl3Aney.AddObjects(exportOptions);
+            messageListView.AddObjects(exportOptions);
 
-            bbpgl3Aney.SelectedIndex = 0;            
+            messageListView.SelectedIndex = 0;            
             
             // Resets the mode to "ALL" after the option list is filled and selected, so the final
             // tree below is built for all folders.
@@ -790,10 +790,10 @@ namespace GardeLin
             // re-enter this branch. Unchecking the last checked item leaves no option checked.
             if(clikedItem != null && e.Item.Checked)
             {
-                bbpgl3Aney.SelectedItem = clikedItem;
-                var list =  ObjectListView.EnumerableToArray(bbpgl3Aney.Objects,true);
+                messageListView.SelectedItem = clikedItem;
+                var list =  ObjectListView.EnumerableToArray(messageListView.Objects,true);
                 list.Remove(clikedItem.RowObject);
-                bbpgl3Aney.UncheckObjects(list);
+                messageListView.UncheckObjects(list);
             }
         }
 
@@ -803,18 +803,18 @@ namespace GardeLin
         /// </summary>
         private void OnExportItemSelected(object sender, EventArgs e)
         {
-            var selectedItem = bbpgl3Aney.SelectedItem;
+            var selectedItem = messageListView.SelectedItem;
 
             if (selectedItem != null)
             {
                 selectedItem.Checked = true;
 
-                var list = ObjectListView.EnumerableToArray(bbpgl3Aney.Objects, true);
+                var list = ObjectListView.EnumerableToArray(messageListView.Objects, true);
                 list.Remove(selectedItem.RowObject);
-                bbpgl3Aney.UncheckObjects(list);
+                messageListView.UncheckObjects(list);
             }
 
-            var itm = bbpgl3Aney.SelectedObject;
+            var itm = messageListView.SelectedObject;
 
             if (itm == null)
                 return;

@@ -679,18 +679,6 @@ namespace GardeLin
             }
         }
 
-        private BrightIdeasSoftware.FastObjectListView bbpgl3Aney
-        {
-            get
-            {
-                return messageListView;
-            }
-            set
-            {
-                messageListView = value;
-            }
-        }
-
         /// <summary>
         /// The dialog offers no format choice (its format group is hidden) and names its output
         /// "..._OLMtoPSTConvert.pst", so LoadData takes its PST branch.

@@ -118,14 +118,14 @@ namespace GardeLin
       this.cancelButton2.Visible = true;
     }
 
-    private void SetColumnTitlesA()
+    private void SetMailColumnTitles()
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(15912);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(15940);
       this.dateColumn.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
-    private void SetColumnTitlesB()
+    private void SetContactColumnTitles()
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16004);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16034);
@@ -133,23 +133,24 @@ namespace GardeLin
     }
 
     /// <summary>
-    /// C, D and E reuse the third column title from A and differ only in the first two.
+    /// The appointment, task and note lists reuse the mail list's third column title and differ
+    /// only in the first two.
     /// </summary>
-    private void SetColumnTitlesC()
+    private void SetAppointmentColumnTitles()
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16080);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16102);
       this.dateColumn.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
-    private void SetColumnTitlesD()
+    private void SetTaskColumnTitles()
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16122);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(4294);
       this.dateColumn.Text = ResourceStrings.LookupTable.GetString(15958);
     }
 
-    private void SetColumnTitlesE()
+    private void SetNoteColumnTitles()
     {
       this.nameColumn.Text = ResourceStrings.LookupTable.GetString(16134);
       this.typeColumn.Text = ResourceStrings.LookupTable.GetString(16162);
@@ -358,7 +359,7 @@ namespace GardeLin
       public clsMessageHeader header;
       public Form1 owner;
 
-      public void SubjectStatusUpdate2()
+      public void ShowSubject()
       {
         this.owner.statusLabel.Text = this.header.szSubject;
       }
@@ -369,7 +370,7 @@ namespace GardeLin
       public clsMessageHeader header;
       public Form1 owner;
 
-      public void SubjectStatusRefresh2()
+      public void ShowSubject()
       {
         this.owner.statusLabel.Text = this.header.szSubject;
       }
@@ -380,7 +381,7 @@ namespace GardeLin
       public clsMessageHeader header;
       public Form1 owner;
 
-      public void SubjectStatusApply2()
+      public void ShowSubject()
       {
         this.owner.statusLabel.Text = this.header.szSubject;
       }
@@ -391,7 +392,7 @@ namespace GardeLin
       public clsMessageHeader header;
       public Form1 owner;
 
-      public void SubjectStatusShow2()
+      public void ShowSubject()
       {
         this.owner.statusLabel.Text = this.header.szSubject;
       }
@@ -402,7 +403,7 @@ namespace GardeLin
       public clsMessageHeader header;
       public Form1 owner;
 
-      public void SubjectStatusSet2()
+      public void ShowSubject()
       {
         this.owner.statusLabel.Text = this.header.szSubject;
       }

@@ -45,7 +45,7 @@ namespace GardeLin
         {
             InitializeComponent();
             BindTreeImages();
-            SetColumnTitlesA();
+            SetMailColumnTitles();
             UpdateTitle();
         }
 
@@ -89,7 +89,7 @@ namespace GardeLin
                 // Newly opened archives start from empty lists: no row of an earlier one stays.
                 listedEntries = new List<ArchiveFileInfo>();
                 fileListView2.ClearObjects();
-                SetColumnTitlesA();
+                SetMailColumnTitles();
                 fileListView.Items.Clear();
             }));
             foreach (sourceFileList source in sourceFileListData)
@@ -306,7 +306,7 @@ namespace GardeLin
                         SubjectStatusUpdate status = new SubjectStatusUpdate();
                         status.header = rows[rows.Count - 1];
                         status.owner = this;
-                        BeginInvoke(new MethodInvoker(status.SubjectStatusUpdate2));
+                        BeginInvoke(new MethodInvoker(status.ShowSubject));
                     }
                 }
             }
@@ -320,15 +320,15 @@ namespace GardeLin
             Invoke(new MethodInvoker(delegate
             {
                 if (kind == "Contact")
-                    SetColumnTitlesB();
+                    SetContactColumnTitles();
                 else if (kind == "Appointment")
-                    SetColumnTitlesC();
+                    SetAppointmentColumnTitles();
                 else if (kind == "Task")
-                    SetColumnTitlesD();
+                    SetTaskColumnTitles();
                 else if (kind == "Note")
-                    SetColumnTitlesE();
+                    SetNoteColumnTitles();
                 else
-                    SetColumnTitlesA();
+                    SetMailColumnTitles();
                 listedEntries = entries;
                 fileListView2.SetObjects(rows);
                 HideLoadingState();

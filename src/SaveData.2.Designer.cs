@@ -91,7 +91,7 @@ namespace GardeLin
             this.rbtngrp_langSelection.TabIndex = 7;
             this.rbtngrp_langSelection.TabStop = false;
             this.rbtngrp_langSelection.Visible = false;
-            this.rbtngrp_langSelection.Enter += new System.EventHandler(this.OnBlankShown);
+            this.rbtngrp_langSelection.Enter += new System.EventHandler(this.OnFormatGroupEnter);
             // 
             // rdbtn_korean
             // 
@@ -103,7 +103,7 @@ namespace GardeLin
             this.rdbtn_korean.TabStop = true;
             this.rdbtn_korean.Text = ResourceStrings.LookupTable.GetString(70);
             this.rdbtn_korean.UseVisualStyleBackColor = true;
-            this.rdbtn_korean.CheckedChanged += new System.EventHandler(this.OnDefaultModeChecked);
+            this.rdbtn_korean.CheckedChanged += new System.EventHandler(this.OnContactsModeChecked);
             // 
             // radioForSpanish
             // 
@@ -115,7 +115,7 @@ namespace GardeLin
             this.radioForSpanish.TabStop = true;
             this.radioForSpanish.Text = ResourceStrings.LookupTable.GetString(124);
             this.radioForSpanish.UseVisualStyleBackColor = true;
-            this.radioForSpanish.CheckedChanged += new System.EventHandler(this.OnDisabledModeChecked);
+            this.radioForSpanish.CheckedChanged += new System.EventHandler(this.OnMailModeChecked);
             // 
             // radio_pirimary
             // 
@@ -127,7 +127,7 @@ namespace GardeLin
             this.radio_pirimary.TabStop = true;
             this.radio_pirimary.Text = ResourceStrings.LookupTable.GetString(180);
             this.radio_pirimary.UseVisualStyleBackColor = true;
-            this.radio_pirimary.CheckedChanged += new System.EventHandler(this.OnSecondModeChecked);
+            this.radio_pirimary.CheckedChanged += new System.EventHandler(this.OnJunkMailModeChecked);
             // 
             // rdbtn_turkish
             // 
@@ -139,7 +139,7 @@ namespace GardeLin
             this.rdbtn_turkish.TabStop = true;
             this.rdbtn_turkish.Text = ResourceStrings.LookupTable.GetString(238);
             this.rdbtn_turkish.UseVisualStyleBackColor = true;
-            this.rdbtn_turkish.CheckedChanged += new System.EventHandler(this.OnThirdModeChecked);
+            this.rdbtn_turkish.CheckedChanged += new System.EventHandler(this.OnCalendarModeChecked);
             // 
             // rdbtn_swedish
             // 
@@ -163,7 +163,7 @@ namespace GardeLin
             this.rdBtn_Japan.TabStop = true;
             this.rdBtn_Japan.Text = ResourceStrings.LookupTable.GetString(350);
             this.rdBtn_Japan.UseVisualStyleBackColor = true;
-            this.rdBtn_Japan.CheckedChanged += new System.EventHandler(this.OnFifthModeChecked);
+            this.rdBtn_Japan.CheckedChanged += new System.EventHandler(this.OnTaskModeChecked);
             // 
             // rdbtn_hindi
             // 
@@ -175,7 +175,7 @@ namespace GardeLin
             this.rdbtn_hindi.TabStop = true;
             this.rdbtn_hindi.Text = ResourceStrings.LookupTable.GetString(406);
             this.rdbtn_hindi.UseVisualStyleBackColor = true;
-            this.rdbtn_hindi.CheckedChanged += new System.EventHandler(this.OnSixthModeChecked);
+            this.rdbtn_hindi.CheckedChanged += new System.EventHandler(this.OnNoteModeChecked);
             // 
             // rdbtn_Italian
             // 
@@ -187,7 +187,7 @@ namespace GardeLin
             this.rdbtn_Italian.TabStop = true;
             this.rdbtn_Italian.Text = ResourceStrings.LookupTable.GetString(460);
             this.rdbtn_Italian.UseVisualStyleBackColor = true;
-            this.rdbtn_Italian.CheckedChanged += new System.EventHandler(this.OnThirdModeSelected);
+            this.rdbtn_Italian.CheckedChanged += new System.EventHandler(this.OnCalendarModeSelected);
             // 
             // rdbtn_english
             // 
@@ -200,7 +200,7 @@ namespace GardeLin
             this.rdbtn_english.TabStop = true;
             this.rdbtn_english.Text = ResourceStrings.LookupTable.GetString(514);
             this.rdbtn_english.UseVisualStyleBackColor = true;
-            this.rdbtn_english.CheckedChanged += new System.EventHandler(this.OnCustomModeChecked);
+            this.rdbtn_english.CheckedChanged += new System.EventHandler(this.OnAllModeChecked);
             // 
             // groupBox1
             // 
@@ -267,7 +267,7 @@ namespace GardeLin
             this.lblProgressStatus.Name = ResourceStrings.LookupTable.GetString(788);
             this.lblProgressStatus.Size = new System.Drawing.Size(470, 22);
             this.lblProgressStatus.TabIndex = 18;
-            this.lblProgressStatus.Click += new System.EventHandler(this.OnBlankChanged);
+            this.lblProgressStatus.Click += new System.EventHandler(this.OnStatusLabelClick);
             // 
             // link_ClickHereToView
             // 

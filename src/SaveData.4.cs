@@ -683,25 +683,25 @@ namespace GardeLin
             folderTree.ExpandAll();
         }
 
-        private void OnDefaultModeChecked(object sender, System.EventArgs e)
+        private void OnContactsModeChecked(object sender, System.EventArgs e)
         {
             this.currentMode = "CON";
             dateRangeGroupBox.Enabled = true;
         }
 
-        private void OnDisabledModeChecked(object sender, System.EventArgs e)
+        private void OnMailModeChecked(object sender, System.EventArgs e)
         {
             this.currentMode = "MAIL";
             dateRangeGroupBox.Enabled = false;
         }
 
-        private void OnSecondModeChecked(object sender, System.EventArgs e)
+        private void OnJunkMailModeChecked(object sender, System.EventArgs e)
         {
             this.currentMode = "JUNKEMAIL";
             dateRangeGroupBox.Enabled = false;
         }
 
-        private void OnThirdModeChecked(object sender, System.EventArgs e)
+        private void OnCalendarModeChecked(object sender, System.EventArgs e)
         {
             this.currentMode = "CAL";
             dateRangeGroupBox.Enabled = false;
@@ -713,7 +713,7 @@ namespace GardeLin
             dateRangeGroupBox.Enabled = false;
         }
 
-        private void OnCustomModeChecked(object sender, System.EventArgs e)
+        private void OnAllModeChecked(object sender, System.EventArgs e)
         {
             this.currentMode = "ALL";
             dateRangeGroupBox.Enabled = false;
@@ -729,13 +729,13 @@ namespace GardeLin
             splitFilesCheckBox.Enabled = false;
         }
 
-        private void OnFifthModeChecked(object sender, System.EventArgs e)
+        private void OnTaskModeChecked(object sender, System.EventArgs e)
         {
             this.currentMode = "TASK";
             dateRangeGroupBox.Enabled = false;
         }
 
-        private void OnSixthModeChecked(object sender, System.EventArgs e)
+        private void OnNoteModeChecked(object sender, System.EventArgs e)
         {
             this.currentMode = "NOTE";
             dateRangeGroupBox.Enabled = false;
@@ -762,17 +762,17 @@ namespace GardeLin
             }           
         }
 
-        private void OnBlankChanged(object sender, System.EventArgs e)
+        private void OnStatusLabelClick(object sender, System.EventArgs e)
         {
 
         }
 
-        private void OnBlankShown(object sender, System.EventArgs e)
+        private void OnFormatGroupEnter(object sender, System.EventArgs e)
         {
 
         }
 
-        private void OnThirdModeSelected(object sender, System.EventArgs e)
+        private void OnCalendarModeSelected(object sender, System.EventArgs e)
         {
             this.currentMode = "CAL";
             dateRangeGroupBox.Enabled = false;

@@ -13,21 +13,21 @@ namespace GardeLin
             this.components = new System.ComponentModel.Container();
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(SaveData));
             this.txt_tran = new System.Windows.Forms.TextBox();
-            this.rbtngrp_langSelection = new System.Windows.Forms.GroupBox();
-            this.rdbtn_korean = new System.Windows.Forms.RadioButton();
-            this.radioForSpanish = new System.Windows.Forms.RadioButton();
-            this.radio_pirimary = new System.Windows.Forms.RadioButton();
-            this.rdbtn_turkish = new System.Windows.Forms.RadioButton();
-            this.rdbtn_swedish = new System.Windows.Forms.RadioButton();
-            this.rdBtn_Japan = new System.Windows.Forms.RadioButton();
-            this.rdbtn_hindi = new System.Windows.Forms.RadioButton();
-            this.rdbtn_Italian = new System.Windows.Forms.RadioButton();
-            this.rdbtn_english = new System.Windows.Forms.RadioButton();
+            this.dataKindGroupBox = new System.Windows.Forms.GroupBox();
+            this.contactsRadioButton = new System.Windows.Forms.RadioButton();
+            this.mailRadioButton = new System.Windows.Forms.RadioButton();
+            this.junkMailRadioButton = new System.Windows.Forms.RadioButton();
+            this.calendarRadioButton = new System.Windows.Forms.RadioButton();
+            this.fourthModeRadioButton = new System.Windows.Forms.RadioButton();
+            this.tasksRadioButton = new System.Windows.Forms.RadioButton();
+            this.notesRadioButton = new System.Windows.Forms.RadioButton();
+            this.secondCalendarRadioButton = new System.Windows.Forms.RadioButton();
+            this.allDataRadioButton = new System.Windows.Forms.RadioButton();
             this.groupBox1 = new System.Windows.Forms.GroupBox();
             this.btn_browse = new System.Windows.Forms.Button();
             this.conversion_link = new System.Windows.Forms.LinkLabel();
-            this.btnSearch = new System.Windows.Forms.Button();
-            this.btnSaveChanges = new System.Windows.Forms.Button();
+            this.exportButton = new System.Windows.Forms.Button();
+            this.cancelButton = new System.Windows.Forms.Button();
             this.pbProgressData = new System.Windows.Forms.ProgressBar();
             this.lblProgressStatus = new System.Windows.Forms.Label();
             this.folderBrowserDialogMail = new System.Windows.Forms.FolderBrowserDialog();
@@ -36,18 +36,18 @@ namespace GardeLin
             this.imgListImages = new System.Windows.Forms.ImageList(this.components);
             this.statusStrip2 = new System.Windows.Forms.StatusStrip();
             this.panel1 = new System.Windows.Forms.Panel();
-            this.radioActiveLink = new System.Windows.Forms.LinkLabel();
+            this.supportLinkLabel = new System.Windows.Forms.LinkLabel();
             this.checkBoxOverride = new System.Windows.Forms.CheckBox();
             this.labelNoOfMails = new System.Windows.Forms.Label();
             this.groupBox2 = new System.Windows.Forms.GroupBox();
-            this.checkBoxSubject = new System.Windows.Forms.CheckBox();
-            this.comboBoxSubject = new System.Windows.Forms.ComboBox();
-            this.labelSubject = new System.Windows.Forms.Label();
+            this.splitFilesCheckBox = new System.Windows.Forms.CheckBox();
+            this.mailCountComboBox = new System.Windows.Forms.ComboBox();
+            this.mailCountLabel = new System.Windows.Forms.Label();
             this.groupBox4 = new System.Windows.Forms.GroupBox();
-            this.radioProcessEMLS = new System.Windows.Forms.Panel();
+            this.loadingPanel = new System.Windows.Forms.Panel();
             this.loadingCircle1 = new MRG.Controls.UI.LoadingCircle();
             this.label3 = new System.Windows.Forms.Label();
-            this.filterRadioBtn = new System.Windows.Forms.GroupBox();
+            this.dateRangeGroupBox = new System.Windows.Forms.GroupBox();
             this.checkBoxAdvFilter = new System.Windows.Forms.CheckBox();
             this.label2 = new System.Windows.Forms.Label();
             this.label1 = new System.Windows.Forms.Label();
@@ -56,12 +56,12 @@ namespace GardeLin
             this.olvFolderList = new BrightIdeasSoftware.FastObjectListView();
             this.FolderName = new BrightIdeasSoftware.OLVColumn();
             this.statusColumn = new BrightIdeasSoftware.OLVColumn();
-            this.rbtngrp_langSelection.SuspendLayout();
+            this.dataKindGroupBox.SuspendLayout();
             this.groupBox1.SuspendLayout();
             this.groupBox2.SuspendLayout();
             this.groupBox4.SuspendLayout();
-            this.radioProcessEMLS.SuspendLayout();
-            this.filterRadioBtn.SuspendLayout();
+            this.loadingPanel.SuspendLayout();
+            this.dateRangeGroupBox.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)(this.olvFolderList)).BeginInit();
             this.SuspendLayout();
             // 
@@ -74,133 +74,133 @@ namespace GardeLin
             this.txt_tran.Size = new System.Drawing.Size(383, 24);
             this.txt_tran.TabIndex = 5;
             // 
-            // rbtngrp_langSelection
+            // dataKindGroupBox
             // 
-            this.rbtngrp_langSelection.Controls.Add(this.rdbtn_korean);
-            this.rbtngrp_langSelection.Controls.Add(this.radioForSpanish);
-            this.rbtngrp_langSelection.Controls.Add(this.radio_pirimary);
-            this.rbtngrp_langSelection.Controls.Add(this.rdbtn_turkish);
-            this.rbtngrp_langSelection.Controls.Add(this.rdbtn_swedish);
-            this.rbtngrp_langSelection.Controls.Add(this.rdBtn_Japan);
-            this.rbtngrp_langSelection.Controls.Add(this.rdbtn_hindi);
-            this.rbtngrp_langSelection.Controls.Add(this.rdbtn_Italian);
-            this.rbtngrp_langSelection.Controls.Add(this.rdbtn_english);
-            this.rbtngrp_langSelection.Location = new System.Drawing.Point(367, 9);
-            this.rbtngrp_langSelection.Name = ResourceStrings.LookupTable.GetString(20);
-            this.rbtngrp_langSelection.Size = new System.Drawing.Size(51, 10);
-            this.rbtngrp_langSelection.TabIndex = 7;
-            this.rbtngrp_langSelection.TabStop = false;
-            this.rbtngrp_langSelection.Visible = false;
-            this.rbtngrp_langSelection.Enter += new System.EventHandler(this.OnFormatGroupEnter);
+            this.dataKindGroupBox.Controls.Add(this.contactsRadioButton);
+            this.dataKindGroupBox.Controls.Add(this.mailRadioButton);
+            this.dataKindGroupBox.Controls.Add(this.junkMailRadioButton);
+            this.dataKindGroupBox.Controls.Add(this.calendarRadioButton);
+            this.dataKindGroupBox.Controls.Add(this.fourthModeRadioButton);
+            this.dataKindGroupBox.Controls.Add(this.tasksRadioButton);
+            this.dataKindGroupBox.Controls.Add(this.notesRadioButton);
+            this.dataKindGroupBox.Controls.Add(this.secondCalendarRadioButton);
+            this.dataKindGroupBox.Controls.Add(this.allDataRadioButton);
+            this.dataKindGroupBox.Location = new System.Drawing.Point(367, 9);
+            this.dataKindGroupBox.Name = ResourceStrings.LookupTable.GetString(20);
+            this.dataKindGroupBox.Size = new System.Drawing.Size(51, 10);
+            this.dataKindGroupBox.TabIndex = 7;
+            this.dataKindGroupBox.TabStop = false;
+            this.dataKindGroupBox.Visible = false;
+            this.dataKindGroupBox.Enter += new System.EventHandler(this.OnDataKindGroupEnter);
             // 
-            // rdbtn_korean
+            // contactsRadioButton
             // 
-            this.rdbtn_korean.AutoSize = true;
-            this.rdbtn_korean.Location = new System.Drawing.Point(373, 50);
-            this.rdbtn_korean.Name = ResourceStrings.LookupTable.GetString(42);
-            this.rdbtn_korean.Size = new System.Drawing.Size(86, 17);
-            this.rdbtn_korean.TabIndex = 9;
-            this.rdbtn_korean.TabStop = true;
-            this.rdbtn_korean.Text = ResourceStrings.LookupTable.GetString(70);
-            this.rdbtn_korean.UseVisualStyleBackColor = true;
-            this.rdbtn_korean.CheckedChanged += new System.EventHandler(this.OnContactsModeChecked);
+            this.contactsRadioButton.AutoSize = true;
+            this.contactsRadioButton.Location = new System.Drawing.Point(373, 50);
+            this.contactsRadioButton.Name = ResourceStrings.LookupTable.GetString(42);
+            this.contactsRadioButton.Size = new System.Drawing.Size(86, 17);
+            this.contactsRadioButton.TabIndex = 9;
+            this.contactsRadioButton.TabStop = true;
+            this.contactsRadioButton.Text = ResourceStrings.LookupTable.GetString(70);
+            this.contactsRadioButton.UseVisualStyleBackColor = true;
+            this.contactsRadioButton.CheckedChanged += new System.EventHandler(this.OnContactsModeChecked);
             // 
-            // radioForSpanish
+            // mailRadioButton
             // 
-            this.radioForSpanish.AutoSize = true;
-            this.radioForSpanish.Location = new System.Drawing.Point(186, 81);
-            this.radioForSpanish.Name = ResourceStrings.LookupTable.GetString(96);
-            this.radioForSpanish.Size = new System.Drawing.Size(86, 17);
-            this.radioForSpanish.TabIndex = 8;
-            this.radioForSpanish.TabStop = true;
-            this.radioForSpanish.Text = ResourceStrings.LookupTable.GetString(124);
-            this.radioForSpanish.UseVisualStyleBackColor = true;
-            this.radioForSpanish.CheckedChanged += new System.EventHandler(this.OnMailModeChecked);
+            this.mailRadioButton.AutoSize = true;
+            this.mailRadioButton.Location = new System.Drawing.Point(186, 81);
+            this.mailRadioButton.Name = ResourceStrings.LookupTable.GetString(96);
+            this.mailRadioButton.Size = new System.Drawing.Size(86, 17);
+            this.mailRadioButton.TabIndex = 8;
+            this.mailRadioButton.TabStop = true;
+            this.mailRadioButton.Text = ResourceStrings.LookupTable.GetString(124);
+            this.mailRadioButton.UseVisualStyleBackColor = true;
+            this.mailRadioButton.CheckedChanged += new System.EventHandler(this.OnMailModeChecked);
             // 
-            // radio_pirimary
+            // junkMailRadioButton
             // 
-            this.radio_pirimary.AutoSize = true;
-            this.radio_pirimary.Location = new System.Drawing.Point(11, 82);
-            this.radio_pirimary.Name = ResourceStrings.LookupTable.GetString(152);
-            this.radio_pirimary.Size = new System.Drawing.Size(93, 17);
-            this.radio_pirimary.TabIndex = 7;
-            this.radio_pirimary.TabStop = true;
-            this.radio_pirimary.Text = ResourceStrings.LookupTable.GetString(180);
-            this.radio_pirimary.UseVisualStyleBackColor = true;
-            this.radio_pirimary.CheckedChanged += new System.EventHandler(this.OnJunkMailModeChecked);
+            this.junkMailRadioButton.AutoSize = true;
+            this.junkMailRadioButton.Location = new System.Drawing.Point(11, 82);
+            this.junkMailRadioButton.Name = ResourceStrings.LookupTable.GetString(152);
+            this.junkMailRadioButton.Size = new System.Drawing.Size(93, 17);
+            this.junkMailRadioButton.TabIndex = 7;
+            this.junkMailRadioButton.TabStop = true;
+            this.junkMailRadioButton.Text = ResourceStrings.LookupTable.GetString(180);
+            this.junkMailRadioButton.UseVisualStyleBackColor = true;
+            this.junkMailRadioButton.CheckedChanged += new System.EventHandler(this.OnJunkMailModeChecked);
             // 
-            // rdbtn_turkish
+            // calendarRadioButton
             // 
-            this.rdbtn_turkish.AutoSize = true;
-            this.rdbtn_turkish.Location = new System.Drawing.Point(373, 81);
-            this.rdbtn_turkish.Name = ResourceStrings.LookupTable.GetString(210);
-            this.rdbtn_turkish.Size = new System.Drawing.Size(96, 17);
-            this.rdbtn_turkish.TabIndex = 6;
-            this.rdbtn_turkish.TabStop = true;
-            this.rdbtn_turkish.Text = ResourceStrings.LookupTable.GetString(238);
-            this.rdbtn_turkish.UseVisualStyleBackColor = true;
-            this.rdbtn_turkish.CheckedChanged += new System.EventHandler(this.OnCalendarModeChecked);
+            this.calendarRadioButton.AutoSize = true;
+            this.calendarRadioButton.Location = new System.Drawing.Point(373, 81);
+            this.calendarRadioButton.Name = ResourceStrings.LookupTable.GetString(210);
+            this.calendarRadioButton.Size = new System.Drawing.Size(96, 17);
+            this.calendarRadioButton.TabIndex = 6;
+            this.calendarRadioButton.TabStop = true;
+            this.calendarRadioButton.Text = ResourceStrings.LookupTable.GetString(238);
+            this.calendarRadioButton.UseVisualStyleBackColor = true;
+            this.calendarRadioButton.CheckedChanged += new System.EventHandler(this.OnCalendarModeChecked);
             // 
-            // rdbtn_swedish
+            // fourthModeRadioButton
             // 
-            this.rdbtn_swedish.AutoSize = true;
-            this.rdbtn_swedish.Location = new System.Drawing.Point(373, 22);
-            this.rdbtn_swedish.Name = ResourceStrings.LookupTable.GetString(266);
-            this.rdbtn_swedish.Size = new System.Drawing.Size(94, 17);
-            this.rdbtn_swedish.TabIndex = 5;
-            this.rdbtn_swedish.TabStop = true;
-            this.rdbtn_swedish.Text = ResourceStrings.LookupTable.GetString(294);
-            this.rdbtn_swedish.UseVisualStyleBackColor = true;
-            this.rdbtn_swedish.CheckedChanged += new System.EventHandler(this.OnFourthModeChecked);
+            this.fourthModeRadioButton.AutoSize = true;
+            this.fourthModeRadioButton.Location = new System.Drawing.Point(373, 22);
+            this.fourthModeRadioButton.Name = ResourceStrings.LookupTable.GetString(266);
+            this.fourthModeRadioButton.Size = new System.Drawing.Size(94, 17);
+            this.fourthModeRadioButton.TabIndex = 5;
+            this.fourthModeRadioButton.TabStop = true;
+            this.fourthModeRadioButton.Text = ResourceStrings.LookupTable.GetString(294);
+            this.fourthModeRadioButton.UseVisualStyleBackColor = true;
+            this.fourthModeRadioButton.CheckedChanged += new System.EventHandler(this.OnFourthModeChecked);
             // 
-            // rdBtn_Japan
+            // tasksRadioButton
             // 
-            this.rdBtn_Japan.AutoSize = true;
-            this.rdBtn_Japan.Location = new System.Drawing.Point(184, 50);
-            this.rdBtn_Japan.Name = ResourceStrings.LookupTable.GetString(322);
-            this.rdBtn_Japan.Size = new System.Drawing.Size(95, 17);
-            this.rdBtn_Japan.TabIndex = 4;
-            this.rdBtn_Japan.TabStop = true;
-            this.rdBtn_Japan.Text = ResourceStrings.LookupTable.GetString(350);
-            this.rdBtn_Japan.UseVisualStyleBackColor = true;
-            this.rdBtn_Japan.CheckedChanged += new System.EventHandler(this.OnTaskModeChecked);
+            this.tasksRadioButton.AutoSize = true;
+            this.tasksRadioButton.Location = new System.Drawing.Point(184, 50);
+            this.tasksRadioButton.Name = ResourceStrings.LookupTable.GetString(322);
+            this.tasksRadioButton.Size = new System.Drawing.Size(95, 17);
+            this.tasksRadioButton.TabIndex = 4;
+            this.tasksRadioButton.TabStop = true;
+            this.tasksRadioButton.Text = ResourceStrings.LookupTable.GetString(350);
+            this.tasksRadioButton.UseVisualStyleBackColor = true;
+            this.tasksRadioButton.CheckedChanged += new System.EventHandler(this.OnTaskModeChecked);
             // 
-            // rdbtn_hindi
+            // notesRadioButton
             // 
-            this.rdbtn_hindi.AutoSize = true;
-            this.rdbtn_hindi.Location = new System.Drawing.Point(11, 50);
-            this.rdbtn_hindi.Name = ResourceStrings.LookupTable.GetString(378);
-            this.rdbtn_hindi.Size = new System.Drawing.Size(89, 17);
-            this.rdbtn_hindi.TabIndex = 3;
-            this.rdbtn_hindi.TabStop = true;
-            this.rdbtn_hindi.Text = ResourceStrings.LookupTable.GetString(406);
-            this.rdbtn_hindi.UseVisualStyleBackColor = true;
-            this.rdbtn_hindi.CheckedChanged += new System.EventHandler(this.OnNoteModeChecked);
+            this.notesRadioButton.AutoSize = true;
+            this.notesRadioButton.Location = new System.Drawing.Point(11, 50);
+            this.notesRadioButton.Name = ResourceStrings.LookupTable.GetString(378);
+            this.notesRadioButton.Size = new System.Drawing.Size(89, 17);
+            this.notesRadioButton.TabIndex = 3;
+            this.notesRadioButton.TabStop = true;
+            this.notesRadioButton.Text = ResourceStrings.LookupTable.GetString(406);
+            this.notesRadioButton.UseVisualStyleBackColor = true;
+            this.notesRadioButton.CheckedChanged += new System.EventHandler(this.OnNoteModeChecked);
             // 
-            // rdbtn_Italian
+            // secondCalendarRadioButton
             // 
-            this.rdbtn_Italian.AutoSize = true;
-            this.rdbtn_Italian.Location = new System.Drawing.Point(184, 20);
-            this.rdbtn_Italian.Name = ResourceStrings.LookupTable.GetString(432);
-            this.rdbtn_Italian.Size = new System.Drawing.Size(87, 17);
-            this.rdbtn_Italian.TabIndex = 2;
-            this.rdbtn_Italian.TabStop = true;
-            this.rdbtn_Italian.Text = ResourceStrings.LookupTable.GetString(460);
-            this.rdbtn_Italian.UseVisualStyleBackColor = true;
-            this.rdbtn_Italian.CheckedChanged += new System.EventHandler(this.OnCalendarModeSelected);
+            this.secondCalendarRadioButton.AutoSize = true;
+            this.secondCalendarRadioButton.Location = new System.Drawing.Point(184, 20);
+            this.secondCalendarRadioButton.Name = ResourceStrings.LookupTable.GetString(432);
+            this.secondCalendarRadioButton.Size = new System.Drawing.Size(87, 17);
+            this.secondCalendarRadioButton.TabIndex = 2;
+            this.secondCalendarRadioButton.TabStop = true;
+            this.secondCalendarRadioButton.Text = ResourceStrings.LookupTable.GetString(460);
+            this.secondCalendarRadioButton.UseVisualStyleBackColor = true;
+            this.secondCalendarRadioButton.CheckedChanged += new System.EventHandler(this.OnCalendarModeSelected);
             // 
-            // rdbtn_english
+            // allDataRadioButton
             // 
-            this.rdbtn_english.AutoSize = true;
-            this.rdbtn_english.Checked = true;
-            this.rdbtn_english.Location = new System.Drawing.Point(10, 19);
-            this.rdbtn_english.Name = ResourceStrings.LookupTable.GetString(486);
-            this.rdbtn_english.Size = new System.Drawing.Size(86, 17);
-            this.rdbtn_english.TabIndex = 1;
-            this.rdbtn_english.TabStop = true;
-            this.rdbtn_english.Text = ResourceStrings.LookupTable.GetString(514);
-            this.rdbtn_english.UseVisualStyleBackColor = true;
-            this.rdbtn_english.CheckedChanged += new System.EventHandler(this.OnAllModeChecked);
+            this.allDataRadioButton.AutoSize = true;
+            this.allDataRadioButton.Checked = true;
+            this.allDataRadioButton.Location = new System.Drawing.Point(10, 19);
+            this.allDataRadioButton.Name = ResourceStrings.LookupTable.GetString(486);
+            this.allDataRadioButton.Size = new System.Drawing.Size(86, 17);
+            this.allDataRadioButton.TabIndex = 1;
+            this.allDataRadioButton.TabStop = true;
+            this.allDataRadioButton.Text = ResourceStrings.LookupTable.GetString(514);
+            this.allDataRadioButton.UseVisualStyleBackColor = true;
+            this.allDataRadioButton.CheckedChanged += new System.EventHandler(this.OnAllModeChecked);
             // 
             // groupBox1
             // 
@@ -233,25 +233,25 @@ namespace GardeLin
             this.conversion_link.TabStop = true;
             this.conversion_link.Text = ResourceStrings.LookupTable.GetString(620);
             // 
-            // btnSearch
+            // exportButton
             // 
-            this.btnSearch.Location = new System.Drawing.Point(267, 494);
-            this.btnSearch.Name = ResourceStrings.LookupTable.GetString(670);
-            this.btnSearch.Size = new System.Drawing.Size(120, 32);
-            this.btnSearch.TabIndex = 14;
-            this.btnSearch.Text = ResourceStrings.LookupTable.GetString(688);
-            this.btnSearch.UseVisualStyleBackColor = true;
-            this.btnSearch.Click += new System.EventHandler(this.OnExportClick);
+            this.exportButton.Location = new System.Drawing.Point(267, 494);
+            this.exportButton.Name = ResourceStrings.LookupTable.GetString(670);
+            this.exportButton.Size = new System.Drawing.Size(120, 32);
+            this.exportButton.TabIndex = 14;
+            this.exportButton.Text = ResourceStrings.LookupTable.GetString(688);
+            this.exportButton.UseVisualStyleBackColor = true;
+            this.exportButton.Click += new System.EventHandler(this.OnExportClick);
             // 
-            // btnSaveChanges
+            // cancelButton
             // 
-            this.btnSaveChanges.Location = new System.Drawing.Point(393, 494);
-            this.btnSaveChanges.Name = ResourceStrings.LookupTable.GetString(714);
-            this.btnSaveChanges.Size = new System.Drawing.Size(85, 32);
-            this.btnSaveChanges.TabIndex = 15;
-            this.btnSaveChanges.Text = ResourceStrings.LookupTable.GetString(732);
-            this.btnSaveChanges.UseVisualStyleBackColor = true;
-            this.btnSaveChanges.Click += new System.EventHandler(this.OnCancelClicked);
+            this.cancelButton.Location = new System.Drawing.Point(393, 494);
+            this.cancelButton.Name = ResourceStrings.LookupTable.GetString(714);
+            this.cancelButton.Size = new System.Drawing.Size(85, 32);
+            this.cancelButton.TabIndex = 15;
+            this.cancelButton.Text = ResourceStrings.LookupTable.GetString(732);
+            this.cancelButton.UseVisualStyleBackColor = true;
+            this.cancelButton.Click += new System.EventHandler(this.OnCancelClicked);
             // 
             // pbProgressData
             // 
@@ -326,16 +326,16 @@ namespace GardeLin
             this.panel1.Size = new System.Drawing.Size(1, 529);
             this.panel1.TabIndex = 22;
             // 
-            // radioActiveLink
+            // supportLinkLabel
             // 
-            this.radioActiveLink.AutoSize = true;
-            this.radioActiveLink.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
-            this.radioActiveLink.Location = new System.Drawing.Point(211, 87);
-            this.radioActiveLink.Name = ResourceStrings.LookupTable.GetString(1222);
-            this.radioActiveLink.Size = new System.Drawing.Size(82, 13);
-            this.radioActiveLink.TabIndex = 23;
-            this.radioActiveLink.TabStop = true;
-            this.radioActiveLink.Text = ResourceStrings.LookupTable.GetString(1246);
+            this.supportLinkLabel.AutoSize = true;
+            this.supportLinkLabel.LinkBehavior = System.Windows.Forms.LinkBehavior.NeverUnderline;
+            this.supportLinkLabel.Location = new System.Drawing.Point(211, 87);
+            this.supportLinkLabel.Name = ResourceStrings.LookupTable.GetString(1222);
+            this.supportLinkLabel.Size = new System.Drawing.Size(82, 13);
+            this.supportLinkLabel.TabIndex = 23;
+            this.supportLinkLabel.TabStop = true;
+            this.supportLinkLabel.Text = ResourceStrings.LookupTable.GetString(1246);
             // 
             // checkBoxOverride
             // 
@@ -358,9 +358,9 @@ namespace GardeLin
             // 
             // groupBox2
             // 
-            this.groupBox2.Controls.Add(this.checkBoxSubject);
-            this.groupBox2.Controls.Add(this.comboBoxSubject);
-            this.groupBox2.Controls.Add(this.labelSubject);
+            this.groupBox2.Controls.Add(this.splitFilesCheckBox);
+            this.groupBox2.Controls.Add(this.mailCountComboBox);
+            this.groupBox2.Controls.Add(this.mailCountLabel);
             this.groupBox2.Controls.Add(this.checkBoxOverride);
             this.groupBox2.Controls.Add(this.labelNoOfMails);
             this.groupBox2.Location = new System.Drawing.Point(211, 250);
@@ -369,22 +369,22 @@ namespace GardeLin
             this.groupBox2.TabIndex = 27;
             this.groupBox2.TabStop = false;
             // 
-            // checkBoxSubject
+            // splitFilesCheckBox
             // 
-            this.checkBoxSubject.AutoSize = true;
-            this.checkBoxSubject.Location = new System.Drawing.Point(287, 19);
-            this.checkBoxSubject.Name = ResourceStrings.LookupTable.GetString(1364);
-            this.checkBoxSubject.Size = new System.Drawing.Size(182, 17);
-            this.checkBoxSubject.TabIndex = 4;
-            this.checkBoxSubject.Text = ResourceStrings.LookupTable.GetString(1386);
-            this.checkBoxSubject.UseVisualStyleBackColor = true;
-            this.checkBoxSubject.Visible = false;
+            this.splitFilesCheckBox.AutoSize = true;
+            this.splitFilesCheckBox.Location = new System.Drawing.Point(287, 19);
+            this.splitFilesCheckBox.Name = ResourceStrings.LookupTable.GetString(1364);
+            this.splitFilesCheckBox.Size = new System.Drawing.Size(182, 17);
+            this.splitFilesCheckBox.TabIndex = 4;
+            this.splitFilesCheckBox.Text = ResourceStrings.LookupTable.GetString(1386);
+            this.splitFilesCheckBox.UseVisualStyleBackColor = true;
+            this.splitFilesCheckBox.Visible = false;
             // 
-            // comboBoxSubject
+            // mailCountComboBox
             // 
-            this.comboBoxSubject.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
-            this.comboBoxSubject.FormattingEnabled = true;
-            this.comboBoxSubject.Items.AddRange(new object[] {
+            this.mailCountComboBox.DropDownStyle = System.Windows.Forms.ComboBoxStyle.DropDownList;
+            this.mailCountComboBox.FormattingEnabled = true;
+            this.mailCountComboBox.Items.AddRange(new object[] {
             ResourceStrings.LookupTable.GetString(1454),
             ResourceStrings.LookupTable.GetString(1460),
             ResourceStrings.LookupTable.GetString(1466),
@@ -398,19 +398,19 @@ namespace GardeLin
             ResourceStrings.LookupTable.GetString(1516),
             ResourceStrings.LookupTable.GetString(1524),
             ResourceStrings.LookupTable.GetString(1532)});
-            this.comboBoxSubject.Location = new System.Drawing.Point(138, 23);
-            this.comboBoxSubject.Name = ResourceStrings.LookupTable.GetString(1540);
-            this.comboBoxSubject.Size = new System.Drawing.Size(60, 21);
-            this.comboBoxSubject.TabIndex = 28;
+            this.mailCountComboBox.Location = new System.Drawing.Point(138, 23);
+            this.mailCountComboBox.Name = ResourceStrings.LookupTable.GetString(1540);
+            this.mailCountComboBox.Size = new System.Drawing.Size(60, 21);
+            this.mailCountComboBox.TabIndex = 28;
             // 
-            // labelSubject
+            // mailCountLabel
             // 
-            this.labelSubject.AutoSize = true;
-            this.labelSubject.Location = new System.Drawing.Point(60, 27);
-            this.labelSubject.Name = ResourceStrings.LookupTable.GetString(1568);
-            this.labelSubject.Size = new System.Drawing.Size(76, 13);
-            this.labelSubject.TabIndex = 27;
-            this.labelSubject.Text = ResourceStrings.LookupTable.GetString(1584);
+            this.mailCountLabel.AutoSize = true;
+            this.mailCountLabel.Location = new System.Drawing.Point(60, 27);
+            this.mailCountLabel.Name = ResourceStrings.LookupTable.GetString(1568);
+            this.mailCountLabel.Size = new System.Drawing.Size(76, 13);
+            this.mailCountLabel.TabIndex = 27;
+            this.mailCountLabel.Text = ResourceStrings.LookupTable.GetString(1584);
             // 
             // groupBox4
             // 
@@ -423,17 +423,17 @@ namespace GardeLin
             this.groupBox4.TabStop = false;
             this.groupBox4.Text = ResourceStrings.LookupTable.GetString(1640);
             // 
-            // radioProcessEMLS
+            // loadingPanel
             // 
-            this.radioProcessEMLS.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
-            this.radioProcessEMLS.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
-            this.radioProcessEMLS.Controls.Add(this.loadingCircle1);
-            this.radioProcessEMLS.Controls.Add(this.label3);
-            this.radioProcessEMLS.Location = new System.Drawing.Point(482, 495);
-            this.radioProcessEMLS.Name = ResourceStrings.LookupTable.GetString(1670);
-            this.radioProcessEMLS.Size = new System.Drawing.Size(214, 31);
-            this.radioProcessEMLS.TabIndex = 20;
-            this.radioProcessEMLS.Visible = false;
+            this.loadingPanel.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
+            this.loadingPanel.BorderStyle = System.Windows.Forms.BorderStyle.FixedSingle;
+            this.loadingPanel.Controls.Add(this.loadingCircle1);
+            this.loadingPanel.Controls.Add(this.label3);
+            this.loadingPanel.Location = new System.Drawing.Point(482, 495);
+            this.loadingPanel.Name = ResourceStrings.LookupTable.GetString(1670);
+            this.loadingPanel.Size = new System.Drawing.Size(214, 31);
+            this.loadingPanel.TabIndex = 20;
+            this.loadingPanel.Visible = false;
             // 
             // loadingCircle1
             // 
@@ -462,19 +462,19 @@ namespace GardeLin
             this.label3.TabIndex = 0;
             this.label3.Text = ResourceStrings.LookupTable.GetString(1762);
             // 
-            // filterRadioBtn
+            // dateRangeGroupBox
             // 
-            this.filterRadioBtn.Controls.Add(this.checkBoxAdvFilter);
-            this.filterRadioBtn.Controls.Add(this.label2);
-            this.filterRadioBtn.Controls.Add(this.label1);
-            this.filterRadioBtn.Controls.Add(this.dateTimePicker1);
-            this.filterRadioBtn.Controls.Add(this.dateTimePicker2);
-            this.filterRadioBtn.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
-            this.filterRadioBtn.Location = new System.Drawing.Point(210, 311);
-            this.filterRadioBtn.Name = ResourceStrings.LookupTable.GetString(1830);
-            this.filterRadioBtn.Size = new System.Drawing.Size(483, 60);
-            this.filterRadioBtn.TabIndex = 30;
-            this.filterRadioBtn.TabStop = false;
+            this.dateRangeGroupBox.Controls.Add(this.checkBoxAdvFilter);
+            this.dateRangeGroupBox.Controls.Add(this.label2);
+            this.dateRangeGroupBox.Controls.Add(this.label1);
+            this.dateRangeGroupBox.Controls.Add(this.dateTimePicker1);
+            this.dateRangeGroupBox.Controls.Add(this.dateTimePicker2);
+            this.dateRangeGroupBox.FlatStyle = System.Windows.Forms.FlatStyle.Flat;
+            this.dateRangeGroupBox.Location = new System.Drawing.Point(210, 311);
+            this.dateRangeGroupBox.Name = ResourceStrings.LookupTable.GetString(1830);
+            this.dateRangeGroupBox.Size = new System.Drawing.Size(483, 60);
+            this.dateRangeGroupBox.TabIndex = 30;
+            this.dateRangeGroupBox.TabStop = false;
             // 
             // checkBoxAdvFilter
             // 
@@ -576,20 +576,20 @@ namespace GardeLin
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(243)))), ((int)(((byte)(243)))));
             this.ClientSize = new System.Drawing.Size(701, 553);
             this.Controls.Add(this.olvFolderList);
-            this.Controls.Add(this.filterRadioBtn);
-            this.Controls.Add(this.radioProcessEMLS);
+            this.Controls.Add(this.dateRangeGroupBox);
+            this.Controls.Add(this.loadingPanel);
             this.Controls.Add(this.groupBox4);
             this.Controls.Add(this.groupBox2);
-            this.Controls.Add(this.radioActiveLink);
+            this.Controls.Add(this.supportLinkLabel);
             this.Controls.Add(this.panel1);
             this.Controls.Add(this.statusStrip2);
             this.Controls.Add(this.folderTreeView);
             this.Controls.Add(this.pbProgressData);
-            this.Controls.Add(this.btnSaveChanges);
-            this.Controls.Add(this.btnSearch);
+            this.Controls.Add(this.cancelButton);
+            this.Controls.Add(this.exportButton);
             this.Controls.Add(this.conversion_link);
             this.Controls.Add(this.groupBox1);
-            this.Controls.Add(this.rbtngrp_langSelection);
+            this.Controls.Add(this.dataKindGroupBox);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedDialog;
             this.Icon = ((System.Drawing.Icon)(resources.GetObject(ResourceStrings.LookupTable.GetString(2224))));
             this.MaximizeBox = false;
@@ -600,17 +600,17 @@ namespace GardeLin
             this.Text = ResourceStrings.LookupTable.GetString(2268);
             this.Load += new System.EventHandler(this.OnFormLoad);
             this.FormClosing += new System.Windows.Forms.FormClosingEventHandler(this.OnFormClosing);
-            this.rbtngrp_langSelection.ResumeLayout(false);
-            this.rbtngrp_langSelection.PerformLayout();
+            this.dataKindGroupBox.ResumeLayout(false);
+            this.dataKindGroupBox.PerformLayout();
             this.groupBox1.ResumeLayout(false);
             this.groupBox1.PerformLayout();
             this.groupBox2.ResumeLayout(false);
             this.groupBox2.PerformLayout();
             this.groupBox4.ResumeLayout(false);
-            this.radioProcessEMLS.ResumeLayout(false);
-            this.radioProcessEMLS.PerformLayout();
-            this.filterRadioBtn.ResumeLayout(false);
-            this.filterRadioBtn.PerformLayout();
+            this.loadingPanel.ResumeLayout(false);
+            this.loadingPanel.PerformLayout();
+            this.dateRangeGroupBox.ResumeLayout(false);
+            this.dateRangeGroupBox.PerformLayout();
             ((System.ComponentModel.ISupportInitialize)(this.olvFolderList)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();

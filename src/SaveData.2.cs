@@ -51,7 +51,7 @@ public partial class SaveData : Form
 							btnBrowse.Enabled = false;
 							btnBack.Enabled = false;
 							btnClose.Enabled = false;
-							int.TryParse(txtCount.Text, out loop1);
+							int.TryParse(mailCountComboBox.Text, out loop1);
 							pnlProcessing.Visible = true;
 							loadingCircle.Active = true;
 						}));
@@ -62,7 +62,7 @@ public partial class SaveData : Form
 						btnBrowse.Enabled = false;
 						btnBack.Enabled = false;
 						btnClose.Enabled = false;
-						int.TryParse(txtCount.Text, out loop1);
+						int.TryParse(mailCountComboBox.Text, out loop1);
 						pnlProcessing.Visible = true;
 						loadingCircle.Active = true;
 					}

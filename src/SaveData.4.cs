@@ -592,7 +592,7 @@ namespace GardeLin
             BuildTree("ALL");
             folderTree.ExpandAll();
 
-            // Split output stays off until the custom mode is chosen with customNameRadio checked.
+            // Split output stays off until the all-data mode is chosen with allDataRadioButton checked.
             splitFilesCheckBox.Enabled = false;
 
             // The reader is given its temp path, file list, folder list and archive before any
@@ -607,8 +607,8 @@ namespace GardeLin
 
             // FindString returns -1 when no item starts with this text, and a SelectedIndex of -1
             // clears the selection.
-            int findIndex = encodingComboBox.FindString("1000 Mails");
-            encodingComboBox.SelectedIndex = findIndex;
+            int findIndex = mailCountComboBox.FindString("1000 Mails");
+            mailCountComboBox.SelectedIndex = findIndex;
                         
             //dataoptions available to select destory OLM to PST converted file
             ExportDataOption edo = new ExportDataOption();
@@ -718,9 +718,9 @@ namespace GardeLin
             this.currentMode = "ALL";
             dateRangeGroupBox.Enabled = false;
 
-            // The split option is only available for custom naming; every other case turns it back
-            // off.
-            if (customNameRadio.Checked)
+            // The split option is only available while all data is chosen; every other case turns it
+            // back off.
+            if (allDataRadioButton.Checked)
             {
                 splitFilesCheckBox.Enabled = true;
                 return;
@@ -747,18 +747,18 @@ namespace GardeLin
             {
                 // Empty text and zero pass. Negative, non-numeric or out-of-range text (Convert
                 // throws FormatException or OverflowException) resets the limit to 1000.
-                if (encodingComboBox.Text != "" && Convert.ToInt32(encodingComboBox.Text) < 0)
+                if (mailCountComboBox.Text != "" && Convert.ToInt32(mailCountComboBox.Text) < 0)
                 {
                     MessageBox.Show("Please Enter Valid Value", "Error");
-                    encodingComboBox.Text = "1000";
-                    encodingComboBox.Focus();
+                    mailCountComboBox.Text = "1000";
+                    mailCountComboBox.Focus();
                 }
             }
             catch
             {
                 MessageBox.Show("Please Enter Valid Value", "Error");
-                encodingComboBox.Text = "1000";
-                encodingComboBox.Focus();
+                mailCountComboBox.Text = "1000";
+                mailCountComboBox.Focus();
             }           
         }
 
@@ -767,7 +767,7 @@ namespace GardeLin
 
         }
 
-        private void OnFormatGroupEnter(object sender, System.EventArgs e)
+        private void OnDataKindGroupEnter(object sender, System.EventArgs e)
         {
 
         }
@@ -891,7 +891,7 @@ namespace GardeLin
                 owner.sourceGroupBox.Enabled = false;
                 owner.dateRangeGroupBox.Enabled = false;
                 // The limit is 0 when the combo text is empty or not a number.
-                int.TryParse(owner.encodingComboBox.Text, out ParsedLimit);
+                int.TryParse(owner.mailCountComboBox.Text, out ParsedLimit);
                 owner.loadingPanel.Visible = true;
                 owner.loadingCircle.Active = true;
             }

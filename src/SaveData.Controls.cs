@@ -19,126 +19,6 @@ namespace GardeLin
             }
         }
 
-        private System.Windows.Forms.GroupBox rbtngrp_langSelection
-        {
-            get
-            {
-                return formatGroupBox;
-            }
-            set
-            {
-                formatGroupBox = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton rdbtn_korean
-        {
-            get
-            {
-                return msgFormatRadioButton;
-            }
-            set
-            {
-                msgFormatRadioButton = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton radioForSpanish
-        {
-            get
-            {
-                return pdfFormatRadioButton;
-            }
-            set
-            {
-                pdfFormatRadioButton = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton radio_pirimary
-        {
-            get
-            {
-                return htmlFormatRadioButton;
-            }
-            set
-            {
-                htmlFormatRadioButton = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton rdbtn_turkish
-        {
-            get
-            {
-                return emlFormatRadioButton;
-            }
-            set
-            {
-                emlFormatRadioButton = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton rdbtn_swedish
-        {
-            get
-            {
-                return mboxFormatRadioButton;
-            }
-            set
-            {
-                mboxFormatRadioButton = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton rdBtn_Japan
-        {
-            get
-            {
-                return allFoldersRadioButton;
-            }
-            set
-            {
-                allFoldersRadioButton = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton rdbtn_hindi
-        {
-            get
-            {
-                return selectedFoldersRadioButton;
-            }
-            set
-            {
-                selectedFoldersRadioButton = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton rdbtn_Italian
-        {
-            get
-            {
-                return unicodeRadioButton;
-            }
-            set
-            {
-                unicodeRadioButton = value;
-            }
-        }
-
-        private System.Windows.Forms.RadioButton rdbtn_english
-        {
-            get
-            {
-                return customNameRadio;
-            }
-            set
-            {
-                customNameRadio = value;
-            }
-        }
-
         private System.Windows.Forms.GroupBox groupBox1
         {
             get
@@ -172,30 +52,6 @@ namespace GardeLin
             set
             {
                 helpLinkLabel = value;
-            }
-        }
-
-        private System.Windows.Forms.Button btnSearch
-        {
-            get
-            {
-                return exportButton;
-            }
-            set
-            {
-                exportButton = value;
-            }
-        }
-
-        private System.Windows.Forms.Button btnSaveChanges
-        {
-            get
-            {
-                return cancelButton;
-            }
-            set
-            {
-                cancelButton = value;
             }
         }
 
@@ -295,18 +151,6 @@ namespace GardeLin
             }
         }
 
-        private System.Windows.Forms.LinkLabel radioActiveLink
-        {
-            get
-            {
-                return supportLinkLabel;
-            }
-            set
-            {
-                supportLinkLabel = value;
-            }
-        }
-
         private System.Windows.Forms.CheckBox checkBoxOverride
         {
             get
@@ -343,42 +187,6 @@ namespace GardeLin
             }
         }
 
-        private System.Windows.Forms.CheckBox checkBoxSubject
-        {
-            get
-            {
-                return splitFilesCheckBox;
-            }
-            set
-            {
-                splitFilesCheckBox = value;
-            }
-        }
-
-        private System.Windows.Forms.ComboBox comboBoxSubject
-        {
-            get
-            {
-                return encodingComboBox;
-            }
-            set
-            {
-                encodingComboBox = value;
-            }
-        }
-
-        private System.Windows.Forms.Label labelSubject
-        {
-            get
-            {
-                return formatLabel;
-            }
-            set
-            {
-                formatLabel = value;
-            }
-        }
-
         private System.Windows.Forms.GroupBox groupBox4
         {
             get
@@ -388,18 +196,6 @@ namespace GardeLin
             set
             {
                 outputGroupBox = value;
-            }
-        }
-
-        private System.Windows.Forms.Panel radioProcessEMLS
-        {
-            get
-            {
-                return loadingPanel;
-            }
-            set
-            {
-                loadingPanel = value;
             }
         }
 
@@ -424,18 +220,6 @@ namespace GardeLin
             set
             {
                 elapsedLabel = value;
-            }
-        }
-
-        private System.Windows.Forms.GroupBox filterRadioBtn
-        {
-            get
-            {
-                return dateRangeGroupBox;
-            }
-            set
-            {
-                dateRangeGroupBox = value;
             }
         }
 
@@ -583,18 +367,6 @@ namespace GardeLin
             }
         }
 
-        private System.Windows.Forms.ComboBox txtCount
-        {
-            get
-            {
-                return encodingComboBox;
-            }
-            set
-            {
-                encodingComboBox = value;
-            }
-        }
-
         private System.Windows.Forms.Panel pnlProcessing
         {
             get
@@ -680,7 +452,7 @@ namespace GardeLin
         }
 
         /// <summary>
-        /// The dialog offers no format choice (its format group is hidden) and names its output
+        /// The dialog offers no format choice (its only choice group, of data kinds, is hidden) and names its output
         /// "..._OLMtoPSTConvert.pst", so LoadData takes its PST branch.
         /// </summary>
         private string selectedFormat = "PST (Unicode)";

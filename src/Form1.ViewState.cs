@@ -227,10 +227,7 @@ namespace GardeLin
 
       public void ShowFileName()
       {
-        ToolStripStatusLabel label = this.owner.statusLabel;
-        SevenZip.ArchiveFileInfo arch = this.fileInfo;
-        string fileName = arch.FileName;
-        label.Text = fileName;
+        this.owner.statusLabel.Text = this.fileInfo.FileName;
       }
     }
 

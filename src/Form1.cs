@@ -96,12 +96,12 @@ namespace GardeLin
 				}
 				catch (Exception ex)
 				{
-					MessageBox.Show(ex.Message.ToString());
+					MessageBox.Show(ex.Message);
 				}
 			}
 			catch (Exception exp)
 			{
-				MessageBox.Show(exp.Message.ToString());
+				MessageBox.Show(exp.Message);
 			}
         }
 

@@ -403,42 +403,6 @@ namespace GardeLin
             }
         }
 
-        private System.Windows.Forms.CheckBox chkDateFilter
-        {
-            get
-            {
-                return filterByDateCheckBox;
-            }
-            set
-            {
-                filterByDateCheckBox = value;
-            }
-        }
-
-        private System.Windows.Forms.DateTimePicker dtpFromDate
-        {
-            get
-            {
-                return fromDatePicker;
-            }
-            set
-            {
-                fromDatePicker = value;
-            }
-        }
-
-        private System.Windows.Forms.DateTimePicker dtpToDate
-        {
-            get
-            {
-                return toDatePicker;
-            }
-            set
-            {
-                toDatePicker = value;
-            }
-        }
-
         private System.Windows.Forms.CheckBox chkSingleMbox
         {
             get

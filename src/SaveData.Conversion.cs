@@ -186,9 +186,9 @@ public partial class SaveData : Form
 														// DateCond true means the message falls outside the
 														// chosen range and is excluded.
 														bool DateCond = false;
-														if (chkDateFilter.Checked == true)
+														if (filterByDateCheckBox.Checked)
 														{
-															if (IsBetween(mapiMessage.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+															if (IsBetween(mapiMessage.DeliveryTime, fromDatePicker.Value, toDatePicker.Value))
 															{
 																DateCond = false;
 															}
@@ -212,7 +212,7 @@ public partial class SaveData : Form
 															{
 																if (mapiMessage.Subject != null)
 																{
-																	lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
+																	lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject + "\r\n";
 																}
 															}));
 														}
@@ -220,7 +220,7 @@ public partial class SaveData : Form
 														{
 															if (mapiMessage.Subject != null)
 															{
-																lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
+																lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject + "\r\n";
 															}
 														}
 														// The continue skips the type checks below, since
@@ -538,9 +538,9 @@ public partial class SaveData : Form
 														MapiMessage mapiMessage;
 														mapiMessage = activeExport.GetMapiMessage(messageInfo);
 														bool DateCond = false;
-														if (chkDateFilter.Checked == true)
+														if (filterByDateCheckBox.Checked)
 														{
-															if (IsBetween(mapiMessage.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+															if (IsBetween(mapiMessage.DeliveryTime, fromDatePicker.Value, toDatePicker.Value))
 															{
 																DateCond = false;
 															}
@@ -588,7 +588,7 @@ public partial class SaveData : Form
                                                             {
                                                                 if (mapiMessage.Subject != null)
                                                                 {
-                                                                    lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
+                                                                    lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject + "\r\n";
                                                                 }
                                                             }));
                                                         }
@@ -596,7 +596,7 @@ public partial class SaveData : Form
                                                         {
                                                             if (mapiMessage.Subject != null)
                                                             {
-                                                                lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
+                                                                lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject + "\r\n";
                                                             }
                                                         }
                                                         continue;
@@ -962,9 +962,9 @@ public partial class SaveData : Form
 															MapiMessage mapiMessage;
 															mapiMessage = activeExport.GetMapiMessage(messageInfo);
 															bool DateCond = false;
-															if (chkDateFilter.Checked == true)
+															if (filterByDateCheckBox.Checked)
 															{
-																if (IsBetween(mapiMessage.DeliveryTime, Convert.ToDateTime(dtpFromDate.Value), Convert.ToDateTime(dtpToDate.Value)))
+																if (IsBetween(mapiMessage.DeliveryTime, fromDatePicker.Value, toDatePicker.Value))
 																{
 																	DateCond = false;
 																}
@@ -993,7 +993,7 @@ public partial class SaveData : Form
                                                                 {
                                                                     if (mapiMessage.Subject != null)
                                                                     {
-                                                                        lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
+                                                                        lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject + "\r\n";
                                                                     }
                                                                 }));
                                                             }
@@ -1001,7 +1001,7 @@ public partial class SaveData : Form
                                                             {
                                                                 if (mapiMessage.Subject != null)
                                                                 {
-                                                                    lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject.ToString() + "\r\n";
+                                                                    lblStatus.Text = "Processed " + loop2 + " : " + mapiMessage.Subject + "\r\n";
                                                                 }
                                                             }
 														}

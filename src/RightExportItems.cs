@@ -47,9 +47,9 @@ namespace GardeLin
         private RadioButton mhtmlRbtn;
         private RadioButton emlRbtn;
         private GroupBox groupBox3;
-        private RadioButton vCardRbtn;
-        private RadioButton vCardFormatRbtn;
-        private RadioButton iCalendarUTCFormatRbtn;
+        private RadioButton selectedItemsRbtn;
+        private RadioButton allItemsRbtn;
+        private RadioButton checkedItemsRbtn;
         private Panel searchIpcFolder;
         private LoadingCircle loadingCircle1;
         private Label label5;
@@ -128,9 +128,9 @@ namespace GardeLin
             folderBrowserDialog1 = new System.Windows.Forms.FolderBrowserDialog();
             pstStatus2 = new System.Windows.Forms.LinkLabel();
             pstStatus = new System.Windows.Forms.LinkLabel();
-            iCalendarUTCFormatRbtn = new System.Windows.Forms.RadioButton();
-            vCardFormatRbtn = new System.Windows.Forms.RadioButton();
-            vCardRbtn = new System.Windows.Forms.RadioButton();
+            checkedItemsRbtn = new System.Windows.Forms.RadioButton();
+            allItemsRbtn = new System.Windows.Forms.RadioButton();
+            selectedItemsRbtn = new System.Windows.Forms.RadioButton();
             ConvertBtn = new System.Windows.Forms.Button();
             cancelBtn = new System.Windows.Forms.Button();
             groupBox3 = new System.Windows.Forms.GroupBox();
@@ -314,42 +314,42 @@ namespace GardeLin
             pstStatus.TabStop = true;
             pstStatus.Text = "Export Option :";
             // 
-            // iCalendarUTCFormatRbtn
+            // checkedItemsRbtn
             // 
-            iCalendarUTCFormatRbtn.AutoSize = true;
-            iCalendarUTCFormatRbtn.Location = new System.Drawing.Point(334, 22);
-            iCalendarUTCFormatRbtn.Name = "iCalendarUTCFormatRbtn";
-            iCalendarUTCFormatRbtn.Size = new System.Drawing.Size(129, 17);
-            iCalendarUTCFormatRbtn.TabIndex = 2;
-            iCalendarUTCFormatRbtn.TabStop = true;
-            iCalendarUTCFormatRbtn.Text = "Checked Items";
-            iCalendarUTCFormatRbtn.UseVisualStyleBackColor = true;
-            iCalendarUTCFormatRbtn.Visible = true;
-            iCalendarUTCFormatRbtn.CheckedChanged += new System.EventHandler(this.CheckedItemsRbtn_CheckedChanged);
+            checkedItemsRbtn.AutoSize = true;
+            checkedItemsRbtn.Location = new System.Drawing.Point(334, 22);
+            checkedItemsRbtn.Name = "checkedItemsRbtn";
+            checkedItemsRbtn.Size = new System.Drawing.Size(129, 17);
+            checkedItemsRbtn.TabIndex = 2;
+            checkedItemsRbtn.TabStop = true;
+            checkedItemsRbtn.Text = "Checked Items";
+            checkedItemsRbtn.UseVisualStyleBackColor = true;
+            checkedItemsRbtn.Visible = true;
+            checkedItemsRbtn.CheckedChanged += new System.EventHandler(this.CheckedItemsRbtn_CheckedChanged);
             // 
-            // vCardFormatRbtn
+            // allItemsRbtn
             // 
-            vCardFormatRbtn.AutoSize = true;
-            vCardFormatRbtn.Checked = true;
-            vCardFormatRbtn.Location = new System.Drawing.Point(25, 22);
-            vCardFormatRbtn.Name = "vCardFormatRbtn";
-            vCardFormatRbtn.Size = new System.Drawing.Size(134, 17);
-            vCardFormatRbtn.TabIndex = 1;
-            vCardFormatRbtn.TabStop = true;
-            vCardFormatRbtn.Text = "All Items";
-            vCardFormatRbtn.UseVisualStyleBackColor = true;
-            vCardFormatRbtn.CheckedChanged += new System.EventHandler(this.AllItemsRbtn_CheckedChanged);
+            allItemsRbtn.AutoSize = true;
+            allItemsRbtn.Checked = true;
+            allItemsRbtn.Location = new System.Drawing.Point(25, 22);
+            allItemsRbtn.Name = "allItemsRbtn";
+            allItemsRbtn.Size = new System.Drawing.Size(134, 17);
+            allItemsRbtn.TabIndex = 1;
+            allItemsRbtn.TabStop = true;
+            allItemsRbtn.Text = "All Items";
+            allItemsRbtn.UseVisualStyleBackColor = true;
+            allItemsRbtn.CheckedChanged += new System.EventHandler(this.AllItemsRbtn_CheckedChanged);
             // 
-            // vCardRbtn
+            // selectedItemsRbtn
             // 
-            vCardRbtn.AutoSize = true;
-            vCardRbtn.Location = new System.Drawing.Point(170, 22);
-            vCardRbtn.Name = "vCardRbtn";
-            vCardRbtn.Size = new System.Drawing.Size(146, 17);
-            vCardRbtn.TabIndex = 0;
-            vCardRbtn.Text = "Selected Items";
-            vCardRbtn.UseVisualStyleBackColor = true;
-            vCardRbtn.CheckedChanged += new System.EventHandler(this.SelectedItemsRbtn_CheckedChanged);
+            selectedItemsRbtn.AutoSize = true;
+            selectedItemsRbtn.Location = new System.Drawing.Point(170, 22);
+            selectedItemsRbtn.Name = "selectedItemsRbtn";
+            selectedItemsRbtn.Size = new System.Drawing.Size(146, 17);
+            selectedItemsRbtn.TabIndex = 0;
+            selectedItemsRbtn.Text = "Selected Items";
+            selectedItemsRbtn.UseVisualStyleBackColor = true;
+            selectedItemsRbtn.CheckedChanged += new System.EventHandler(this.SelectedItemsRbtn_CheckedChanged);
             // 
             // cancelBtn
             // 
@@ -377,9 +377,9 @@ namespace GardeLin
             // 
             // groupBox3
             // 
-            groupBox3.Controls.Add(iCalendarUTCFormatRbtn);
-            groupBox3.Controls.Add(vCardFormatRbtn);
-            groupBox3.Controls.Add(vCardRbtn);
+            groupBox3.Controls.Add(checkedItemsRbtn);
+            groupBox3.Controls.Add(allItemsRbtn);
+            groupBox3.Controls.Add(selectedItemsRbtn);
             groupBox3.Location = new System.Drawing.Point(3, 80);
             groupBox3.Name = "groupBox3";
             groupBox3.Size = new System.Drawing.Size(470, 54);

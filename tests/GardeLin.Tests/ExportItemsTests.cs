@@ -70,7 +70,7 @@ namespace GardeLin.Tests
             }, dialog =>
             {
                 Format("emlRbtn")(dialog);
-                Ui.Get<RadioButton>(dialog, "vCardRbtn").Checked = true;
+                Ui.Get<RadioButton>(dialog, "selectedItemsRbtn").Checked = true;
             });
             Assert.Equal(new[] { "Q1 report", "Minutes" }, Files(output, "*.eml").Select(f => MimeMessage.Load(f).Subject));
         }
@@ -80,7 +80,7 @@ namespace GardeLin.Tests
         {
             OlmArchive archive = new OlmArchive().Add("Local/Address Book/Contacts.xml", OlmArchive.Part("contacts", "contact",
                 OlmArchive.Field("OPFContactCopyDisplayName", "Karl"), OlmArchive.Field("OPFContactCopyDisplayName", "Pia"), OlmArchive.Field("OPFContactCopyDisplayName", "Lena")));
-            string selected = File.ReadAllText(Files(Export(archive, list => list.Items[1].Selected = true, Format("vCardRbtn"), "Address Book"), "box.pst").Single());
+            string selected = File.ReadAllText(Files(Export(archive, list => list.Items[1].Selected = true, Format("selectedItemsRbtn"), "Address Book"), "box.pst").Single());
             Assert.Equal(new[] { "Pia" }, selected.Split('\n').Where(l => l.StartsWith("I\t")).Select(l => l.Split('\t')[6]));
 
             string msg = Export(archive, list =>
@@ -90,7 +90,7 @@ namespace GardeLin.Tests
             }, dialog =>
             {
                 Format("ostButton")(dialog);
-                Format("iCalendarUTCFormatRbtn")(dialog);
+                Format("checkedItemsRbtn")(dialog);
             }, "Address Book");
             Assert.Equal(new[] { "Pia", "Lena" }, Files(msg, "*.msg").Select(f => new MsgReader.Outlook.Storage.Message(f).Subject));
         }

@@ -28,7 +28,7 @@ namespace GardeLin
 
         private System.ComponentModel.IContainer components;
         private RadioButton pstButton;
-        private RadioButton ostButton;
+        private RadioButton msgButton;
         private RadioButton mboxButton;
         private TextBox textBox2;
         private GroupBox groupBox2;
@@ -112,7 +112,7 @@ namespace GardeLin
         {
             System.ComponentModel.ComponentResourceManager resources = new System.ComponentModel.ComponentResourceManager(typeof(RightExportItems));
             pstButton = new System.Windows.Forms.RadioButton();
-            ostButton = new System.Windows.Forms.RadioButton();
+            msgButton = new System.Windows.Forms.RadioButton();
             mboxButton = new System.Windows.Forms.RadioButton();
             textBox2 = new System.Windows.Forms.TextBox();
             groupBox2 = new System.Windows.Forms.GroupBox();
@@ -156,16 +156,16 @@ namespace GardeLin
             pstButton.UseVisualStyleBackColor = true;
             pstButton.CheckedChanged += new System.EventHandler(this.PstButton_CheckedChanged);
             // 
-            // ostButton
+            // msgButton
             // 
-            ostButton.AutoSize = true;
-            ostButton.Location = new System.Drawing.Point(188, 25);
-            ostButton.Name = "ostButton";
-            ostButton.Size = new System.Drawing.Size(89, 17);
-            ostButton.TabIndex = 3;
-            ostButton.Text = ".msg File Type";
-            ostButton.UseVisualStyleBackColor = true;
-            ostButton.CheckedChanged += new System.EventHandler(this.OstButton_CheckedChanged);
+            msgButton.AutoSize = true;
+            msgButton.Location = new System.Drawing.Point(188, 25);
+            msgButton.Name = "msgButton";
+            msgButton.Size = new System.Drawing.Size(89, 17);
+            msgButton.TabIndex = 3;
+            msgButton.Text = ".msg File Type";
+            msgButton.UseVisualStyleBackColor = true;
+            msgButton.CheckedChanged += new System.EventHandler(this.MsgButton_CheckedChanged);
             // 
             // mboxButton
             // 
@@ -194,7 +194,7 @@ namespace GardeLin
             groupBox2.Controls.Add(mhtmlRbtn);
             groupBox2.Controls.Add(pstButton);
             groupBox2.Controls.Add(emlRbtn);
-            groupBox2.Controls.Add(ostButton);
+            groupBox2.Controls.Add(msgButton);
             groupBox2.Location = new System.Drawing.Point(3, 149);
             groupBox2.Name = "groupBox2";
             groupBox2.Size = new System.Drawing.Size(470, 84);
@@ -1768,7 +1768,7 @@ namespace GardeLin
             return returned_str;
         }
 
-        private void OstButton_CheckedChanged(object sender, EventArgs e)
+        private void MsgButton_CheckedChanged(object sender, EventArgs e)
         {
             convertFormat = ".msg";
         }

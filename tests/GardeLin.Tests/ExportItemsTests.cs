@@ -89,7 +89,7 @@ namespace GardeLin.Tests
                 list.Items[2].Checked = true;
             }, dialog =>
             {
-                Format("ostButton")(dialog);
+                Format("msgButton")(dialog);
                 Format("checkedItemsRbtn")(dialog);
             }, "Address Book");
             Assert.Equal(new[] { "Pia", "Lena" }, Files(msg, "*.msg").Select(f => new MsgReader.Outlook.Storage.Message(f).Subject));
@@ -101,7 +101,7 @@ namespace GardeLin.Tests
             string pst = Export(Samples.Standard(), list => { }, dialog => { });
             Assert.Contains("Q1 report", File.ReadAllText(Files(pst, "box.pst").Single()));
 
-            string msg = Export(Samples.Standard(), list => { }, Format("ostButton"));
+            string msg = Export(Samples.Standard(), list => { }, Format("msgButton"));
             using (var message = new MsgReader.Outlook.Storage.Message(Files(msg, "*.msg")[0]))
             {
                 Assert.Equal("Q1 report", message.Subject);
@@ -133,7 +133,7 @@ namespace GardeLin.Tests
                 .Add("Local/com.microsoft.__Messages/Inbox/Contacts.xml", OlmArchive.Part("contacts", "contact", OlmArchive.Field("OPFContactCopyDisplayName", "Jane")))
                 .Mail("Inbox", 1, "Second", "2019-03-04T10:11:12", "B").Mail("Inbox", 2, "Third", "2019-03-04T10:11:12", "C");
             string[] all = { "First", "Jane", "Second", "Third" };
-            Assert.Equal(all, Files(Export(archive, list => { }, Format("ostButton")), "*.msg").Select(f => new MsgReader.Outlook.Storage.Message(f).Subject));
+            Assert.Equal(all, Files(Export(archive, list => { }, Format("msgButton")), "*.msg").Select(f => new MsgReader.Outlook.Storage.Message(f).Subject));
             Assert.Equal(all, PstItems(Export(archive, list => { }, dialog => { })).Select(i => i[6]));
         }
 
@@ -155,7 +155,7 @@ namespace GardeLin.Tests
             OlmArchive archive = new OlmArchive().Add("Local/Calendar/Calendar.xml", OlmArchive.Part("appointments", "appointment",
                 start, OlmArchive.Field("OPFCalendarEventCopySummary", "Undated"), OlmArchive.Field("OPFCalendarEventCopySummary", "Lunch") + start));
             Assert.Equal(new[] { "", "Undated", "Lunch" }, PstItems(Export(archive, list => { }, dialog => { }, "Calendar")).Select(i => i[6]));
-            Export(archive, list => { }, Format("ostButton"), "Calendar");
+            Export(archive, list => { }, Format("msgButton"), "Calendar");
             Assert.Contains(shown, m => m.Contains("\"Undated\" has no start date"));
         }
 

@@ -1340,26 +1340,26 @@ namespace GardeLin
                 // name under the current folder. A part with no match is added as a new subfolder.
                 // If two siblings share a name, the last one enumerated wins.
                 string[] subFolders = path.Split('\\');
-                var hasChildren = pstStore.RootFolder;
+                var currentFolder = pstStore.RootFolder;
                 foreach (string subFolder in subFolders)
                 {
                     if (pstStore != null)
                     {
                         try
                         {
-                            var existingSubFolders = hasChildren.EnumerateFolders();
+                            var existingSubFolders = currentFolder.EnumerateFolders();
                             bool folderExists = false;
                             foreach (var existingSubFolder in existingSubFolders)
                             {
                                 if (existingSubFolder.DisplayName == subFolder)
                                 {
                                     folderExists = true;
-                                    hasChildren = existingSubFolder;
+                                    currentFolder = existingSubFolder;
                                 }
                             }
                             if (!folderExists)
                             {
-                                hasChildren = hasChildren.AddSubFolder(subFolder);
+                                currentFolder = currentFolder.AddSubFolder(subFolder);
                             }
                         }
                         catch (Exception EX)
@@ -1370,7 +1370,7 @@ namespace GardeLin
                 }
                 // If any step throws, the last folder reached is still returned. If the very first
                 // lookup fails, pstFolder keeps its previous value.
-                pstFolder = hasChildren;
+                pstFolder = currentFolder;
             }
             catch (Exception EX)
             {
@@ -1452,21 +1452,21 @@ namespace GardeLin
                 FolderType = "IPF.Journal";
             }
 
-            var hasChildren = pstStore.RootFolder;
+            var currentFolder = pstStore.RootFolder;
             foreach (string subFolder in subFolders)
             {
                 if (pstStore != null)
                 {
                     try
                     {
-                        var existingSubFolders = hasChildren.EnumerateFolders();
+                        var existingSubFolders = currentFolder.EnumerateFolders();
                         bool folderExists = false;
                         foreach (var existingSubFolder in existingSubFolders)
                         {
                             if (existingSubFolder.DisplayName == subFolder)
                             {
                                 folderExists = true;
-                                hasChildren = existingSubFolder;
+                                currentFolder = existingSubFolder;
                             }
                         }
                         if (!folderExists)
@@ -1508,7 +1508,7 @@ namespace GardeLin
                                     FolderType = "IPF.Note";
                                 }
                             }
-                            hasChildren = hasChildren.AddSubFolder(subFolder, FolderType);
+                            currentFolder = currentFolder.AddSubFolder(subFolder, FolderType);
                         }
                     }
                     catch (Exception EX)

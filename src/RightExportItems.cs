@@ -617,7 +617,6 @@ namespace GardeLin
                                     // Select and Export messages
                                     foreach (int index in ExportItemIndex)
                                     {
-                                        var fileStream = FileList[index];
                                         OLMMessageInfo messageInfo;
                                         messageInfo = olm.GetMessageInfo(FileList, ExportItemIndex, index);
 
@@ -854,8 +853,6 @@ namespace GardeLin
 
                                     foreach (int index in ExportItemIndex)
                                     {
-                                        var fileStream = FileList[index];
-
                                         OLMMessageInfo messageInfo;
                                         messageInfo = olm.GetMessageInfo(FileList, ExportItemIndex, index);
                                         if (messageInfo.messagetype == "Email")
@@ -1183,9 +1180,9 @@ namespace GardeLin
                                     // Select and Export messages
                                     foreach (int index in ExportItemIndex)
                                     {
-                                        var fileStream = FileList[index];
+                                        var entry = FileList[index];
                                         OLMMessageInfo messageInfo;
-                                        messageInfo = olm.GetMessageInfo(fileStream, fileStream.FileName);
+                                        messageInfo = olm.GetMessageInfo(entry, entry.FileName);
                                         if (messageInfo.messagetype == "Email")
                                         {
                                             if (SoftwareAs.ToLower() != "full" && messageCount > 29)

@@ -579,7 +579,7 @@ namespace GardeLin
                                 // added to, reusing what AddFolder made.
                                 AddFolder(ImportFolderPath, "");
 
-                                pstFolder = CreateArchivalHierarchy_Pst(ImportFolderPath.ToString());
+                                pstFolder = CreateArchivalHierarchy_Pst(ImportFolderPath);
 
                                 try
                                 {
@@ -1667,7 +1667,6 @@ namespace GardeLin
                 return "";
             else
             {
-                Type t = CellValue.GetType();
                 // The value must be an object array. A non-null value of any other type throws
                 // InvalidCastException, and an empty array throws IndexOutOfRangeException.
                 object[] lst = (object[])CellValue;

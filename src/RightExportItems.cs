@@ -1874,21 +1874,21 @@ namespace GardeLin
 
         private void Right_Export_Emails_Load(object sender, EventArgs e)
         {
-            System.Collections.Generic.List<int> itemProcessed_new = new System.Collections.Generic.List<int>();
-            int i_new = 0;
+            List<int> allItems = new List<int>();
+            int itemIndex = 0;
             if (FileList != null)
             {
                 // Builds the index list 0..FileList.Count-1. If FileList is null the list stays
                 // empty, and nothing is exported.
                 foreach (ArchiveFileInfo a in FileList)
                 {
-                    itemProcessed_new.Add(i_new);
-                    i_new++;
+                    allItems.Add(itemIndex);
+                    itemIndex++;
                 }
             }
             // By default every entry in FileList is exported. The radio button handlers below
             // replace this list later.
-            ExportItemIndex = itemProcessed_new;
+            ExportItemIndex = allItems;
 
             olm = new ArchiveReader();
             olm.SetTempPath(tempPath); 

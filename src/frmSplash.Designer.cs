@@ -112,15 +112,15 @@ namespace GardeLin
 		public string QuotedReadToDelimiter(char delimiter)
 		{
 			StringBuilder stringBuilder = new StringBuilder();
-			bool flag = false;
+			bool inQuotes = false;
 			for (int i = 0; i < this.m_SourceString.Length; i++)
 			{
 				char c = this.m_SourceString[i];
 				if (c == '"')
 				{
-					flag = !flag;
+					inQuotes = !inQuotes;
 				}
-				if (!flag && c == delimiter)
+				if (!inQuotes && c == delimiter)
 				{
 					string text = stringBuilder.ToString();
 					this.m_SourceString = this.m_SourceString.Substring(text.Length + 1);

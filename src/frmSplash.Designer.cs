@@ -186,10 +186,9 @@ namespace GardeLin
 		public void Parse(string mailboxList)
 		{
 			string[] array = TextUtils.SplitQuotedString(mailboxList, ',');
-			string[] array2 = array;
-			for (int i = 0; i < array2.Length; i++)
+			for (int i = 0; i < array.Length; i++)
 			{
-				string mailboxAddress = array2[i];
+				string mailboxAddress = array[i];
 				this.m_pMailboxes.Add(MailboxAddress.Parse(mailboxAddress));
 			}
 		}

@@ -58,11 +58,11 @@ namespace GardeLin
 		{
 			Hashtable hashtable = m_pHeaderField.ParseParameters();
 			HeaderFieldParameter[] array = new HeaderFieldParameter[hashtable.Count];
-			int num = 0;
+			int index = 0;
 			foreach (DictionaryEntry dictionaryEntry in hashtable)
 			{
-				array[num] = new HeaderFieldParameter(dictionaryEntry.Key.ToString(), dictionaryEntry.Value.ToString());
-				num++;
+				array[index] = new HeaderFieldParameter(dictionaryEntry.Key.ToString(), dictionaryEntry.Value.ToString());
+				index++;
 			}
 			return array.GetEnumerator();
 		}

@@ -53,7 +53,7 @@ namespace GardeLin
             this.label1 = new System.Windows.Forms.Label();
             this.dateTimePicker1 = new System.Windows.Forms.DateTimePicker();
             this.dateTimePicker2 = new System.Windows.Forms.DateTimePicker();
-            this.olvFolderList = new BrightIdeasSoftware.FastObjectListView();
+            this.exportOptionListView = new BrightIdeasSoftware.FastObjectListView();
             this.FolderName = new BrightIdeasSoftware.OLVColumn();
             this.statusColumn = new BrightIdeasSoftware.OLVColumn();
             this.dataKindGroupBox.SuspendLayout();
@@ -62,7 +62,7 @@ namespace GardeLin
             this.groupBox4.SuspendLayout();
             this.loadingPanel.SuspendLayout();
             this.dateRangeGroupBox.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.olvFolderList)).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)(this.exportOptionListView)).BeginInit();
             this.SuspendLayout();
             // 
             // txt_tran
@@ -518,39 +518,39 @@ namespace GardeLin
             this.dateTimePicker2.Size = new System.Drawing.Size(183, 20);
             this.dateTimePicker2.TabIndex = 0;
             // 
-            // olvFolderList
+            // exportOptionListView
             // 
-            this.olvFolderList.AllColumns.Add(this.FolderName);
-            this.olvFolderList.AllColumns.Add(this.statusColumn);
-            this.olvFolderList.AllowColumnReorder = true;
-            this.olvFolderList.AllowDrop = true;
-            this.olvFolderList.CellEditUseWholeCell = false;
-            this.olvFolderList.CheckBoxes = true;
-            this.olvFolderList.CheckedAspectName = ResourceStrings.LookupTable.GetString(2056);
-            this.olvFolderList.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
+            this.exportOptionListView.AllColumns.Add(this.FolderName);
+            this.exportOptionListView.AllColumns.Add(this.statusColumn);
+            this.exportOptionListView.AllowColumnReorder = true;
+            this.exportOptionListView.AllowDrop = true;
+            this.exportOptionListView.CellEditUseWholeCell = false;
+            this.exportOptionListView.CheckBoxes = true;
+            this.exportOptionListView.CheckedAspectName = ResourceStrings.LookupTable.GetString(2056);
+            this.exportOptionListView.Columns.AddRange(new System.Windows.Forms.ColumnHeader[] {
             this.FolderName,
             this.statusColumn});
-            this.olvFolderList.Cursor = System.Windows.Forms.Cursors.Default;
-            this.olvFolderList.FullRowSelect = true;
-            this.olvFolderList.GridLines = true;
-            this.olvFolderList.HeaderUsesThemes = true;
-            this.olvFolderList.HeaderWordWrap = true;
-            this.olvFolderList.HideSelection = false;
-            this.olvFolderList.HighlightBackgroundColor = System.Drawing.Color.Empty;
-            this.olvFolderList.HighlightForegroundColor = System.Drawing.Color.Empty;
-            this.olvFolderList.IncludeColumnHeadersInCopy = true;
-            this.olvFolderList.Location = new System.Drawing.Point(212, 106);
-            this.olvFolderList.Name = ResourceStrings.LookupTable.GetString(2082);
-            this.olvFolderList.ShowGroups = false;
-            this.olvFolderList.ShowImagesOnSubItems = true;
-            this.olvFolderList.Size = new System.Drawing.Size(481, 137);
-            this.olvFolderList.TabIndex = 31;
-            this.olvFolderList.UseCompatibleStateImageBehavior = false;
-            this.olvFolderList.UseSubItemCheckBoxes = true;
-            this.olvFolderList.View = System.Windows.Forms.View.Details;
-            this.olvFolderList.VirtualMode = true;
-            this.olvFolderList.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.OnExportItemChecked);
-            this.olvFolderList.SelectedIndexChanged += new System.EventHandler(this.OnExportItemSelected);
+            this.exportOptionListView.Cursor = System.Windows.Forms.Cursors.Default;
+            this.exportOptionListView.FullRowSelect = true;
+            this.exportOptionListView.GridLines = true;
+            this.exportOptionListView.HeaderUsesThemes = true;
+            this.exportOptionListView.HeaderWordWrap = true;
+            this.exportOptionListView.HideSelection = false;
+            this.exportOptionListView.HighlightBackgroundColor = System.Drawing.Color.Empty;
+            this.exportOptionListView.HighlightForegroundColor = System.Drawing.Color.Empty;
+            this.exportOptionListView.IncludeColumnHeadersInCopy = true;
+            this.exportOptionListView.Location = new System.Drawing.Point(212, 106);
+            this.exportOptionListView.Name = ResourceStrings.LookupTable.GetString(2082);
+            this.exportOptionListView.ShowGroups = false;
+            this.exportOptionListView.ShowImagesOnSubItems = true;
+            this.exportOptionListView.Size = new System.Drawing.Size(481, 137);
+            this.exportOptionListView.TabIndex = 31;
+            this.exportOptionListView.UseCompatibleStateImageBehavior = false;
+            this.exportOptionListView.UseSubItemCheckBoxes = true;
+            this.exportOptionListView.View = System.Windows.Forms.View.Details;
+            this.exportOptionListView.VirtualMode = true;
+            this.exportOptionListView.ItemChecked += new System.Windows.Forms.ItemCheckedEventHandler(this.OnExportItemChecked);
+            this.exportOptionListView.SelectedIndexChanged += new System.EventHandler(this.OnExportItemSelected);
             // 
             // FolderName
             // 
@@ -575,7 +575,7 @@ namespace GardeLin
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.BackColor = System.Drawing.Color.FromArgb(((int)(((byte)(243)))), ((int)(((byte)(243)))), ((int)(((byte)(243)))));
             this.ClientSize = new System.Drawing.Size(701, 553);
-            this.Controls.Add(this.olvFolderList);
+            this.Controls.Add(this.exportOptionListView);
             this.Controls.Add(this.dateRangeGroupBox);
             this.Controls.Add(this.loadingPanel);
             this.Controls.Add(this.groupBox4);
@@ -611,7 +611,7 @@ namespace GardeLin
             this.loadingPanel.PerformLayout();
             this.dateRangeGroupBox.ResumeLayout(false);
             this.dateRangeGroupBox.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)(this.olvFolderList)).EndInit();
+            ((System.ComponentModel.ISupportInitialize)(this.exportOptionListView)).EndInit();
             this.ResumeLayout(false);
             this.PerformLayout();
         }

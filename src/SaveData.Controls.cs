@@ -283,18 +283,6 @@ namespace GardeLin
             }
         }
 
-        private BrightIdeasSoftware.FastObjectListView olvFolderList
-        {
-            get
-            {
-                return messageListView;
-            }
-            set
-            {
-                messageListView = value;
-            }
-        }
-
         private BrightIdeasSoftware.OLVColumn FolderName
         {
             get

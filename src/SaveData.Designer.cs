@@ -44,7 +44,7 @@ namespace GardeLin
         private System.Windows.Forms.Label toLabel;
         private System.Windows.Forms.DateTimePicker fromDatePicker;
         private System.Windows.Forms.DateTimePicker toDatePicker;
-        private BrightIdeasSoftware.FastObjectListView messageListView;
+        private BrightIdeasSoftware.FastObjectListView exportOptionListView;
         private BrightIdeasSoftware.OLVColumn subjectColumn;
         private BrightIdeasSoftware.OLVColumn dateColumn;
         private string currentMode;

@@ -670,9 +670,9 @@ namespace GardeLin
             edo.ExportDesc = ResourceStrings.LookupTable.GetString(6850);
             exportOptions.Add(edo);
 
-            messageListView.AddObjects(exportOptions);
+            exportOptionListView.AddObjects(exportOptions);
 
-            messageListView.SelectedIndex = 0;            
+            exportOptionListView.SelectedIndex = 0;            
             
             // Resets the mode to "ALL" after the option list is filled and selected, so the final
             // tree below is built for all folders.
@@ -790,10 +790,10 @@ namespace GardeLin
             // re-enter this branch. Unchecking the last checked item leaves no option checked.
             if(clikedItem != null && e.Item.Checked)
             {
-                messageListView.SelectedItem = clikedItem;
-                var list =  ObjectListView.EnumerableToArray(messageListView.Objects,true);
+                exportOptionListView.SelectedItem = clikedItem;
+                var list =  ObjectListView.EnumerableToArray(exportOptionListView.Objects,true);
                 list.Remove(clikedItem.RowObject);
-                messageListView.UncheckObjects(list);
+                exportOptionListView.UncheckObjects(list);
             }
         }
 
@@ -803,18 +803,18 @@ namespace GardeLin
         /// </summary>
         private void OnExportItemSelected(object sender, EventArgs e)
         {
-            var selectedItem = messageListView.SelectedItem;
+            var selectedItem = exportOptionListView.SelectedItem;
 
             if (selectedItem != null)
             {
                 selectedItem.Checked = true;
 
-                var list = ObjectListView.EnumerableToArray(messageListView.Objects, true);
+                var list = ObjectListView.EnumerableToArray(exportOptionListView.Objects, true);
                 list.Remove(selectedItem.RowObject);
-                messageListView.UncheckObjects(list);
+                exportOptionListView.UncheckObjects(list);
             }
 
-            var itm = messageListView.SelectedObject;
+            var itm = exportOptionListView.SelectedObject;
 
             if (itm == null)
                 return;

@@ -113,7 +113,7 @@ namespace GardeLin.Tests
         {
             string pst = Convert(Samples.Standard(), dialog =>
             {
-                ListView options = Ui.Get<BrightIdeasSoftware.FastObjectListView>(dialog, "messageListView");
+                ListView options = Ui.Get<BrightIdeasSoftware.FastObjectListView>(dialog, "exportOptionListView");
                 options.SelectedItems.Clear();
                 // The second option, "Contact"; the option list's cells show its hidden column keys.
                 options.Items[1].Selected = true;

@@ -5,7 +5,7 @@ using Xunit;
 namespace GardeLin.Tests
 {
     /// <summary>
-    /// The MIME helper classes of frmSplash.Designer.cs used as the program would use them.
+    /// The MIME helper classes of MimeHeaderFields.cs used as the program would use them.
     /// </summary>
     public class MimeHelperTests
     {

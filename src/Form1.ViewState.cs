@@ -63,7 +63,7 @@ namespace GardeLin
     /// <summary>
     /// Does nothing. Attaching it to FormClosed has no effect.
     /// </summary>
-    private static void OnFormClosedIgnore(object e, FormClosedEventArgs o)
+    private static void OnFormClosedIgnore(object sender, FormClosedEventArgs e)
     {
     }
 
@@ -165,19 +165,19 @@ namespace GardeLin
       this.cancelButton2.Visible = false;
     }
 
-    private static void OnFormClosedNone(object e, FormClosedEventArgs o)
+    private static void OnFormClosedNone(object sender, FormClosedEventArgs e)
     {
     }
 
-    private static void OnFormClosedSkip(object e, FormClosedEventArgs o)
+    private static void OnFormClosedSkip(object sender, FormClosedEventArgs e)
     {
     }
 
-    private static void OnFormClosedEmpty(object e, FormClosedEventArgs o)
+    private static void OnFormClosedEmpty(object sender, FormClosedEventArgs e)
     {
     }
 
-    private static void OnFormClosedDiscard(object e, FormClosedEventArgs o)
+    private static void OnFormClosedDiscard(object sender, FormClosedEventArgs e)
     {
     }
 
@@ -315,7 +315,7 @@ namespace GardeLin
       public BrowseLoadDialog dialog;
       public Form1 owner;
 
-      public void OnDialogClosed(object e, FormClosedEventArgs arg)
+      public void OnDialogClosed(object sender, FormClosedEventArgs e)
       {
         // A null dialog or a cancelled one leaves the current tree and data untouched. Clearing
         // the dialog at the end makes any second close event return here.

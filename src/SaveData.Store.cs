@@ -10,39 +10,39 @@ namespace GardeLin
 	public partial class SaveData : System.Windows.Forms.Form
 	{
 		/* PST */
-		private int GetLength(string e)
+		private int GetLength(string text)
 		{
 			// A null string gives 0 because the exception is caught.
-			int o = 0;
+			int length = 0;
 
 			try
 			{
-				o = e.Length;
-			    return o;
+				length = text.Length;
+			    return length;
 			}
 			catch
 			{
 			}
 
-			return o;
+			return length;
 		}
 
 		/// <summary>
 		/// Only the listed characters and carriage returns are removed; every other character
 		/// passes through.
 		/// </summary>
-		private string RemoveInvalidFileNameChars(string e)
+		private string RemoveInvalidFileNameChars(string fileName)
 		{
-			e = e.Replace('/'.ToString(), "");
-			e = e.Replace('\\'.ToString(), "");
-			e = e.Replace('*'.ToString(), "");
-			e = e.Replace(':'.ToString(), "");
-			e = e.Replace('?'.ToString(), "");
-			e = e.Replace('<'.ToString(), "");
-			e = e.Replace('>'.ToString(), "");
-			e = e.Replace('|'.ToString(), "");
-			e = e.Replace('\"'.ToString(), "");
-			return e.Replace('\r'.ToString(), string.Empty);
+			fileName = fileName.Replace("/", "");
+			fileName = fileName.Replace("\\", "");
+			fileName = fileName.Replace("*", "");
+			fileName = fileName.Replace(":", "");
+			fileName = fileName.Replace("?", "");
+			fileName = fileName.Replace("<", "");
+			fileName = fileName.Replace(">", "");
+			fileName = fileName.Replace("|", "");
+			fileName = fileName.Replace("\"", "");
+			return fileName.Replace("\r", string.Empty);
 		}
 
 		/// <summary>
@@ -71,13 +71,13 @@ namespace GardeLin
 		/// Walks the separator-split path from the root, reusing a child whose display name matches
 		/// and adding one otherwise. If several children match, the last one enumerated wins.
 		/// </summary>
-		private Aspose.Email.Storage.Pst.FolderInfo GetOrCreateFolder(string e)
+		private Aspose.Email.Storage.Pst.FolderInfo GetOrCreateFolder(string folderPath)
 		{
 			try
 			{
 				string[] array;
 				int num;
-				array = e.Split('\\');
+				array = folderPath.Split('\\');
 
 				Aspose.Email.Storage.Pst.FolderInfo folderInfo2;
 				Aspose.Email.Storage.Pst.FolderInfo folderInfo = personalStorage.RootFolder;
@@ -296,13 +296,13 @@ namespace GardeLin
 			return personalStorage.RootFolder.RetrieveFullPath();
 		}
 		/* PST */
-		private static string ReadFileText(string e)
+		private static string ReadFileText(string path)
 		{
 			StreamReader streamReader;
 			string text2 = "";
 			char Ch;
 			int num2 = 0;
-			streamReader = new StreamReader(e, System.Text.Encoding.UTF8, true);
+			streamReader = new StreamReader(path, System.Text.Encoding.UTF8, true);
 			while (!streamReader.EndOfStream)
 			{
 				Ch = (char)streamReader.Read();
@@ -408,9 +408,9 @@ namespace GardeLin
 		/// Invalid Base64 throws FormatException, and bytes that are not valid UTF-8 decode to
 		/// replacement characters.
 		/// </summary>
-		private string DecodeBase64(string e)
+		private string DecodeBase64(string encoded)
 		{
-			byte[] bytes = Convert.FromBase64String(e);
+			byte[] bytes = Convert.FromBase64String(encoded);
 
 			return System.Text.Encoding.UTF8.GetString(bytes);
 		}
@@ -419,11 +419,11 @@ namespace GardeLin
 		/// Expects an object array. A non-array throws InvalidCastException, and an empty array
 		/// throws IndexOutOfRangeException.
 		/// </summary>
-		private static string GetFirstItemText(object e)
+		private static string GetFirstItemText(object items)
 		{
-			if (e != null)
+			if (items != null)
 			{
-				return ((object[])e)[0].ToString();
+				return ((object[])items)[0].ToString();
 			}
 
 			return "";
@@ -459,11 +459,11 @@ namespace GardeLin
 		/// The subfolder name is the current time in the local culture's format with "/", ":" and
 		/// "\" removed, so 9:05:07 becomes 90507. Spaces are kept.
 		/// </summary>
-		private void OnBrowseClick(object e, System.EventArgs o)
+		private void OnBrowseClick(object sender, System.EventArgs e)
 		{
 			FolderBrowserDialog folderBrowserDialog = new FolderBrowserDialog();
-			DialogResult folderBrowserDialog2 = folderBrowserDialog.ShowDialog();
-			if (folderBrowserDialog2 == DialogResult.OK)
+			DialogResult result = folderBrowserDialog.ShowDialog();
+			if (result == DialogResult.OK)
 			{
 				outputFolder = folderBrowserDialog.SelectedPath;
 				string text2 = DateTime.Now.ToString();

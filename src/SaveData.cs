@@ -158,22 +158,22 @@ namespace GardeLin
             InitializeControls();
         }
 
-        private void OnHeaderMouseDown(object e, MouseEventArgs o)
+        private void OnHeaderMouseDown(object sender, MouseEventArgs e)
         {
             isDragging = true;
-            dragCurrentPoint = new Point(o.X, o.Y);
+            dragCurrentPoint = new Point(e.X, e.Y);
         }
 
-        private void OnHeaderMouseUp(object e, MouseEventArgs o)
+        private void OnHeaderMouseUp(object sender, MouseEventArgs e)
         {
             isDragging = false;
         }
 
-        private void OnHeaderMouseMove(object e, MouseEventArgs o)
+        private void OnHeaderMouseMove(object sender, MouseEventArgs e)
         {
             if (isDragging)
             {
-                Point point = this.PointToScreen(o.Location);
+                Point point = this.PointToScreen(e.Location);
                 // Subtracts the press offset so the grabbed point stays under the cursor. For
                 // example, a press at (10,5) with the cursor at screen (300,200) puts the form at
                 // (290,195).
@@ -238,7 +238,7 @@ namespace GardeLin
             return !(val == null);
         }
 
-        private void OnExportClick(object e, EventArgs o)
+        private void OnExportClick(object sender, EventArgs e)
         {
             try
             {
@@ -325,16 +325,16 @@ namespace GardeLin
         /// always covers every child.
         /// </summary>
         private bool SetCheckedRecursive(TreeNode node,
-            bool is_what)
+            bool isChecked)
         {
             if (node.Nodes.Count == 0)
             {
                 return false;
             }
-            foreach (TreeNode node2 in node.Nodes)
+            foreach (TreeNode child in node.Nodes)
             {
-                node2.Checked = is_what;
-                if (SetCheckedRecursive(node2, is_what))
+                child.Checked = isChecked;
+                if (SetCheckedRecursive(child, isChecked))
                 {
                     return true;
                 }
@@ -342,19 +342,19 @@ namespace GardeLin
             return false;
         }
 
-        private void OnTreeAfterCheck(object e, TreeViewEventArgs o)
+        private void OnTreeAfterCheck(object sender, TreeViewEventArgs e)
         {
             // Invoke runs the update calls on the thread that owns the tree. When called from that
             // thread it runs synchronously, so the begin/end pair brackets the whole cascade.
             folderTree.Invoke(new MethodInvoker(BeginTreeUpdate));
 
-            if (o.Node.Checked)
+            if (e.Node.Checked)
             {
-                SetCheckedRecursive(o.Node, is_what: true);
+                SetCheckedRecursive(e.Node, isChecked: true);
             }
             else
             {
-                SetCheckedRecursive(o.Node, is_what: false);
+                SetCheckedRecursive(e.Node, isChecked: false);
             }
 
             folderTree.Invoke(new MethodInvoker(EndTreeUpdate));
@@ -379,14 +379,14 @@ namespace GardeLin
         /// Nodes are matched by FullPath, not by reference, and the listed node must itself be
         /// checked. A listed node that a narrower tree left out is skipped. A null list gives false.
         /// </summary>
-        private bool IsNodeInFolderList(TreeNode p_healthCheck)
+        private bool IsNodeInFolderList(TreeNode node)
         {
             bool result = false;
             if (FolderList != null)
             {
                 foreach (clsFolderList folderList1 in FolderList)
                 {
-                    if (folderList1.TreeNode.TreeView != null && p_healthCheck.FullPath == folderList1.TreeNode.FullPath && folderList1.TreeNode.Checked)
+                    if (folderList1.TreeNode.TreeView != null && node.FullPath == folderList1.TreeNode.FullPath && folderList1.TreeNode.Checked)
                     {
                         result = true;
                         break;

@@ -9,7 +9,6 @@ namespace GardeLin
 {
 	public partial class SaveData : System.Windows.Forms.Form
 	{
-		/* PST */
 		private int GetLength(string text)
 		{
 			// A null string gives 0 because the exception is caught.
@@ -295,7 +294,6 @@ namespace GardeLin
 
 			return personalStorage.RootFolder.RetrieveFullPath();
 		}
-		/* PST */
 		private static string ReadFileText(string path)
 		{
 			StreamReader streamReader;

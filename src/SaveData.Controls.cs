@@ -1,9 +1,9 @@
 namespace GardeLin
 {
     /// <summary>
-    /// The controls of this dialog go by three sets of names: the fields that SaveData.Designer.cs
-    /// declares, the names that InitializeControls creates them under, and the names that LoadData and
-    /// the option list use. Each property below is one control's other name for its declared field.
+    /// Some controls of this dialog go by more than one name: the field that SaveData.Designer.cs
+    /// declares, the name that InitializeControls creates it under, and the name that LoadData uses.
+    /// Each property below is one control's other name for its declared field.
     /// </summary>
     public partial class SaveData
     {
